@@ -1,0 +1,370 @@
+namespace BellaNia
+{
+    using ValleVo;
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Drawing;
+    using System.Linq;
+    using System.Threading;
+    using System.Windows.Forms;
+    using System.Windows.Forms.VisualStyles;
+
+    /// <summary>
+    /// Tree node for the printer's stored graphics. It lists the graphic images held in each memory
+    /// module and sends the selected image files to a chosen module on a background worker.
+    /// </summary>
+    internal class BRIBERIOPrinterGraphicTreeNode : BRIBERIOGenericConfigurePrinterTreeNode
+    {
+        private BRIBERIOBackgroundWorkerHelper WorkerThreadHelper = new BRIBERIOBackgroundWorkerHelper();
+        public BRIBERIOFontImageUserControl m_UserControl = new BRIBERIOFontImageUserControl();
+
+        public BRIBERIOPrinterGraphicTreeNode(string NodeName, Panel obj) : base(NodeName, obj)
+        {
+            base.DataUIPanel.Controls.Add(this.m_UserControl);
+            this.InitUIComponent();
+        }
+
+        public void CreateColumnHeaderForFileOnPrinterDataGridView(DataGridView dataGridView)
+        {
+            dataGridView.Columns.Clear();
+            dataGridView.ReadOnly = false;
+            dataGridView.ColumnHeadersVisible = true;
+            DataGridViewCheckBoxColumn column = this.CreateDataGridViewCheckBoxColumn("Include-Column", "Include", false);
+            dataGridView.Columns.Add(column);
+            dataGridView.Columns.Add("Module-Column", "Module");
+            dataGridView.Columns["Module-Column"].ReadOnly = true;
+            dataGridView.Columns["Module-Column"].FillWeight = 40f;
+            dataGridView.Columns.Add("Image-Name-Column", "Image name");
+            dataGridView.Columns["Image-Name-Column"].ReadOnly = true;
+            dataGridView.Columns.Add("Size-Column", "Size");
+            dataGridView.Columns["Size-Column"].ReadOnly = true;
+        }
+
+        public void CreateColumnHeaderForNewFileDataGridView(DataGridView dataGridView)
+        {
+            dataGridView.Columns.Clear();
+            dataGridView.ReadOnly = false;
+            dataGridView.ColumnHeadersVisible = true;
+            DataGridViewCheckBoxColumn column = this.CreateDataGridViewCheckBoxColumn("Include-Column", "Include", false);
+            dataGridView.Columns.Add(column);
+            dataGridView.Columns.Add("Filename-Column", "Filename");
+            dataGridView.Columns["Filename-Column"].ReadOnly = true;
+            dataGridView.Columns["Filename-Column"].FillWeight = 80f;
+            dataGridView.Columns.Add("Type-Column", "Type");
+            dataGridView.Columns["Type-Column"].ReadOnly = true;
+            dataGridView.Columns["Type-Column"].FillWeight = 80f;
+            // The module choices come from DefaultModuleValues. The chosen value becomes the
+            // destination module for the send.
+            DataGridViewComboBoxColumn column2 = new DataGridViewComboBoxColumn {
+                HeaderText = "Add To Module",
+                Name = "AddToModule-Column",
+                ReadOnly = false,
+                DataSource = DO_DLP_CommandTypes.DefaultModuleValues
+            };
+            dataGridView.Columns.Add(column2);
+            DataGridViewTextBoxColumn column3 = new DataGridViewTextBoxColumn {
+                HeaderText = "Image Name",
+                Name = "Image-Name-Column",
+                ReadOnly = false
+            };
+            dataGridView.Columns.Add(column3);
+        }
+
+        public override void DisplayPanelContent()
+        {
+            base.DisplayPanelContent();
+            if (this.m_UserControl != null)
+            {
+                this.m_UserControl.BringToFront();
+            }
+        }
+
+        public override string GetDoneMsgIDForTaskDescriptionByTreeNode()
+        {
+            return "BRIBERIO_IMAGE_SEND_DONE";
+        }
+
+        public override string GetStartMsgIDForTaskDescriptionByTreeNode()
+        {
+            return "BRIBERIO_IMAGE_SEND_INPROGRESS";
+        }
+
+        public override void InitUIComponent()
+        {
+            if (this.m_UserControl != null)
+            {
+                base.InitUserControl(this.m_UserControl);
+                this.CreateColumnHeaderForNewFileDataGridView(this.m_UserControl.NewFileDataGridView);
+                this.CreateColumnHeaderForFileOnPrinterDataGridView(this.m_UserControl.FileOnPrinterDataGridView);
+            }
+        }
+
+        /// <summary>
+        /// Rebuilds both grids from the parsed memory-module table. Only listing entries with at
+        /// least three comma fields whose type is "G" are shown. Each row keeps its
+        /// BRIBERIOFileAttribute in Tag. Empty entries and modules with a null file list are skipped.
+        /// </summary>
+        public override void populateData(BRIBERIO_DLP_PrinterObject DLP_printer)
+        {
+            base.populateData(DLP_printer);
+            DataGridView fileOnPrinterDataGridView = this.m_UserControl.FileOnPrinterDataGridView;
+            DataGridView newFileDataGridView = this.m_UserControl.NewFileDataGridView;
+            newFileDataGridView.Rows.Clear();
+            fileOnPrinterDataGridView.Rows.Clear();
+            Hashtable hashtable = DLP_printer.m_DLP_WtStar_ForMemoryModule_Dictionary;
+            foreach (string str in hashtable.Keys)
+            {
+                CommandAttribute attribute = hashtable[str] as CommandAttribute;
+                if (attribute.fileList != null)
+                {
+                    string[] strArray = new string[3];
+                    foreach (string item in attribute.fileList)
+                    {
+                        if (item.Length > 0)
+                        {
+                            strArray = item.Split(new char[] { ',' });
+                            if (strArray.Count<string>() >= 3)
+                            {
+                                BRIBERIOFileAttribute attribute2 = new BRIBERIOFileAttribute(attribute.Name, strArray[0].Trim(), strArray[1].Trim(), strArray[2].Trim());
+                                if (attribute2.FileType == "G")
+                                {
+                                    // The first cell is the unchecked Include box, and the rest
+                                    // follow the column order built in
+                                    // CreateColumnHeaderForFileOnPrinterDataGridView.
+                                    string[] vals = new string[] { false.ToString(), attribute.Name, attribute2.FileName, attribute2.FileSize };
+                                    int rowIndex = fileOnPrinterDataGridView.Rows.Add(vals);
+                                    fileOnPrinterDataGridView.Rows[rowIndex].Tag = attribute2;
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Same as populateData, but it refreshes only the on-printer grid and leaves the pending
+        /// new-file rows in place.
+        /// </summary>
+        public override void updateData(BRIBERIO_DLP_PrinterObject DLP_printer)
+        {
+            DataGridView fileOnPrinterDataGridView = this.m_UserControl.FileOnPrinterDataGridView;
+            fileOnPrinterDataGridView.Rows.Clear();
+            Hashtable hashtable = DLP_printer.m_DLP_WtStar_ForMemoryModule_Dictionary;
+            foreach (string str in hashtable.Keys)
+            {
+                CommandAttribute attribute = hashtable[str] as CommandAttribute;
+                if (attribute.fileList != null)
+                {
+                    string[] strArray = new string[3];
+                    foreach (string item in attribute.fileList)
+                    {
+                        if (item.Length > 0)
+                        {
+                            strArray = item.Split(new char[] { ',' });
+                            if (strArray.Length < 3)
+                            {
+                                continue;
+                            }
+                            BRIBERIOFileAttribute attribute2 = new BRIBERIOFileAttribute(attribute.Name, strArray[0].Trim(), strArray[1].Trim(), strArray[2].Trim());
+                            if (attribute2.FileType == "G")
+                            {
+                                string[] vals = new string[] { false.ToString(), attribute.Name, attribute2.FileName, attribute2.FileSize };
+                                int rowIndex = fileOnPrinterDataGridView.Rows.Add(vals);
+                                fileOnPrinterDataGridView.Rows[rowIndex].Tag = attribute2;
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sends one image. It first turns off immediate processing, then sends the image header,
+        /// then streams the file. A 100 ms pause follows each command so the printer can take it
+        /// before the next one. The result is only the file transfer result.
+        /// </summary>
+        private bool SendAnImage(BRIBERIOImageContext ic, ref int nPercentProgress, BackgroundWorker WorkerThread, DoWorkEventArgs e, DO_DLP DLPCmds)
+        {
+            bool flag = false;
+            string textFromResource = "";
+            int millisecondsTimeout = 100;
+            textFromResource = "\x0001D\r\n";
+            string cmd = BRIBERIO.GetTextFromResource("BRIBERIO_DISABLE_PROCESS_IMMEDIATE_CMD");
+            WorkerThread.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(cmd)));
+            WorkerThread.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(textFromResource)));
+            DLPCmds.SendCmdViaCurrentConnection(textFromResource);
+            Thread.Sleep(millisecondsTimeout);
+            // Image type value "F" puts an extra "A" between the module and the type, so module
+            // "D" with label "LOGO" gives "\x0002IDAFLOGO\r\n".
+            if (ic.ImageTypeValue == "F")
+            {
+                textFromResource = "\x0002I" + ic.DestinatorModule + "A" + ic.ImageTypeValue + ic.ImageLabel + "\r\n";
+            }
+            else
+            {
+                textFromResource = "\x0002I" + ic.DestinatorModule + ic.ImageTypeValue + ic.ImageLabel + "\r\n";
+            }
+            cmd = BRIBERIO.GetTextFromResource("BRIBERIO_IMAGE_SEND_HEADER");
+            cmd = string.Format(cmd, ic.DestinatorModule, ic.ImageLabel);
+            WorkerThread.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(cmd)));
+            WorkerThread.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(textFromResource)));
+            DLPCmds.SendCmdViaCurrentConnection(textFromResource);
+            cmd = BRIBERIO.GetTextFromResource("BRIBERIO_IMAGE_SEND_DATA");
+            WorkerThread.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(cmd)));
+            Thread.Sleep(millisecondsTimeout);
+            flag = this.SendFileToPrinter(ic.FileName, ref nPercentProgress, WorkerThread, e, DLPCmds);
+            cmd = BRIBERIO.GetTextFromResource("BRIBERIO_IMAGE_SEND_DATA_DONE");
+            WorkerThread.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(cmd)));
+            return flag;
+        }
+
+        public override void BackGroundWorkderForSendEventHandler(object sender, DoWorkEventArgs e)
+        {
+            this.WorkerThreadHelper.DoWork(sender, e, this.SendImagesToPrinter, null);
+        }
+
+        /// <summary>
+        /// Sent rows are gathered first and removed after the loop, because removing rows while
+        /// enumerating the collection would invalidate the enumeration. Every row Tag must be a
+        /// BRIBERIOImageContext, or tag is null and reading bSent fails.
+        /// </summary>
+        private void RemoveSentImageRowFromDataGridView()
+        {
+            List<DataGridViewRow> list = new List<DataGridViewRow>();
+            foreach (DataGridViewRow row in (IEnumerable) this.m_UserControl.NewFileDataGridView.Rows)
+            {
+                BRIBERIOImageContext tag = row.Tag as BRIBERIOImageContext;
+                if (tag.bSent)
+                {
+                    list.Add(row);
+                }
+            }
+            foreach (DataGridViewRow row2 in list)
+            {
+                this.m_UserControl.NewFileDataGridView.Rows.Remove(row2);
+            }
+        }
+
+        /// <summary>
+        /// Worker body. Included rows bound for unprotected modules are sent at once. Rows bound
+        /// for protected modules are grouped by module, so each module is unprotected once, filled,
+        /// and protected again. Every send path sets flag, and with no send flag stays false and
+        /// the method throws the no-selection status. The first unprotected failure breaks the
+        /// loop, so the grouped protected sends still run afterwards.
+        /// </summary>
+        private void SendImagesToPrinter(object sender, DoWorkEventArgs e, ref DO_DLP DLPCmds, object param)
+        {
+            BackgroundWorker worker = sender as BackgroundWorker;
+            DataGridView newFileDataGridView = this.m_UserControl.NewFileDataGridView;
+            string cmd = "";
+            string str2 = "";
+            int nPercentProgress = 0;
+            string resString = "";
+            bool flag = false;
+            // Keyed by destination module string, each value a list of the contexts waiting for
+            // that module.
+            Hashtable hashtable = new Hashtable(0x35);
+            str2 = BRIBERIO.GetTextFromResource("BRIBERIO_HINT_ADJUST_DOWNLOADING_SPEED");
+            worker.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(str2)));
+            foreach (DataGridViewRow row in (IEnumerable) newFileDataGridView.Rows)
+            {
+                if (Convert.ToBoolean(row.Cells["Include-Column"].Value))
+                {
+                    BRIBERIOImageContext tag = row.Tag as BRIBERIOImageContext;
+                    if (BRIBERIO_DLP_PrinterObject.IsProtectedMemoryModule(tag.DestinatorModule))
+                    {
+                        if (!hashtable.ContainsKey(tag.DestinatorModule))
+                        {
+                            hashtable.Add(tag.DestinatorModule.ToString(), new List<BRIBERIOImageContext>());
+                        }
+                        List<BRIBERIOImageContext> list = hashtable[tag.DestinatorModule] as List<BRIBERIOImageContext>;
+                        list.Add(tag);
+                    }
+                    else
+                    {
+                        tag.bSent = this.SendAnImage(tag, ref nPercentProgress, worker, e, DLPCmds);
+                        if (!tag.bSent)
+                        {
+                            // A failed send clears flag even when earlier images went out, so the
+                            // refresh is skipped and the no-selection exception is thrown.
+                            flag = false;
+                            break;
+                        }
+                        if (worker.CancellationPending)
+                        {
+                            e.Cancel = true;
+                            throw new DO_StatusException(BRIBERIO.GetTextFromResource("BRIBERIO_QUERY_ABORT_BY_USER"));
+                        }
+                        flag = true;
+                        continue;
+                    }
+                }
+            }
+            if (hashtable.Count > 0)
+            {
+                foreach (string str3 in hashtable.Keys)
+                {
+                    // "0" lifts write protection before the group is sent, and "1" below restores
+                    // it once the group is done. A cancellation thrown between them leaves the
+                    // module unprotected.
+                    this.m_UserControl.MemoryModuleProtect(str3, "0", ref nPercentProgress, worker, DLPCmds);
+                    List<BRIBERIOImageContext> list2 = hashtable[str3] as List<BRIBERIOImageContext>;
+                    if (list2.Count > 0)
+                    {
+                        foreach (BRIBERIOImageContext context2 in list2)
+                        {
+                            this.SendAnImage(context2, ref nPercentProgress, worker, e, DLPCmds);
+                            // Marked sent whatever SendAnImage returns, so these rows are removed
+                            // from the grid even if their transfer failed.
+                            context2.bSent = true;
+                            if (worker.CancellationPending)
+                            {
+                                e.Cancel = true;
+                                throw new DO_StatusException(BRIBERIO.GetTextFromResource("BRIBERIO_QUERY_ABORT_BY_USER"));
+                            }
+                            flag = true;
+                        }
+                    }
+                    this.m_UserControl.MemoryModuleProtect(str3, "1", ref nPercentProgress, worker, DLPCmds);
+                }
+            }
+            if (flag)
+            {
+                str2 = BRIBERIO.GetTextFromResource("BRIBERIO_IMAGES_REFRESH_AFTER_ADDING_IMAGE_FILES");
+                worker.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(str2)));
+                // Waits 4000 ms before querying, giving the printer time to store the new images
+                // so the module listing includes them.
+                Thread.Sleep(0xfa0);
+                if (worker.CancellationPending)
+                {
+                    e.Cancel = true;
+                    throw new DO_StatusException(BRIBERIO.GetTextFromResource("BRIBERIO_QUERY_ABORT_BY_USER"));
+                }
+                cmd = DO_DLP_CommandTypes.STX_Wt_Star_Command_Str;
+                worker.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(cmd)));
+                // Re-reads the module contents. The listing is parsed and the grid cleanup runs
+                // only when a non-empty reply comes back.
+                resString = DLPCmds.QueryViaCurrentConnection(cmd, 3);
+                worker.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatReceivingStatusMsg(resString)));
+                if (resString.Length > 0)
+                {
+                    BRIBERIO.MainForm.g_DLP_PrinterObject.ParseMemoryModule(resString);
+                    List<string> onUserStateData = new List<string> {
+                        "MemoryModules"
+                    };
+                    // The cleanup runs through ReportProgress, so
+                    // RemoveSentImageRowFromDataGridView touches the grid on the UI thread and not
+                    // on the worker.
+                    worker.ReportProgress(100, new BRIBERIOUserState(onUserStateData, new BRIBERIOUserState.CleanUpFunct(this.RemoveSentImageRowFromDataGridView)));
+                }
+            }
+            else
+            {
+                throw new DO_StatusException(BRIBERIO.GetTextFromResource("BRIBERIO_IMAGES_NO_SELECTION"));
+            }
+        }
+    }
+}
