@@ -1,12 +1,8 @@
 using System;
 using System.Windows.Forms;
 using ValleVo;
-using ValleVo.IoTech;
-using ValleVo.DO_FILE;
 using ValleVo.DO_TCPIP;
 using ValleVo.DO_USB;
-using ValleVo.DO_BT;
-using ValleVo._COMMON;
 
 namespace ValleVo
 {

@@ -18,6 +18,7 @@ namespace ValleVo
             /// DO_SE_UNKNOWN is pinned to UInt16.MaxValue, 65535.
             /// </summary>
             DO_SE_INVALID_PORT,
+            Code_NoDevice_error_code,
             DO_SE_UNKNOWN = UInt16.MaxValue
         }
 

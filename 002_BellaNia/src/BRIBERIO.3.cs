@@ -7,16 +7,12 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml.XPath;
 using ValleVo.DO_USB;
-using ValleVo.DO_WLAN;
-using ValleVo.USBPort;
-using WaitWindowStuff;
 using System.Media;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;
 using System.Threading;
 using System.ComponentModel;
 using ValleVo;
-using ValleVo.Utilities;
 using System.Management;
 
 namespace BellaNia
@@ -134,7 +130,7 @@ namespace BellaNia
             toolStripButtonPrintConfiguration.Image = toolStripBRIBERIO.ImageList.Images[7];
             printConfigurationToolStripMenuItem.Image = toolStripBRIBERIO.ImageList.Images[7];
 
-            toolStripButtonPrintFormFeed.ToolTipText = GetTextFromResource("BRIBERIO_MENU_PRINT_FORM_FEED");
+            toolStripButtonPrintFormFeed.ToolTipText = GetTextFromResource("BRIBERIO_MENU_FORM_FEED");
             toolStripButtonPrintFormFeed.Image = toolStripBRIBERIO.ImageList.Images[8];
             printFormFeedToolStripMenuItem.Image = toolStripBRIBERIO.ImageList.Images[8];
 

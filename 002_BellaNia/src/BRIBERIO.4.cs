@@ -46,7 +46,7 @@ namespace BellaNia
         public DO_ParallelContext g_BRIBERIO_ParallelContext = new DO_ParallelContext();
         public String g_Selected_RS232_PortName = "";
 
-        public String PORT_NAME_SEPARATOR_STR = "-->";
+        public const String PORT_NAME_SEPARATOR_STR = "-->";
 
 
         //note: when a remote launch happens from DC to BRIBERIO -d, since the parent origin form spash screen should be already disposed there, thus passing null for do_splashscreenform

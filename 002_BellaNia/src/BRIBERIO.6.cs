@@ -13,15 +13,8 @@ namespace BellaNia
     using Microsoft.Win32;
     using System.Management;
     using ValleVo;                 /* For DLLImports */
-    using ValleVo.DO_ICP;          /* For Image Capture Port */
     using ValleVo.DO_TCPIP;        /* For ICMP Ping */
-    using ValleVo.DO_SNMP;         /* For SNMP */
     using ValleVo.DO_USB;          /* For USB Printer Class */
-    using ValleVo.DO_PDF_417_Barcode;
-    using ValleVo.DO_MIFARE;       /* For MiFare */
-    using ValleVo.DO_RFID;         /* For RFID */
-    using ValleVo.DO_MULTIDROP;
-    using ValleVo.DO_HID;
     /// <summary>
     /// Summary description for BRIBERIO.
     /// </summary>
@@ -35,7 +28,9 @@ namespace BellaNia
             WIFI_801_11 = 0,
             BLUETOOTH,
             WIRED_LAN,
-            NONE
+            NONE,
+            WIFI = WIFI_801_11,
+            WIRED_WIRELESS = WIFI_801_11
         }
         public static System.Resources.ResourceManager g_ResMgr = new System.Resources.ResourceManager("BellaNia.BRIBERIOResource", System.Reflection.Assembly.GetExecutingAssembly());
         /// <summary>
@@ -118,12 +113,12 @@ namespace BellaNia
         private void iCMPPingToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ForceToCloseIdleProgressForm();
-            DO_TCPIP.DO_ICMP_Ping_Context aICMPPingSetting = new DO_TCPIP.DO_ICMP_Ping_Context();
+            DO_ICMP_Ping_Context aICMPPingSetting = new DO_ICMP_Ping_Context();
             aICMPPingSetting.IPAddress = g_BRIBERIO_TCPIPContextInformation.IPAddressStr;
             aICMPPingSetting.Size = 32;
             aICMPPingSetting.NumPing = 3;
             aICMPPingSetting.PingInterval = 500;
-            DO_TCPIP.DO_ICMP_Ping_Form aICMPPingForm = new DO_ICMP_Ping_Form(aICMPPingSetting);
+            DO_ICMP_Ping_Form aICMPPingForm = new DO_ICMP_Ping_Form(aICMPPingSetting);
             aICMPPingForm.Show();
         }
 
@@ -254,9 +249,9 @@ namespace BellaNia
         /// USB port and using USB Printer Class.
         /// </summary>
         /// 
-        private List<DO_USB.DO_USBPrinterClassContext> DetectALLReadyDOPrinterWithUSBPrinterClass()
+        private List<DO_USBPrinterClassContext> DetectALLReadyDOPrinterWithUSBPrinterClass()
         {
-            List<DO_USB.DO_USBPrinterClassContext> aList = new List<DO_USB.DO_USBPrinterClassContext>();
+            List<DO_USBPrinterClassContext> aList = new List<DO_USBPrinterClassContext>();
             aList.Clear();
     
             string DriverName = "Mirovan-O\'Neil";
@@ -315,7 +310,7 @@ namespace BellaNia
                             // Otherwise, add to the list .....
                             if ((tPrinterSubKeyStr.Length > 0) && (USBPort.Length > 0))
                             {
-                                DO_USB.DO_USBPrinterClassContext aUSBPCContext = new DO_USB.DO_USBPrinterClassContext(tPrinterSubKeyStr, USBPort);
+                                DO_USBPrinterClassContext aUSBPCContext = new DO_USBPrinterClassContext(tPrinterSubKeyStr, USBPort);
                                 aList.Add(aUSBPCContext);
                             }
                         }
@@ -335,9 +330,9 @@ namespace BellaNia
         /// that is using USB Printer Class for USB port.
         /// </summary>
         /// 
-        private List<DO_USB.DO_USBPrinterClassContext> DetectALLParallelDOPrinter()
+        private List<DO_USBPrinterClassContext> DetectALLParallelDOPrinter()
         {
-            List<DO_USB.DO_USBPrinterClassContext> aList = new List<DO_USB.DO_USBPrinterClassContext>();
+            List<DO_USBPrinterClassContext> aList = new List<DO_USBPrinterClassContext>();
             aList.Clear();
 
             string DriverName = "Mirovan-O\'Neil";
@@ -365,7 +360,7 @@ namespace BellaNia
                             // Otherwise, add to the list .....
                             if ((DOPrinterName.Length > 0) && (USBPort.Length > 0))
                             {
-                                DO_USB.DO_USBPrinterClassContext aUSBPCContext = new DO_USB.DO_USBPrinterClassContext(DOPrinterName, USBPort);
+                                DO_USBPrinterClassContext aUSBPCContext = new DO_USBPrinterClassContext(DOPrinterName, USBPort);
 
                                 aList.Add(aUSBPCContext);
                             }
@@ -420,8 +415,8 @@ namespace BellaNia
         private void toolStripComboBoxCommunicationMethod_Click(object sender, EventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
-            List<DO_USB.DO_USBPrinterClassContext> aUSBPCList = DetectALLReadyDOPrinterWithUSBPrinterClass();
-            List<DO_USB.DO_USBPrinterClassContext> aDOPCList = DetectALLParallelDOPrinter();
+            List<DO_USBPrinterClassContext> aUSBPCList = DetectALLReadyDOPrinterWithUSBPrinterClass();
+            List<DO_USBPrinterClassContext> aDOPCList = DetectALLParallelDOPrinter();
             List<DO_ParallelContext> aLPTParallelPortList = DetectALLParallelPort();
             if ((aUSBPCList.Count == 0) && (aDOPCList.Count == 0) && (aLPTParallelPortList.Count == 0))
             {
@@ -440,7 +435,7 @@ namespace BellaNia
 
             string PortStr;
             // Fill USB first ......
-            foreach (DO_USB.DO_USBPrinterClassContext tUSBPCContext in aUSBPCList)
+            foreach (DO_USBPrinterClassContext tUSBPCContext in aUSBPCList)
             {
                 PortStr = tUSBPCContext.USBPortStr + PORT_NAME_SEPARATOR_STR + tUSBPCContext.PrinterNameStr;
                 if (false == toolStripComboBoxCommunicationMethod.Items.Contains(PortStr))
@@ -448,7 +443,7 @@ namespace BellaNia
                     toolStripComboBoxCommunicationMethod.Items.Add(PortStr);
                 }
             }
-            foreach (DO_USB.DO_USBPrinterClassContext tUSBPCContext in aDOPCList)
+            foreach (DO_USBPrinterClassContext tUSBPCContext in aDOPCList)
             {
                 PortStr = tUSBPCContext.USBPortStr + PORT_NAME_SEPARATOR_STR + tUSBPCContext.PrinterNameStr;
                 if (false == toolStripComboBoxCommunicationMethod.Items.Contains(PortStr))
@@ -462,7 +457,7 @@ namespace BellaNia
             foreach (DO_ParallelContext tParallelUPCContext in aLPTParallelPortList)
             {
                 IsUSBPCParallel = false;
-                foreach (DO_USB.DO_USBPrinterClassContext tUSBPCContext in aDOPCList)
+                foreach (DO_USBPrinterClassContext tUSBPCContext in aDOPCList)
                 {
                     if (tUSBPCContext.USBPortStr.Contains(tParallelUPCContext.PortNameStr))
                     {

@@ -40,18 +40,7 @@ namespace BellaNia
 
         private ValleVo.DO_RemoteLaunchContext g_RemoteLaunchContext;
         /// <summary>
-        /// The explicit numeric values are kept stable because the type may be stored or compared
-        /// as an integer.
-        /// </summary>
-        public enum BRIBERIO_PRINTER_TYPES
-        {
-            Honeywell_Platform = 0,
-            Intermec_Platform = 1,
-            Avalanche_Platform = 2,
-            Nova_Platform = 3
-        }
-        /// <summary>
-        /// Selects which platform's setting layout and commands apply to the connected printer.
+        /// The connected printer's interface type, set by GetPrinterType.
         /// </summary>
         public BRIBERIO_PRINTER_TYPES g_PrinterType;
         //flag for whether Avalanche enabler is already enabled or not

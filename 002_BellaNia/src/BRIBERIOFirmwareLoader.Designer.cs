@@ -686,7 +686,7 @@ namespace BellaNia
                                                             BRIBERIO.MainForm.FormatSendingStatusMsg(MsgStr)));
                     System.Threading.Thread.Sleep(1 * 1000);
                     //// Find new virtual COM Port 
-                    VirtualCOMPortName = DO_USB.DO_USBVirtualCOMPort.FindUSBVirtualCOMPort();
+                    VirtualCOMPortName = ValleVo.DO_USB.DO_USBVirtualCOMPort.FindUSBVirtualCOMPort();
                 } while (VirtualCOMPortName.Length==0);
                 //// Always save the virtual COM port
                 if (VirtualCOMPortName.Length>0)

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 namespace BellaNia
 {
     partial class BRIBERIOPrinterDiagnostic

@@ -9,8 +9,6 @@ using System.ComponentModel;
 using System.Threading;
 
 
-using Mirovan.AlvezoApplications;
-using Mirovan.AlvezoApplications.Setup;
 using ValleVo;
 
 

@@ -123,7 +123,7 @@ namespace BellaNia
 
                         // the last settings were saved from the printer, restore the previous setting from the config file
                         // to get back to the current connection
-                        DO_RS232.DO_SerializeSerialPort.LoadSerialConfiguration(BRIBERIO.MainForm.BRIBERIOSerialPort
+                        ValleVo.DO_RS232.DO_SerializeSerialPort.LoadSerialConfiguration(BRIBERIO.MainForm.BRIBERIOSerialPort
                             , BRIBERIO.MainForm.BRIBERIO_SERIAL_PORT_CONFIG_FULL_FILENAME);
 
                         // Marks the work as cancelled so the caller does not treat the failed
@@ -139,7 +139,7 @@ namespace BellaNia
 
                         // Only a confirmed working port configuration is written to the config
                         // file, so the rollback above always has a reachable setting to reload.
-                        DO_RS232.DO_SerializeSerialPort.SaveSerialConfiguration(BRIBERIO.MainForm.BRIBERIOSerialPort
+                        ValleVo.DO_RS232.DO_SerializeSerialPort.SaveSerialConfiguration(BRIBERIO.MainForm.BRIBERIOSerialPort
                             , BRIBERIO.MainForm.BRIBERIO_SERIAL_PORT_CONFIG_FULL_FILENAME);
                     }
 

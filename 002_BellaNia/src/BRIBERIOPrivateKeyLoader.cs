@@ -47,11 +47,11 @@ namespace BellaNia
             // overall brings up the message below.
             if ((PrivateKey1CheckBox.Checked) && (PrivateKey1TextBox.Text.Length > 0))
             {
-                ClientPrivateKeyContextList.Add(new DO_ClientPrivateKeyContext(PrivateKey1TextBox.Text, DO_ClientPrivateKeyContext.CLIENT_PRIVATE_KEY_ID.CLIENT_PRIVATE_KEY_1_ID, PrivateKey1Password.Text, DO_ClientPrivateKeyContext.CLIENT_PRIVATE_KEY_ID.CLIENT_PRIVATE_KEY_1_PASSWORD_ID));
+                ClientPrivateKeyContextList.Add(new DO_ClientPrivateKeyContext(PrivateKey1TextBox.Text, DO_ClientPrivateKeyContext.CLIENT_PRIVATE_KEY_ID.WIFI_PRIVATE_KEY_1, PrivateKey1Password.Text, DO_ClientPrivateKeyContext.CLIENT_PRIVATE_KEY_ID.WIFI_PRIVATE_KEY_1_PASSWORD));
             }
             if ((PrivateKey2CheckBox.Checked) && (PrivateKey2TextBox.Text.Length > 0))
             {
-                ClientPrivateKeyContextList.Add(new DO_ClientPrivateKeyContext(PrivateKey2TextBox.Text, DO_ClientPrivateKeyContext.CLIENT_PRIVATE_KEY_ID.CLIENT_PRIVATE_KEY_2_ID, PrivateKey2Password.Text, DO_ClientPrivateKeyContext.CLIENT_PRIVATE_KEY_ID.CLIENT_PRIVATE_KEY_2_PASSWORD_ID));
+                ClientPrivateKeyContextList.Add(new DO_ClientPrivateKeyContext(PrivateKey2TextBox.Text, DO_ClientPrivateKeyContext.CLIENT_PRIVATE_KEY_ID.WIFI_PRIVATE_KEY_2, PrivateKey2Password.Text, DO_ClientPrivateKeyContext.CLIENT_PRIVATE_KEY_ID.WIFI_PRIVATE_KEY_2_PASSWORD));
             }
             if (ClientPrivateKeyContextList.Count == 0)
             {

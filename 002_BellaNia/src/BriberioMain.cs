@@ -534,7 +534,7 @@ namespace BellaNia
             {
                 BRIBERIOSerialPort.PortName = g_Selected_RS232_PortName;
             }
-            DO_RS232.DO_SerializeSerialPort.SaveSerialConfiguration(BRIBERIOSerialPort, SerialPortFilePath);
+            ValleVo.DO_RS232.DO_SerializeSerialPort.SaveSerialConfiguration(BRIBERIOSerialPort, SerialPortFilePath);
         }
 
         private void optionsToolStripMenuItem_Click(object sender, System.EventArgs e)

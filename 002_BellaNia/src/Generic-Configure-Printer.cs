@@ -1,7 +1,6 @@
 namespace BellaNia
 {
     using ValleVo;
-    using ValleVo.Utility;
     using System;
     using System.Collections;
     using System.Collections.Generic;

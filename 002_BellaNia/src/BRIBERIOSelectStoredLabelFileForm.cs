@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using ValleVo;
+
+namespace BellaNia
+{
+    // SKELETON: to be written in full.
+    public partial class BRIBERIOSelectStoredLabelFileForm : Form
+    {
+        public BRIBERIOSelectStoredLabelFileForm(DataGridView dataGridView) { }
+    }
+}
