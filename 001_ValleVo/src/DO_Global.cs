@@ -14,22 +14,24 @@ namespace ValleVo
         /// <summary>
         /// Settings store a method by its name and every comparison goes through ToString() on
         /// both sides, so the names that stand for one method share its value. The selection
-        /// list shows the values 0 to DO_USB, which has to stay the last of them.
+        /// list shows the values 0 to DO_USB, which has to stay the last of them. Which of the
+        /// shared names ToString() gives depends on the declaration order; under Mono this order
+        /// gives RS232, TCPIP and USB.
         /// </summary>
         public enum DO_COMMUNCATION_METHOD
         {
+            Comm_COM1 = 0,
             DO_RS232 = 0,
-            RS232 = DO_RS232,
-            Comm_COM1 = DO_RS232,
+            RS232 = 0,
 
+            TCP_IP_SOCKET = 1,
             DO_TCPIP = 1,
-            TCPIP = DO_TCPIP,
-            TCP_IP_SOCKET = DO_TCPIP,
+            TCPIP = 1,
 
             DO_USB = 2,
-            USB = DO_USB,
-            USB_VirtualCOM = DO_USB,
-            Virtual_Serial_Port = DO_USB,
+            USB_VirtualCOM = 2,
+            USB = 2,
+            Virtual_Serial_Port = 2,
 
             RAW_PRINT = 3,
             WINDOWS_SPOOLER = 4

@@ -340,6 +340,8 @@ namespace BellaNia
             string DOPrinterName = "";
             bool USBPrinterClass = false;
 
+            try
+            {
             ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_Printer");
             foreach (ManagementObject imageObject in searcher.Get())
             {
@@ -367,6 +369,11 @@ namespace BellaNia
                         }
                     }
                 }
+            }
+            }
+            catch (System.Exception aE)
+            {
+                // Ignore when error...
             }
             return aList;
         }
