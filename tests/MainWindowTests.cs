@@ -3,6 +3,9 @@ using System.Windows.Forms;
 using ValleVo;
 using Xunit;
 
+// Every test drives the one main window the program keeps in BRIBERIO.MainForm, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace BellaNia.Tests
 {
     public class MainWindowTests
