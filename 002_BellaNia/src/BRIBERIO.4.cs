@@ -186,7 +186,7 @@ namespace BellaNia
                 InitConfigurationTree();
                 // The saved node is found again by name after the tree is rebuilt. This relies on
                 // it being either the root node or a direct child of the first root node.
-                if (CurrentSelectedNode.Name == BRIBERIO_TREEVIEW_ROOT_NODE_NAME)
+                if (CurrentSelectedNode == null || CurrentSelectedNode.Name == BRIBERIO_TREEVIEW_ROOT_NODE_NAME)
                 {
                     treeViewBRIBERIO.SelectedNode = treeViewBRIBERIO.Nodes[BRIBERIO_TREEVIEW_ROOT_NODE_NAME];
                 }

@@ -209,7 +209,7 @@ namespace BellaNia
             // The tree is rebuilt, which replaces the nodes, so the previous selection is found
             // again by name in the new tree.
             InitConfigurationTree();
-            if (currentSelectedTreeNode.Name == BRIBERIO.BRIBERIO_TREEVIEW_ROOT_NODE_NAME)
+            if (currentSelectedTreeNode == null || currentSelectedTreeNode.Name == BRIBERIO.BRIBERIO_TREEVIEW_ROOT_NODE_NAME)
             {
                 treeViewBRIBERIO.SelectedNode = treeViewBRIBERIO.Nodes[BRIBERIO_TREEVIEW_ROOT_NODE_NAME];
             }
