@@ -667,10 +667,9 @@ namespace BellaNia
                     string Str = g_DLP_PrinterObject.PrinterVersion.Substring(PrinterVersionCmdPrefixIndex, PrinterVersionCmdNextFieldIndex - PrinterVersionCmdPrefixIndex);
                     FileObill.Write(Encoding.ASCII.GetBytes(Str), 0, Str.Length);   //Write model name
                     FileObill.Write(CrLfBuffer, 0, 2);
-                    // The version starts after ", " and its length is total length minus (comma
-                    // index + 3), which leaves off the last character. For "VER: M, 1.2x" the
-                    // comma is at 6, so the start is 8, the length is 3 and the result is "1.2".
-                    Str = g_DLP_PrinterObject.PrinterVersion.Substring(PrinterVersionCmdNextFieldIndex + 2, g_DLP_PrinterObject.PrinterVersion.Length - (PrinterVersionCmdNextFieldIndex + 3));
+                    // The version starts after ", " and runs to the end. For "VER: M, 1.2x" the
+                    // comma is at 6, so the start is 8 and the result is "1.2x".
+                    Str = g_DLP_PrinterObject.PrinterVersion.Substring(PrinterVersionCmdNextFieldIndex + 2, g_DLP_PrinterObject.PrinterVersion.Length - (PrinterVersionCmdNextFieldIndex + 2));
                     FileObill.Write(Encoding.ASCII.GetBytes(Str), 0, Str.Length);   //Write firmware version name
                     FileObill.Write(CrLfBuffer, 0, 2);
                 }
