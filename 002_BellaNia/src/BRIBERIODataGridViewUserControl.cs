@@ -50,8 +50,9 @@ namespace BellaNia
         private void dataGridView_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             DataGridView dgView = sender as DataGridView;
+            // Mono raises this already while Rows.Add fills a new row, before its Tag is set.
             if ((dgView.Columns[e.ColumnIndex] is BRIBERIODataGridViewComboBoxColumn) &&
-                e.RowIndex != -1)
+                e.RowIndex != -1 && dgView.Rows[e.RowIndex].Tag != null)
             {
                 CommandAttribute cmd = dgView.Rows[e.RowIndex].Tag as CommandAttribute;
 
@@ -59,9 +60,8 @@ namespace BellaNia
 
                 // Display image and checkbox base on different between New Value and Value
                 DataGridViewImageCell statusCell = (DataGridViewImageCell)dgView.Rows[e.RowIndex].Cells["Status-Column"];
-                statusCell.ValueIsIcon = true;
-                statusCell.Value = (cmd.NewValue == cmd.Value) ? Properties.Resources.Same :
-                    Properties.Resources.Difference;
+                statusCell.Value = ((cmd.NewValue == cmd.Value) ? Properties.Resources.Same :
+                    Properties.Resources.Difference).ToBitmap();
                 // The include box and the flag are set together from the same comparison, so a
                 // value edited back to the current one is dropped from the selection again.
                 dgView.Rows[e.RowIndex].Cells["Include-Column"].Value = (cmd.NewValue != cmd.Value) ? true : false;
@@ -154,8 +154,8 @@ namespace BellaNia
 
                     // Display image and checkbox base on different between New Value and Value
                     DataGridViewImageCell statusCell = (DataGridViewImageCell)row.Cells["Status-Column"];
-                    statusCell.Value = (cmd.NewValue == cmd.Value) ? Properties.Resources.Same :
-                        Properties.Resources.Difference;
+                    statusCell.Value = ((cmd.NewValue == cmd.Value) ? Properties.Resources.Same :
+                        Properties.Resources.Difference).ToBitmap();
                 }
             }
         }

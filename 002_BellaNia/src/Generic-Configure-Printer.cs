@@ -371,11 +371,10 @@ namespace BellaNia
             dataGridView.Columns["Value-Column"].ReadOnly = true;
 
             // Status starts with the Same icon. UpdateDataForCommonGridView switches it to
-            // Difference when the new value does not match the current value.
-            DataGridViewImageColumn StatusColumn = new DataGridViewImageColumn(true);
-            StatusColumn.Image = BellaNia.Properties.Resources.DO;
-            StatusColumn.Icon = BellaNia.Properties.Resources.Same;
-            StatusColumn.ValuesAreIcons = true;
+            // Difference when the new value does not match the current value. The icons are
+            // shown as bitmaps, the only image values Mono's image cells can paint.
+            DataGridViewImageColumn StatusColumn = new DataGridViewImageColumn();
+            StatusColumn.Image = BellaNia.Properties.Resources.Same.ToBitmap();
 
             StatusColumn.FillWeight = 40;
 
@@ -519,7 +518,7 @@ namespace BellaNia
 
                 // Compares the value the user asked for with what the printer now reports.
                 StatusCell.Value = (ca.NewValue == ca.Value ? BellaNia.Properties.Resources.Same :
-                    BellaNia.Properties.Resources.Difference);
+                    BellaNia.Properties.Resources.Difference).ToBitmap();
             }
 
 
