@@ -1,16 +1,17 @@
-using System;
-using System.Collections.Generic;
 using System.Windows.Forms;
-using ValleVo;
 
 namespace BellaNia
 {
-    // SKELETON: to be written in full.
+    /// <summary>
+    /// LEAP / EAP-FAST credentials pane of the WIFI node's WPA/WPA2 settings. The user
+    /// name and password are write only on the printer; a ticked box with text sends its value
+    /// (items 45 and 46).
+    /// </summary>
     public partial class BRIBERIO_LEAP_ParamUserControl : UserControl
     {
-        public CheckBox UserNameCheckBox = new CheckBox();
-        public TextBox UserNameTextBox = new TextBox();
-        public CheckBox PassworkCheckBox = new CheckBox();
-        public TextBox PasswordTextBox = new TextBox();
+        public BRIBERIO_LEAP_ParamUserControl()
+        {
+            InitializeComponent();
+        }
     }
 }
