@@ -69,6 +69,22 @@ namespace BellaNia
             }
         }
 
+        /// <summary>
+        /// Leaves the value alone when the text is the same (null and "" count as the same):
+        /// Mono's EndEdit writes the edited value back even when nothing was changed, and each
+        /// write raises CellValueChanged.
+        /// </summary>
+        protected override bool SetValue(int rowIndex, object value)
+        {
+            string oldText = GetValue(rowIndex) as string;
+            string newText = value as string;
+            if ((value == null || newText != null) && string.Equals(oldText ?? "", newText ?? ""))
+            {
+                return true;
+            }
+            return base.SetValue(rowIndex, value);
+        }
+
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
             base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
