@@ -1,0 +1,214 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ValleVo;
+using Xunit;
+
+namespace BellaNia.Tests
+{
+    public class GridAndWifiTests
+    {
+        /// <summary>
+        /// Starts the program as another program launches it for one printer ("-d TCPIP ..."): the
+        /// main window opens and queries the stand-in at once.
+        /// </summary>
+        internal static BRIBERIO StartQueried(StandInPrinter printer)
+        {
+            DO_RemoteLaunchContext launch = new DO_RemoteLaunchContext();
+            launch.CommMethod = DO_Global.DO_COMMUNCATION_METHOD.TCPIP;
+            launch.NameStr = "StandIn";
+            launch.IPAddressStr = "127.0.0.1";
+            launch.TCPIPPortNumber = (uint)printer.Port;
+            BRIBERIO main = new BRIBERIO(null, launch);
+            printer.PointAt(main);
+            main.treeViewBRIBERIO.SelectedNode = main.treeViewBRIBERIO.Nodes[0];
+            main.Show();
+            Assert.True(Pump(() => !string.IsNullOrEmpty(main.g_DLP_PrinterObject.PrinterVersion) && IsReady(main), 60), printer.Log);
+            return main;
+        }
+
+        internal static bool IsReady(BRIBERIO main)
+        {
+            return main.toolStripStatusLabelBRIBERIO.Text == BRIBERIO.GetTextFromResource("BRIBERIO_STATUS_READY");
+        }
+
+        internal static bool Pump(Func<bool> done, int seconds)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(seconds); !done(); Thread.Sleep(20))
+            {
+                if (DateTime.Now > end)
+                    return false;
+                Application.DoEvents();
+            }
+            return true;
+        }
+
+        static BRIBERIOGenericConfigurePrinterTreeNode Select(BRIBERIO main, string nodeName)
+        {
+            var node = (BRIBERIOGenericConfigurePrinterTreeNode)main.treeViewBRIBERIO.Nodes[0].Nodes[nodeName];
+            main.treeViewBRIBERIO.SelectedNode = node;
+            return node;
+        }
+
+        static DataGridViewRow Row(DataGridView grid, string code)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Single(r => ((CommandAttribute)r.Tag).ConfigureCmdStr == code);
+        }
+
+        /// <summary>
+        /// Edits a New Value cell the way a user does: the cell's editing control takes the text
+        /// (a combo box picks it from its list when it has one), and leaving the cell commits it.
+        /// </summary>
+        static void EditNewValue(DataGridView grid, string code, string text)
+        {
+            grid.CurrentCell = Row(grid, code).Cells["New-Value-Column"];
+            Assert.True(grid.BeginEdit(true));
+            ComboBox combo = grid.EditingControl as ComboBox;
+            if (combo != null && combo.DropDownStyle == ComboBoxStyle.DropDownList)
+                combo.SelectedIndex = combo.Items.IndexOf(text);
+            else
+                grid.EditingControl.Text = text;
+            Assert.True(grid.EndEdit());
+        }
+
+        static void ClickSend(BRIBERIO main)
+        {
+            ((Button)main.Controls.Find("btnSend", true).Single()).PerformClick();
+            Assert.False(IsReady(main));
+            Assert.True(Pump(() => IsReady(main), 60));
+        }
+
+        [Fact]
+        public void SystemSettingEditedInNewValueIsSentAndReadBack()
+        {
+            using (var printer = new StandInPrinter("--model", "E3P06", "--interface", "wired"))
+            using (BRIBERIO main = StartQueried(printer))
+            {
+                var node = (BRIBERIOPrinterSystemSettingTreeNode)Select(main, BRIBERIO.BRIBERIO_TREEVIEW_SYSTEM_NAME);
+                DataGridView grid = node.m_UserControl.dataGridView;
+                CommandAttribute beeper = (CommandAttribute)Row(grid, "BZ").Tag;
+                string newValue = beeper.Choices.First(c => c != beeper.Value);
+
+                EditNewValue(grid, "BZ", newValue);
+                Assert.True(beeper.Binclude);
+                ClickSend(main);
+
+                string code = beeper.KeyValueMap.First(kv => kv.Value == newValue).Key.ToString();
+                Assert.Contains("<STX>KcBZ" + code + ";<CR>", printer.Log);
+                Assert.Equal(newValue, beeper.Value);
+                Assert.Equal(newValue, Row(grid, "BZ").Cells["Value-Column"].Value);
+            }
+        }
+
+        [Fact]
+        public void ComboCellTakesTypedTextOnlyWhenItsStyleLetsIt()
+        {
+            using (BRIBERIO main = new BRIBERIO(null, null))
+            using (Form form = new Form())
+            {
+                var node = (BRIBERIOPrinterSystemSettingTreeNode)main.treeViewBRIBERIO.Nodes[0].Nodes[BRIBERIO.BRIBERIO_TREEVIEW_SYSTEM_NAME];
+                form.Controls.Add(node.m_UserControl);
+                form.Show();
+                node.populateData(main.g_DLP_PrinterObject);
+                DataGridView grid = node.m_UserControl.dataGridView;
+
+                // Default Module: DropDown with the module letters; a letter not offered can be typed.
+                grid.CurrentCell = Row(grid, "DM").Cells["New-Value-Column"];
+                grid.BeginEdit(true);
+                ComboBox modules = (ComboBox)grid.EditingControl;
+                Assert.Equal(ComboBoxStyle.DropDown, modules.DropDownStyle);
+                Assert.Equal(((CommandAttribute)Row(grid, "DM").Tag).Choices, modules.Items.Cast<string>().ToArray());
+                modules.Text = "Q";
+                grid.EndEdit();
+                Assert.Equal("Q", ((CommandAttribute)Row(grid, "DM").Tag).NewValue);
+                Assert.True(((CommandAttribute)Row(grid, "DM").Tag).Binclude);
+
+                // Beeper: DropDownList; leaving it without a pick changes nothing.
+                grid.CurrentCell = Row(grid, "BZ").Cells["New-Value-Column"];
+                grid.BeginEdit(true);
+                Assert.Equal(ComboBoxStyle.DropDownList, ((ComboBox)grid.EditingControl).DropDownStyle);
+                grid.EndEdit();
+                Assert.False(((CommandAttribute)Row(grid, "BZ").Tag).Binclude);
+
+                // Power down minutes: no choices, so a plain text box.
+                grid.CurrentCell = Row(grid, "PZ").Cells["New-Value-Column"];
+                grid.BeginEdit(true);
+                Assert.IsType<DataGridViewTextBoxEditingControl>(grid.EditingControl);
+                grid.CancelEdit();
+            }
+        }
+
+        [Fact]
+        public void WifiPanesPutTheirCredentialsIntoTheCommandAndPskIsSent()
+        {
+            using (var printer = new StandInPrinter("--model", "E3P06", "--interface", "wifi"))
+            using (BRIBERIO main = StartQueried(printer))
+            {
+                BRIBERIOGenericConfigurePrinterTreeNode node = Select(main, BRIBERIO.BRIBERIO_TREEVIEW_WIFI_NAME);
+                var wifi = (DOCPWIFISettingUserControl)node.GetType().GetField("m_UserControl").GetValue(node);
+                // Under Mono the query's page refresh stops at the Sensor Calibration page
+                // (BRIBERIOSensorCalibrationUserControl.cs:56), before it reaches this page.
+                node.populateData(main.g_DLP_PrinterObject);
+                DOCPWPA_WPA2_AuthenticationUserControl wpa = wifi.m_WPA_WPA2_AuthenticateUserControl;
+                DataGridView grid = wpa.WPA_WPA2_UserControlDataGridViewUserControl.dataGridView;
+                string[] types = DO_DLP_CommandTypes.NetworkAuthenticationTypeStrs;
+
+                EditNewValue(grid, "42", types[6]);
+                Assert.True(wpa.m_WPA_WPA2Param.Visible);
+                wpa.m_WPA_WPA2Param.UserNameCheckBox.Checked = true;
+                wpa.m_WPA_WPA2Param.UserNameTextBox.Text = "alice";
+                wpa.m_WPA_WPA2Param.PassworkCheckBox.Checked = true;
+                wpa.m_WPA_WPA2Param.PasswordTextBox.Text = "enterprise-pw";
+                Assert.Contains("42,6:45,'alice':46,'enterprise-pw':]]];", node.BuildConfigurationCmd());
+
+                EditNewValue(grid, "42", types[1]);
+                Assert.True(wpa.m_LEAP_Param.Visible);
+                wpa.m_LEAP_Param.UserNameCheckBox.Checked = true;
+                wpa.m_LEAP_Param.UserNameTextBox.Text = "bob";
+                Assert.Contains("42,1:45,'bob':]]];", node.BuildConfigurationCmd());
+
+                wifi.WEPAuthenticationRadioButton.Checked = true;
+                wifi.m_WEPUserControl.WEPKey1CheckBox.Checked = true;
+                wifi.m_WEPUserControl.WEPKey1TextBox.Text = "0123456789";
+                Assert.Contains("51,0123456789:42,0:]]];", node.BuildConfigurationCmd());
+
+                wifi.WPA_WPA2_AuthenticationRadioButton.Checked = true;
+                EditNewValue(grid, "42", types[2]);
+                Assert.True(wpa.m_WPA_WPA2_PSK_Param.Visible);
+                wpa.m_WPA_WPA2_PSK_Param.PassPhraseCheckBox.Checked = true;
+                wpa.m_WPA_WPA2_PSK_Param.PassPhraseTextBox.Text = "psk-phrase-123";
+                ClickSend(main);
+
+                Assert.Contains("<STX>KcNE[WIFI[DO1[42,2:47,'psk-phrase-123':]]];<CR>", printer.Log);
+                Assert.Equal(types[2], Row(grid, "42").Cells["Value-Column"].Value);
+            }
+        }
+
+        [Fact]
+        public void RadioPictureTurnsTheRadioOffAndShowsIt()
+        {
+            using (var printer = new StandInPrinter("--model", "E3P06", "--interface", "wifi"))
+            using (BRIBERIO main = StartQueried(printer))
+            using (var confirm = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                BRIBERIOGenericConfigurePrinterTreeNode node = Select(main, BRIBERIO.BRIBERIO_TREEVIEW_WIFI_NAME);
+                var wifi = (DOCPWIFISettingUserControl)node.GetType().GetField("m_UserControl").GetValue(node);
+                Assert.True(main.g_DLP_PrinterObject.GetRadioStatus());
+
+                confirm.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Name == "MessageBoxForm").ToList())
+                        box.DialogResult = DialogResult.OK;
+                };
+                confirm.Start();
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wifi.RadioOnOffPictureBox, new object[] { EventArgs.Empty });
+                Assert.True(Pump(() => IsReady(main), 60));
+
+                Assert.Contains("<STX>KgWR1<CR>", printer.Log);
+                Assert.False(main.g_DLP_PrinterObject.GetRadioStatus());
+            }
+        }
+    }
+}
