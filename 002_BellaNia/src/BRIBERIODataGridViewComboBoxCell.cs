@@ -105,6 +105,20 @@ namespace BellaNia
         }
 
         /// <summary>
+        /// Mono's base leaves the editing control showing on the grid after the edit; it is hidden
+        /// here. (Elsewhere the base has already taken it out of the grid.)
+        /// </summary>
+        public override void DetachEditingControl()
+        {
+            base.DetachEditingControl();
+            Control editingControl = (this.DataGridView != null) ? this.DataGridView.EditingControl : null;
+            if (editingControl != null && editingControl.Parent == this.DataGridView)
+            {
+                editingControl.Visible = false;
+            }
+        }
+
+        /// <summary>
         /// Typing a character on the current cell starts an edit with it, as in a text cell.
         /// </summary>
         public override bool KeyEntersEditMode(KeyEventArgs e)

@@ -233,8 +233,8 @@ namespace BellaNia
 		private void GetPrinterDemoSettingFromUserControl()
 		{
 			PrinterDemoParam.CurrentSelectedPath = BRIBERIOPrinterDemoUserControl.m_SelectedFolder;
-			// The file and folder lists are taken from the user control as they are, not copied,
-			// so a later shuffle also changes the control's list.
+			// The control hands over a new file list each time, so a later shuffle leaves the
+			// control's list as the user set it.
 			PrinterDemoParam.CurrentSelectedFiles = BRIBERIOPrinterDemoUserControl.SelectedFilesList;
 			PrinterDemoParam.SelectedFoldersList = BRIBERIOPrinterDemoUserControl.SelectedFoldersList;
 

@@ -21,7 +21,6 @@ namespace BellaNia
         /// </summary>
         public int m_RepeatPrinterCount = 0;
 
-        private List<string> m_SelectedFilesList = new List<string>();
         private List<string> m_SelectedFoldersList = new List<string>();
         /// <summary>
         /// Set while "Print selected file" starts a print, so that only the selected files are taken.
@@ -38,7 +37,6 @@ namespace BellaNia
         public void Init(BRIBERIOPrinterDemoParam p)
         {
             m_SelectedFoldersList = (p.SelectedFoldersList != null) ? new List<string>(p.SelectedFoldersList) : new List<string>();
-            m_SelectedFilesList = (p.CurrentSelectedFiles != null) ? new List<string>(p.CurrentSelectedFiles) : new List<string>();
 
             m_SelectedFolder = "";
             FolderComboBox.Items.Clear();
@@ -49,9 +47,12 @@ namespace BellaNia
             SetSelectedFolder(p.CurrentSelectedPath);
 
             FilesToPrintListBox.Items.Clear();
-            foreach (string file in m_SelectedFilesList)
+            if (p.CurrentSelectedFiles != null)
             {
-                FilesToPrintListBox.Items.Add(file);
+                foreach (string file in p.CurrentSelectedFiles)
+                {
+                    FilesToPrintListBox.Items.Add(file);
+                }
             }
 
             RepeatPrintingCheckBox.Checked = p.RepeatPrinting;
@@ -67,20 +68,21 @@ namespace BellaNia
             DisplayPrintCounter(null);
         }
 
+        /// <summary>
+        /// A new list each time, so the printing worker may shuffle it.
+        /// </summary>
         public List<string> SelectedFilesList
         {
             get
             {
-                if (m_PrintSelectedFilesOnly)
+                List<string> files = new List<string>();
+                System.Collections.IEnumerable items = m_PrintSelectedFilesOnly ?
+                    (System.Collections.IEnumerable)FilesToPrintListBox.SelectedItems : FilesToPrintListBox.Items;
+                foreach (object item in items)
                 {
-                    List<string> selectedFiles = new List<string>();
-                    foreach (object item in FilesToPrintListBox.SelectedItems)
-                    {
-                        selectedFiles.Add(item.ToString());
-                    }
-                    return selectedFiles;
+                    files.Add(item.ToString());
                 }
-                return m_SelectedFilesList;
+                return files;
             }
         }
 
@@ -189,10 +191,9 @@ namespace BellaNia
 
             if (m_SelectedFolder.Length > 0 && string.Compare(folder, m_SelectedFolder, StringComparison.Ordinal) != 0)
             {
-                for (int i = 0; i < m_SelectedFilesList.Count; i++)
+                for (int i = 0; i < FilesToPrintListBox.Items.Count; i++)
                 {
-                    m_SelectedFilesList[i] = Path.Combine(m_SelectedFolder, m_SelectedFilesList[i]);
-                    FilesToPrintListBox.Items[i] = m_SelectedFilesList[i];
+                    FilesToPrintListBox.Items[i] = Path.Combine(m_SelectedFolder, FilesToPrintListBox.Items[i].ToString());
                 }
             }
             m_SelectedFolder = folder;
@@ -247,7 +248,6 @@ namespace BellaNia
         {
             foreach (object item in FilesInFolderListBox.SelectedItems)
             {
-                m_SelectedFilesList.Add(item.ToString());
                 FilesToPrintListBox.Items.Add(item.ToString());
             }
         }
@@ -256,9 +256,7 @@ namespace BellaNia
         {
             for (int i = FilesToPrintListBox.SelectedIndices.Count - 1; i >= 0; i--)
             {
-                int index = FilesToPrintListBox.SelectedIndices[i];
-                m_SelectedFilesList.RemoveAt(index);
-                FilesToPrintListBox.Items.RemoveAt(index);
+                FilesToPrintListBox.Items.RemoveAt(FilesToPrintListBox.SelectedIndices[i]);
             }
         }
 
