@@ -429,7 +429,8 @@ namespace PrinterStandIn
                 return new string[0];
             }
             Note("stored label '" + name + "' recalled");
-            return Latin1.GetString(f.Data).Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            return Latin1.GetString(f.Data).Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries)
+                .Where(l => l[0] != STX && l != "E" && l != "X");
         }
 
         /// <summary>
@@ -634,6 +635,11 @@ namespace PrinterStandIn
 
         #region Boot stages
 
+        /// <summary>
+        /// Boot frames depend on the state: before a download "{" + one character is a command
+        /// ("{V}", "{*}"...); block 0 starts a download, and from then on "{" + a number below 64
+        /// is a data block (numbers 42, 43, 50, 52 look like "*", "+", "2", "4").
+        /// </summary>
         void Boot(int b)
         {
             if (b != '{')
@@ -646,7 +652,7 @@ namespace PrinterStandIn
             }
             int b1 = input.Read(300);
             if (b1 < 0) return;
-            if (b1 < 64) DataBlock(b1);
+            if (b1 == 0 || (download != null && b1 < 64)) DataBlock(b1);
             else if (b1 == 'E' && download != null) EndFrame();
             else BootCommand(b1);
         }
@@ -725,7 +731,7 @@ namespace PrinterStandIn
             }
             lock (state)
             {
-                if (block == 0)
+                if (block == 0 && (download == null || download.Last != 63))
                 {
                     download = new Download();
                     if (data.Length >= 24 && data[0] == 0x55 && data[1] == 0xAA && data[2] == 0x55 && data[3] == 0xAA)
