@@ -23,7 +23,6 @@ namespace BellaNia.Tests
             launch.TCPIPPortNumber = (uint)printer.Port;
             BRIBERIO main = new BRIBERIO(null, launch);
             printer.PointAt(main);
-            main.treeViewBRIBERIO.SelectedNode = main.treeViewBRIBERIO.Nodes[0];
             main.Show();
             Assert.True(Pump(() => !string.IsNullOrEmpty(main.g_DLP_PrinterObject.PrinterVersion) && IsReady(main), 60), printer.Log);
             return main;

@@ -4,9 +4,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
-// The main window is a singleton (BRIBERIO.MainForm), so tests that create one must not overlap.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace BellaNia.Tests
 {
     public class QueryJobTests
