@@ -186,7 +186,7 @@ namespace BellaNia.Tests
         }
 
         [Fact]
-        public void RadioPictureTurnsTheRadioOffAndShowsIt()
+        public void RadioPictureTurnsTheRadioOffAndReadsItBack()
         {
             using (var printer = new StandInPrinter("--model", "E3P06", "--interface", "wifi"))
             using (BRIBERIO main = StartQueried(printer))
