@@ -65,8 +65,8 @@ namespace BellaNia
         {
             DataGridView dgv = sender as DataGridView;
             // Row -1 is the header row, which has no Tag, so it is skipped. A combo change writes
-            // the chosen module into the row's context. Font rows hold a BRIBERIOFontContext and all
-            // others hold a BRIBERIOImageContext.
+            // the chosen module into the row's context. Font rows hold a BRIBERIOFontContext, stored
+            // label rows a DO_StoredFormatContext and image rows a BRIBERIOImageContext.
             if (dgv.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn && e.RowIndex != -1)
             {
                 if (BRIBERIO.MainForm.treeViewBRIBERIO.SelectedNode is BRIBERIOPrinterFontTreeNode)
@@ -75,6 +75,8 @@ namespace BellaNia
                     fc = dgv.Rows[e.RowIndex].Tag as BRIBERIOFontContext;
                     fc.DestinatorModule = dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
                 }
+                else if (dgv.Rows[e.RowIndex].Tag is DO_StoredFormatContext)
+                    (dgv.Rows[e.RowIndex].Tag as DO_StoredFormatContext).DestinatorModule = dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
                 else
                 {
                     BRIBERIOImageContext ic;
@@ -90,8 +92,11 @@ namespace BellaNia
                 fc = dgv.Rows[e.RowIndex].Tag as BRIBERIOFontContext;
                 fc.FontID = dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
             }
-            // Editing the image name column updates the label stored in the row's image context.
-            if (e.RowIndex != -1 && dgv.Columns[e.ColumnIndex].Name.CompareTo("Image-Name-Column") == 0)
+            // Editing the image name column updates the label stored in the row's image or stored
+            // label context.
+            if (e.RowIndex != -1 && dgv.Columns[e.ColumnIndex].Name.CompareTo("Image-Name-Column") == 0 && dgv.Rows[e.RowIndex].Tag is DO_StoredFormatContext)
+                (dgv.Rows[e.RowIndex].Tag as DO_StoredFormatContext).StoredFormatLabel = dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
+            else if (e.RowIndex != -1 && dgv.Columns[e.ColumnIndex].Name.CompareTo("Image-Name-Column") == 0)
             {
                 BRIBERIOImageContext ic;
                 ic = dgv.Rows[e.RowIndex].Tag as BRIBERIOImageContext;
