@@ -64,6 +64,9 @@ namespace BellaNia
         private void NewFileDataGridView_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             DataGridView dgv = sender as DataGridView;
+            // Mono raises this while Rows.Add fills a new row, before the caller has set its Tag.
+            if (e.RowIndex != -1 && dgv.Rows[e.RowIndex].Tag == null)
+                return;
             // Row -1 is the header row, which has no Tag, so it is skipped. A combo change writes
             // the chosen module into the row's context. Font rows hold a BRIBERIOFontContext, stored
             // label rows a DO_StoredFormatContext and image rows a BRIBERIOImageContext.

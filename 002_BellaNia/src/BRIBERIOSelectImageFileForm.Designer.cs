@@ -115,7 +115,7 @@ namespace BellaNia {
             this.ImageFileNameTB.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.FileSystem;
             this.ImageFileNameTB.Location = new System.Drawing.Point(129, 5);
             this.ImageFileNameTB.Name = "ImageFileNameTB";
-            this.ImageFileNameTB.Size = new System.Drawing.Size(260, 20);
+            this.ImageFileNameTB.Size = new System.Drawing.Size(250, 20);
             this.ImageFileNameTB.TabIndex = 0;
             this.ImageFileNameTB.Validating += new System.ComponentModel.CancelEventHandler(this.ImageFileNameTB_Validating);
             // 
@@ -134,7 +134,7 @@ namespace BellaNia {
             this.ImageTypeComboBox.FormattingEnabled = true;
             this.ImageTypeComboBox.Location = new System.Drawing.Point(129, 32);
             this.ImageTypeComboBox.Name = "ImageTypeComboBox";
-            this.ImageTypeComboBox.Size = new System.Drawing.Size(260, 21);
+            this.ImageTypeComboBox.Size = new System.Drawing.Size(250, 21);
             this.ImageTypeComboBox.TabIndex = 2;
             this.ImageTypeComboBox.Validating += new System.ComponentModel.CancelEventHandler(this.ImageTypeComboBox_Validating);
             // 
@@ -153,7 +153,7 @@ namespace BellaNia {
             this.MemoryModulesCB.FormattingEnabled = true;
             this.MemoryModulesCB.Location = new System.Drawing.Point(129, 59);
             this.MemoryModulesCB.Name = "MemoryModulesCB";
-            this.MemoryModulesCB.Size = new System.Drawing.Size(260, 21);
+            this.MemoryModulesCB.Size = new System.Drawing.Size(250, 21);
             this.MemoryModulesCB.TabIndex = 3;
             // 
             // label3
@@ -170,7 +170,7 @@ namespace BellaNia {
             this.ImageNameOnPrinterTB.Location = new System.Drawing.Point(129, 86);
             this.ImageNameOnPrinterTB.MaxLength = 16;
             this.ImageNameOnPrinterTB.Name = "ImageNameOnPrinterTB";
-            this.ImageNameOnPrinterTB.Size = new System.Drawing.Size(260, 20);
+            this.ImageNameOnPrinterTB.Size = new System.Drawing.Size(250, 20);
             this.ImageNameOnPrinterTB.TabIndex = 4;
             this.ImageNameOnPrinterTB.Validating += new System.ComponentModel.CancelEventHandler(this.ImageNameOnPrinterTB_Validating);
             // 
