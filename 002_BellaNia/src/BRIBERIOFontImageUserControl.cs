@@ -268,7 +268,7 @@ namespace BellaNia
             {
                 // We need to have a delay before we request the printer for the latest
                 // memory module because the printer needs sometime to update its memory module.
-                ErrorMessageStr = BRIBERIO.GetTextFromResource("BRIBERIO_IMAGES_REFRESH_AFTER_REMOVING_IMAGES_FILE   ");
+                ErrorMessageStr = BRIBERIO.GetTextFromResource("BRIBERIO_IMAGES_REFRESH_AFTER_REMOVING_IMAGES_FILE");
                 RemoveImageFilesBackgroundWorker.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(ErrorMessageStr)));
                 System.Threading.Thread.Sleep(4000);
                 // Cancellation is checked again after the wait, so a cancel during the delay stops

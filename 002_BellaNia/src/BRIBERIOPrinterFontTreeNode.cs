@@ -183,8 +183,8 @@ namespace BellaNia
         }
 
         /// <summary>
-        /// Unlike populateData, this lists only type "S" files, does not clear the new-file grid
-        /// and does not check for three fields, so a short line throws.
+        /// Unlike populateData, this does not clear the new-file grid and does not check for three
+        /// fields, so a short line throws.
         /// </summary>
         public override void updateData(BRIBERIO_DLP_PrinterObject DLP_printer)
         {
@@ -212,7 +212,7 @@ namespace BellaNia
                             coldata = scol.Split(new Char[] { ',' });
                             BRIBERIOFileAttribute BRIBERIOFileAttri = new BRIBERIOFileAttribute(DLPAttr.Name, coldata[0].Trim(), coldata[1].Trim(), coldata[2].Trim());
 
-                            if (BRIBERIOFileAttri.FileType == "S")
+                            if (BRIBERIOFileAttri.FileType == "S" || BRIBERIOFileAttri.FileType == "F")
                             {
                                 moduleX = BRIBERIOFileAttri.FileName.Substring(0, 3);
 
