@@ -171,8 +171,8 @@ namespace BellaNia
                 if (printerConfigCmd.fileList == null)
                     continue;
 
-                // Each file list entry is a comma-separated "name,type,size" string, for example
-                // "LOGO,G,1024".
+                // Each file list entry is a comma-separated "name, size, type" string, for example
+                // "LOGO1, 126, G".
                 fileListArray = new string[3] { "", "", "" };
                 foreach (string fileListStr in printerConfigCmd.fileList)
                 {
