@@ -174,6 +174,13 @@ namespace BellaNia
                     AddLogLine(strError);
                 }
                 m_LastError = strError;
+                // The rows no longer tell the printer's state; the next good read starts afresh.
+                foreach (ListViewItem item in StatusListView.Items)
+                {
+                    item.SubItems[2].Text = "-";
+                    item.BackColor = SystemColors.Window;
+                }
+                m_LastFlags = null;
                 LastReadLabel.Text = String.Format("{0:HH:mm:ss}  {1}", DateTime.Now, strError);
                 return;
             }
