@@ -130,9 +130,9 @@ namespace BellaNia
         private void OKButton_Click(object sender, System.EventArgs e)
         {
             DateTimeStr = string.Format("{0}{1:d2}{2:d2}{3:d4}{4:d2}{5:d2}{6}",
-                                        (int)BRIBERIO_DatePicker.Value.DayOfWeek,
-                                        BRIBERIO_DatePicker.Value.Month,
+                                        ((int)BRIBERIO_DatePicker.Value.DayOfWeek + 6) % 7 + 1,
                                         BRIBERIO_DatePicker.Value.Day,
+                                        BRIBERIO_DatePicker.Value.Month,
                                         BRIBERIO_DatePicker.Value.Year,
                                         BRIBERIO_TimePicker.Value.Hour,
                                         BRIBERIO_TimePicker.Value.Minute,
