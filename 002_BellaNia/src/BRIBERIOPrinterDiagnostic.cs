@@ -313,7 +313,7 @@ namespace BellaNia
             string title;
             if (BRIBERIO.MainForm.SendCommandToPrinter(command, true) == true)
             {
-                title = BRIBERIO.GetTextFromResource("BRIBERIO_SET_DATETIME");
+                title = string.Format(BRIBERIO.GetTextFromResource("BRIBERIO_SET_DATETIME"), BRIBERIO.MainForm.g_DLP_PrinterObject.GetFormatedPrinterDateAndTime(dateTimeStr));
             }
             else
             {
