@@ -53,13 +53,13 @@ namespace BellaNia
         private void dataGridView_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             DataGridView dgv = sender as DataGridView;
-            if (dgv.Columns[e.ColumnIndex] is BRIBERIODataGridViewComboBoxColumn && e.RowIndex != -1)
+            // Mono raises this already while Rows.Add fills a new row, before its Tag is set.
+            if (dgv.Columns[e.ColumnIndex] is BRIBERIODataGridViewComboBoxColumn && e.RowIndex != -1 && dgv.Rows[e.RowIndex].Tag != null)
             {
                 CommandAttribute cmd = dgv.Rows[e.RowIndex].Tag as CommandAttribute;
                 cmd.NewValue = dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
                 DataGridViewImageCell imgcell = dgv.Rows[e.RowIndex].Cells["Status-Column"] as DataGridViewImageCell;
-                imgcell.ValueIsIcon = true;
-                imgcell.Value = (cmd.NewValue == cmd.Value) ? Properties.Resources.Same : Properties.Resources.Difference;
+                imgcell.Value = ((cmd.NewValue == cmd.Value) ? Properties.Resources.Same : Properties.Resources.Difference).ToBitmap();
                 dgv.Rows[e.RowIndex].Cells["Include-Column"].Value = (cmd.NewValue != cmd.Value) ? true : false;
             }
         }
