@@ -64,9 +64,12 @@ namespace BellaNia
         private void NewFileDataGridView_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             DataGridView dgv = sender as DataGridView;
+            // Mono raises this while Rows.Add fills a new row, before the caller has set its Tag.
+            if (e.RowIndex != -1 && dgv.Rows[e.RowIndex].Tag == null)
+                return;
             // Row -1 is the header row, which has no Tag, so it is skipped. A combo change writes
-            // the chosen module into the row's context. Font rows hold a BRIBERIOFontContext and all
-            // others hold a BRIBERIOImageContext.
+            // the chosen module into the row's context. Font rows hold a BRIBERIOFontContext, stored
+            // label rows a DO_StoredFormatContext and image rows a BRIBERIOImageContext.
             if (dgv.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn && e.RowIndex != -1)
             {
                 if (BRIBERIO.MainForm.treeViewBRIBERIO.SelectedNode is BRIBERIOPrinterFontTreeNode)
@@ -75,6 +78,8 @@ namespace BellaNia
                     fc = dgv.Rows[e.RowIndex].Tag as BRIBERIOFontContext;
                     fc.DestinatorModule = dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
                 }
+                else if (dgv.Rows[e.RowIndex].Tag is DO_StoredFormatContext)
+                    (dgv.Rows[e.RowIndex].Tag as DO_StoredFormatContext).DestinatorModule = dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
                 else
                 {
                     BRIBERIOImageContext ic;
@@ -90,8 +95,11 @@ namespace BellaNia
                 fc = dgv.Rows[e.RowIndex].Tag as BRIBERIOFontContext;
                 fc.FontID = dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
             }
-            // Editing the image name column updates the label stored in the row's image context.
-            if (e.RowIndex != -1 && dgv.Columns[e.ColumnIndex].Name.CompareTo("Image-Name-Column") == 0)
+            // Editing the image name column updates the label stored in the row's image or stored
+            // label context.
+            if (e.RowIndex != -1 && dgv.Columns[e.ColumnIndex].Name.CompareTo("Image-Name-Column") == 0 && dgv.Rows[e.RowIndex].Tag is DO_StoredFormatContext)
+                (dgv.Rows[e.RowIndex].Tag as DO_StoredFormatContext).StoredFormatLabel = dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
+            else if (e.RowIndex != -1 && dgv.Columns[e.ColumnIndex].Name.CompareTo("Image-Name-Column") == 0)
             {
                 BRIBERIOImageContext ic;
                 ic = dgv.Rows[e.RowIndex].Tag as BRIBERIOImageContext;
@@ -260,7 +268,7 @@ namespace BellaNia
             {
                 // We need to have a delay before we request the printer for the latest
                 // memory module because the printer needs sometime to update its memory module.
-                ErrorMessageStr = BRIBERIO.GetTextFromResource("BRIBERIO_IMAGES_REFRESH_AFTER_REMOVING_IMAGES_FILE   ");
+                ErrorMessageStr = BRIBERIO.GetTextFromResource("BRIBERIO_IMAGES_REFRESH_AFTER_REMOVING_IMAGES_FILE");
                 RemoveImageFilesBackgroundWorker.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(ErrorMessageStr)));
                 System.Threading.Thread.Sleep(4000);
                 // Cancellation is checked again after the wait, so a cancel during the delay stops
