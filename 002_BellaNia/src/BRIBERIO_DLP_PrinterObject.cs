@@ -1926,6 +1926,9 @@ namespace BellaNia
             {
                 CommandAttribute cmdAttr = m_DLP_KcQQQ_ForPrintControl_Dictionary["PD"] as CommandAttribute;
                 presenterDistance = cmdAttr.Value;
+                // The shown text of entry 0 is "0 (Auto)"; the printer takes its code.
+                if (cmdAttr.KeyValueMap != null && cmdAttr.KeyValueMap.ContainsValue(cmdAttr.Value))
+                    presenterDistance = cmdAttr.KeyValueMap.First(pair => pair.Value == cmdAttr.Value).Key;
             }
 
             return presenterDistance;
