@@ -8,8 +8,8 @@ using ValleVo.DO_Utility;
 namespace BellaNia
 {
     /// <summary>
-    /// Boot 1 and 2 loader: downloads a Boot 2 and/or a Boot 1 image over RS232 through the
-    /// common loader. The printer is brought to its Boot 1 stage, the Boot 2 area is erased and
+    /// Boot 1 and 2 loader: downloads a Boot 2 and/or a Boot 1 image through the common
+    /// loader. The printer is brought to its Boot 1 stage, the Boot 2 area is erased and
     /// rewritten, the Boot 1 image is written to RAM and copied to flash, and the printer is then
     /// reset back to its application.
     /// </summary>
@@ -172,7 +172,7 @@ namespace BellaNia
         }
 
         /// <summary>
-        /// Worker job: checks the method and files, brings the printer to Boot 1, downloads Boot 2
+        /// Worker job: checks the files, brings the printer to Boot 1, downloads Boot 2
         /// then Boot 1, and resets the printer back to its application.
         /// </summary>
         private void DownloadBootFiles(object sender, DoWorkEventArgs e, ref DO_DLP DLPCmds, object param)
@@ -185,10 +185,6 @@ namespace BellaNia
             string strStatus;
             DO_StopWatch timer = new DO_StopWatch();
 
-            if (BRIBERIO.MainForm.AppsSettings.CommunicationMethodStr != DO_Global.DO_COMMUNCATION_METHOD.RS232.ToString())
-            {
-                throw new DO_StatusException(BRIBERIO.GetTextFromResource("BRIBERIO_BOOT1_BOOT2_INVALID_COMMUNICATION_METHOD"));
-            }
             if ((sParam.Boot1FileName != null) && !IsValidBoot1File(sParam.Boot1FileName))
             {
                 throw new DO_StatusException(string.Format(BRIBERIO.GetTextFromResource("BRIBERIO_BOOT1_INVALID_FILE"), sParam.Boot1FileName));
@@ -279,6 +275,7 @@ namespace BellaNia
                 {
                     throw new DO_StatusException(BRIBERIO.GetTextFromResource("BRIBERIO_SWITCH_APP_TO_BOOT1_FAILED"));
                 }
+                Reconnect(DLPCmds);
                 Report(bgw, nPercentProgress, string.Format(BRIBERIO.GetTextFromResource("BRIBERIO_WAIT_FOR_BEACON"),
                         Convert.ToInt32(BRIBERIO.MainForm.AppsSettings.PrinterResetDelayStr) / 1000));
                 if (WorkerThreadHelper.WaitForDataOnCurrentConnection(DLPCmds,
@@ -311,9 +308,21 @@ namespace BellaNia
         {
             LoaderHelper.ResetPrinterInBoot1Context(DLPCmds, bgw);
             BRIBERIO.MainForm.BRIBERIOSerialPort.BaudRate = nOriginalBaudRate;
+            Reconnect(DLPCmds);
             Report(bgw, nPercentProgress, BRIBERIO.GetTextFromResource("BRIBERIO_WAIT_FOR_PRINTER_BE_BACK_ONLINE"));
             return BRIBERIO.MainForm.WaitForPrinter(bgw, ref DLPCmds, e, ref nPercentProgress,
                         Convert.ToInt32(BRIBERIO.MainForm.AppsSettings.PrinterResetDelayStr) / 1000);
+        }
+
+        /// <summary>
+        /// The printer restarts after a stage switch, which a network or USB link does not
+        /// survive, so the channel is opened again once the printer had time to go down.
+        /// </summary>
+        private static void Reconnect(DO_DLP DLPCmds)
+        {
+            System.Threading.Thread.Sleep(2000);
+            DLPCmds.CloseCommChannel();
+            DLPCmds.OpenCommChannel();
         }
 
         /// <summary>

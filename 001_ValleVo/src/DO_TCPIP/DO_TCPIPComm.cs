@@ -57,6 +57,11 @@ namespace ValleVo.DO_TCPIP
             }
         }
 
+        public override int BytesToRead()
+        {
+            return ((null != m_tcp) && (m_tcp.Connected)) ? m_tcp.Available : 0;
+        }
+
         public override bool Open()
         {
             bool result = false;
