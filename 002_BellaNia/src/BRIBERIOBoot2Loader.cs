@@ -167,7 +167,7 @@ namespace BellaNia
             BRIBERIO.MainForm.g_Boot2Download_Active = false;
             if (m_bAutoRun)
             {
-                this.Close();
+                CloseAutoRunForm();
             }
         }
 
@@ -358,11 +358,11 @@ namespace BellaNia
                             bgw.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingErrorStatusMsg(strStatus)));
                             return false;
                         }
-                        Report(bgw, nPercentProgress, string.Format(BRIBERIO.GetTextFromResource("BRIBERIO_RESENDING_DATA"), nBlockNumber));
+                        Report(bgw, nPercentProgress, string.Format(BRIBERIO.GetTextFromResource("BRIBERIO_RESENDING_DATA"), nBlockNumber, nRetry));
                     }
                     nTotalLen += nReadLen;
                     nPercentProgress = (int)(nTotalLen * 99 / bufInput.Length);
-                    Report(bgw, nPercentProgress, string.Format(BRIBERIO.GetTextFromResource("BRIBERIO_FILE_SENT_PROGRESS"), nReadLen, nTotalLen, bufInput.Length));
+                    Report(bgw, nPercentProgress, string.Format(BRIBERIO.GetTextFromResource("BRIBERIO_FILE_SENT_PROGRESS"), nTotalLen * 100 / bufInput.Length));
                     nBlockNumber = (nBlockNumber + 1) % 64;
                 }
             }
@@ -414,9 +414,16 @@ namespace BellaNia
                 //// A dropped file that could not be sent leaves nothing to wait for.
                 if (!Boot2LoaderBackgroundWorker.IsBusy)
                 {
-                    this.Close();
+                    CloseAutoRunForm();
                 }
             }
+        }
+
+        private void CloseAutoRunForm()
+        {
+            //// Mono ignores Close() on a disabled form.
+            this.Enabled = true;
+            this.Close();
         }
 
         private void BRIBERIOBoot2Loader_FormClosed(object sender, FormClosedEventArgs e)

@@ -930,7 +930,6 @@ namespace BellaNia
                 }
                 //// Notice: some old BOOT2 printer didn't support firmware integirity and Boot2 version
                 //// So we need to check it here.
-                this.LoaderHelper.FileVersionStr = "{BOOT 2 ver: 1.99}"; 
                 if (this.LoaderHelper.FileVersionStr.Contains("{BOOT 2") == false)
                 {
                     strStatus = BRIBERIO.GetTextFromResource("BRIBERIO_BOOT2_REQUIRE_FOR_UPGRADE_FW");
@@ -1070,7 +1069,7 @@ namespace BellaNia
                 bgw.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(strSeparateLine)));
                 //// Increase the downloading speed
                 strStatus = BRIBERIO.GetTextFromResource("BRIBERIO_DOWNLOADING_SPEED_STATUS");
-                strStatus = string.Format(strStatus, BRIBERIO.MainForm.BRIBERIOSerialPort.BaudRate);
+                strStatus = string.Format(strStatus, 5, Param.DelayTime);
                 bgw.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(strStatus)));
                 //// If the firmware is FW_BOTH and at this stage, firmware must be BOOT2. 
                 ////  Need to extract the firmware header and file and send it to printer at first.
@@ -1175,7 +1174,7 @@ namespace BellaNia
                         bgw.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(strStatus)));
                         
                         strStatus = BRIBERIO.GetTextFromResource("BRIBERIO_RESENDING_DATA");
-                        strStatus = string.Format(strStatus, nFWBlockNumber);
+                        strStatus = string.Format(strStatus, nFWBlockNumber, nRetryLimit + 1);
                         bgw.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(strStatus)));                        
                         bFWResend = true;
                         continue;
