@@ -1,0 +1,155 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using ValleVo;
+using Xunit;
+
+namespace BellaNia.Tests
+{
+    /// <summary>
+    /// Firmware and boot downloads and the boot code versions, run against the printer stand-in
+    /// over TCP/IP. A download is started the way a dropped file starts it: the loader is shown in
+    /// auto-run mode once the file and flag are set.
+    /// </summary>
+    public class BootAndFirmwareTests
+    {
+        [Fact]
+        public void FirmwareDownloadInstallsTheNewVersion()
+        {
+            using (var printer = new StandInPrinter())
+            using (BRIBERIO main = Prepare(printer))
+            using (new ProgressFormCloser())
+            {
+                main.AppsSettings.FirmwareFileStr = Image("firmware_10.02.bin", "App", 20000);
+                new BRIBERIOFirmwareLoader(true).Show();
+                WaitUntil(() => !main.g_FirmwareDownload_Active, 120);
+
+                Assert.True(PrinterVersion(main) == "VER: E3P06, 10.02", ProgressLog() + "\n" + printer.Log);
+            }
+        }
+
+        [Fact]
+        public void FirmwareLoaderRefusesAFileWithoutTheFirmwareSignature()
+        {
+            using (var printer = new StandInPrinter())
+            using (BRIBERIO main = Prepare(printer))
+            using (new ProgressFormCloser())
+            {
+                main.AppsSettings.FirmwareFileStr = Image("notes_10.02.bin", "txt", 2000);
+                new BRIBERIOFirmwareLoader(true).Show();
+                WaitUntil(() => !main.g_FirmwareDownload_Active, 30);
+
+                string refused = string.Format(BRIBERIO.GetTextFromResource("BRIBERIO_FIRMWARE_INVALID_FILE"), "\n");
+                Assert.Contains(main.FormatSendingErrorStatusMsg(refused), ProgressLog());
+                Assert.Equal("VER: E3P06, 10.01", PrinterVersion(main));
+            }
+        }
+
+        [Fact]
+        public void DroppedBoot1FileIsLoadedAndThePrinterIsBackInItsApplication()
+        {
+            using (var printer = new StandInPrinter())
+            using (BRIBERIO main = Prepare(printer))
+            using (new ProgressFormCloser())
+            {
+                main.g_Boot1Download_Active = true;
+                main.AppsSettings.Boot1FileStr = Image("boot1_1.13.bin", "Boot1", 3000);
+                var loader = new BRIBERIOBoot2Loader(true);
+                loader.Show();
+                WaitUntil(() => loader.IsDisposed, 90);
+
+                Assert.False(main.g_Boot1Download_Active || main.g_Boot2Download_Active);
+                Assert.True(ProgressLog().Contains(BRIBERIO.GetTextFromResource("BRIBERIO_BOOT1_LOADER_DOWNLOADING_DONE")), ProgressLog() + "\n" + printer.Log);
+                Assert.Contains("{BOOT 1 ver: 1.13}", printer.Log);
+                Assert.Equal("VER: E3P06, 10.01", PrinterVersion(main));
+            }
+        }
+
+        [Fact]
+        public void BootCodeVersionsAreReadFromBothBootStages()
+        {
+            using (var printer = new StandInPrinter())
+            using (BRIBERIO main = Prepare(printer))
+            using (new ProgressFormCloser())
+            {
+                main.GetBootCodeVersions();
+
+                Assert.Equal("1.12", main.g_Boot1_Version.Trim());
+                Assert.Equal("1.99", main.g_Boot2_Version.Trim());
+                Assert.Equal("VER: E3P06, 10.01", PrinterVersion(main));
+            }
+        }
+
+        [Fact]
+        public void BootImagesAreToldApartByTheirSignature()
+        {
+            string boot1 = Image("b1.bin", "Boot1", 100), boot2 = Image("b2.bin", "Boot2", 100), firmware = Image("fw.bin", "App", 100);
+
+            Assert.True(BRIBERIOBoot2Loader.IsValidBoot1File(boot1));
+            Assert.True(BRIBERIOBoot2Loader.IsValidBoot2File(boot2));
+            Assert.False(BRIBERIOBoot2Loader.IsValidBoot2File(boot1));
+            Assert.False(BRIBERIOBoot2Loader.IsValidBoot1File(firmware));
+            Assert.False(BRIBERIOBoot2Loader.IsValidBoot1File(Path.Combine(Path.GetTempPath(), "no-such-boot-file.bin")));
+        }
+
+        static BRIBERIO Prepare(StandInPrinter printer)
+        {
+            new ProgressFormCloser().Dispose();
+            var main = new BRIBERIO(null, null);
+            printer.PointAt(main);
+            main.AppsSettings.BlockDataSizeStr = "40960";
+            main.AppsSettings.TransmissionDelayStr = "0";
+            main.AppsSettings.PrinterResetDelayStr = "10000";
+            main.AppsSettings.SwitchingBaudRateDelayStr = "100";
+            main.AppsSettings.AutoCloseProgressFormStr = "False";
+            return main;
+        }
+
+        /// <summary>
+        /// An image of the given size: an 8-byte header, the signature and a version text, then
+        /// filler bytes.
+        /// </summary>
+        static string Image(string name, string signature, int size)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "BootAndFirmwareTests");
+            Directory.CreateDirectory(dir);
+            string path = Path.Combine(dir, name);
+            byte[] head = Encoding.ASCII.GetBytes("\0\0\0\0\0\0\0\0" + signature + " ver: " + Path.GetFileNameWithoutExtension(name).Split('_').Last() + "\0");
+            File.WriteAllBytes(path, head.Concat(Enumerable.Range(0, size).Select(i => (byte)(i * 7))).ToArray());
+            return path;
+        }
+
+        /// <summary>
+        /// Closes the progress form, as the program's menus do before a job: an open one keeps the
+        /// shared BRIBERIO.log open, and the next one would stop on a sharing-violation message.
+        /// </summary>
+        sealed class ProgressFormCloser : IDisposable
+        {
+            public void Dispose()
+            {
+                BRIBERIOQueryProgressForm form = BRIBERIO.MainForm == null ? null : BRIBERIO.MainForm.g_BRIBERIOProgressForm;
+                if (form != null && !form.IsDisposed)
+                    form.Close();
+            }
+        }
+
+        static void WaitUntil(Func<bool> done, int seconds)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(seconds); !done() && DateTime.Now < end; Thread.Sleep(20))
+                Application.DoEvents();
+        }
+
+        static string ProgressLog()
+        {
+            return string.Join("\n", BRIBERIO.MainForm.g_BRIBERIOProgressForm.ActivityLogListBox.Items.Cast<object>());
+        }
+
+        static string PrinterVersion(BRIBERIO main)
+        {
+            return main.SendQueryByTerminatorCommandToPrinter(DO_DLP_CommandTypes.STX_GetPrinter_Version_Command_Str, DO_DLP_CommandTypes.CR).Trim();
+        }
+    }
+}
