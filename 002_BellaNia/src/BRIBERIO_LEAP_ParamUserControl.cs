@@ -1,17 +1,15 @@
-using System.Windows.Forms;
-
 namespace BellaNia
 {
     /// <summary>
-    /// LEAP / EAP-FAST credentials pane of the WIFI node's WPA/WPA2 settings. The user
-    /// name and password are write only on the printer; a ticked box with text sends its value
-    /// (items 45 and 46).
+    /// LEAP / EAP-FAST credentials pane of the WIFI node's WPA/WPA2 settings: the same user name
+    /// and password boxes as the WPA/WPA2-Enterprise pane (items 45 and 46).
     /// </summary>
-    public partial class BRIBERIO_LEAP_ParamUserControl : UserControl
+    public class BRIBERIO_LEAP_ParamUserControl : DOCPWPA_WPA2_ParamUserControl
     {
         public BRIBERIO_LEAP_ParamUserControl()
         {
-            InitializeComponent();
+            this.CredentialsGroupBox.Text = "LEAP / EAP-FAST Credentials";
+            this.Name = "BRIBERIO_LEAP_ParamUserControl";
         }
     }
 }

@@ -98,7 +98,7 @@ namespace BellaNia
             this.ResumeLayout(false);
         }
 
-        private System.Windows.Forms.GroupBox CredentialsGroupBox;
+        protected System.Windows.Forms.GroupBox CredentialsGroupBox;
         private System.Windows.Forms.Label NoteLabel;
         public System.Windows.Forms.CheckBox UserNameCheckBox;
         public System.Windows.Forms.TextBox UserNameTextBox;
