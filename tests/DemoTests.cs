@@ -34,7 +34,7 @@ namespace BellaNia.Tests
                 demo.BRIBERIOPrinterDemoUserControl.Init(settings);
 
                 demo.PrintButton_Click(null, EventArgs.Empty);
-                Assert.True(GridAndWifiTests.Pump(() => GridAndWifiTests.IsReady(main), 60), printer.Log);
+                Assert.True(Jobs.Pump(() => Jobs.IsReady(main), 60), printer.Log);
 
                 // Two cycles of a time stamp label and the two files.
                 Assert.Equal(2, demo.BRIBERIOPrinterDemoUserControl.m_RepeatPrinterCount);

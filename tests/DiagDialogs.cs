@@ -48,25 +48,6 @@ namespace BellaNia.Tests
             }
         }
 
-        /// <summary>Pumps the UI thread until done() holds or the time runs out.</summary>
-        public static bool PumpUntil(Func<bool> done, int seconds)
-        {
-            DateTime end = DateTime.Now.AddSeconds(seconds);
-            while (!done())
-            {
-                if (DateTime.Now > end)
-                    return false;
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return true;
-        }
-
-        public static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
-
         public void Dispose()
         {
             m_Timer.Stop();

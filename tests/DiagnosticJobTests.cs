@@ -29,7 +29,7 @@ namespace BellaNia.Tests
             main.toolStripStatusLabelBRIBERIO.Text = "";
             MenuItem(main, "QueryToolStripMenuItem").PerformClick();
             string ready = BRIBERIO.GetTextFromResource("BRIBERIO_STATUS_READY");
-            Assert.True(DiagDialogs.PumpUntil(() => main.toolStripStatusLabelBRIBERIO.Text == ready, 60));
+            Assert.True(Jobs.Pump(() => main.toolStripStatusLabelBRIBERIO.Text == ready, 60));
         }
 
         private static ToolStripMenuItem MenuItem(BRIBERIO main, string name)
@@ -61,13 +61,13 @@ namespace BellaNia.Tests
 
         private static string[] SendDiagnosticCommand(BRIBERIOPrinterDiagnostic diag, string command)
         {
-            ListBox results = DiagDialogs.Find<ListBox>(diag, "ResultlistBox");
+            ListBox results = Jobs.Find<ListBox>(diag, "ResultlistBox");
             int before = results.Items.Count;
-            DiagDialogs.Find<ComboBox>(diag, "CommandComboBox").Text = command;
-            Click(DiagDialogs.Find<Button>(diag, "SendButton"));
+            Jobs.Find<ComboBox>(diag, "CommandComboBox").Text = command;
+            Click(Jobs.Find<Button>(diag, "SendButton"));
             string done = BRIBERIO.GetTextFromResource("BRIBERIO_DIAG_DONE");
             done = done.Substring(0, done.IndexOf('{') < 0 ? done.Length : done.IndexOf('{'));
-            Assert.True(DiagDialogs.PumpUntil(() => results.Items.Cast<string>().Skip(before).Any(s => s.StartsWith(done)), 20));
+            Assert.True(Jobs.Pump(() => results.Items.Cast<string>().Skip(before).Any(s => s.StartsWith(done)), 20));
             return results.Items.Cast<string>().Skip(before).ToArray();
         }
 
@@ -86,14 +86,14 @@ namespace BellaNia.Tests
             using (new DiagDialogs())
             {
                 BRIBERIOPrinterDiagnostic diag = OpenDiagnostic(main);
-                DiagDialogs.Find<CheckBox>(diag, "AppendSuffixCheckBox").Checked = true;
-                DiagDialogs.Find<ComboBox>(diag, "SuffixComboBox").SelectedItem = "\\x0D";
+                Jobs.Find<CheckBox>(diag, "AppendSuffixCheckBox").Checked = true;
+                Jobs.Find<ComboBox>(diag, "SuffixComboBox").SelectedItem = "\\x0D";
 
                 string[] log = SendDiagnosticCommand(diag, "<STX>v");
 
                 Assert.Contains("<<< VER: E3P06, 10.01\r", log);
                 Assert.Contains("<STX>v<CR>", printer.Log);
-                Click(DiagDialogs.Find<Button>(diag, "DoneButton"));
+                Click(Jobs.Find<Button>(diag, "DoneButton"));
             }
         }
 
@@ -105,19 +105,19 @@ namespace BellaNia.Tests
             {
                 Action<Form> pickDate = form =>
                 {
-                    DiagDialogs.Find<DateTimePicker>(form, "BRIBERIO_DatePicker").Value = new DateTime(2025, 1, 15);
-                    DiagDialogs.Find<DateTimePicker>(form, "BRIBERIO_TimePicker").Value = new DateTime(2025, 1, 15, 10, 30, 0);
-                    Click(DiagDialogs.Find<Button>(form, "OKButton"));
+                    Jobs.Find<DateTimePicker>(form, "BRIBERIO_DatePicker").Value = new DateTime(2025, 1, 15);
+                    Jobs.Find<DateTimePicker>(form, "BRIBERIO_TimePicker").Value = new DateTime(2025, 1, 15, 10, 30, 0);
+                    Click(Jobs.Find<Button>(form, "OKButton"));
                 };
                 using (DiagDialogs dialogs = new DiagDialogs(pickDate, DialogResult.OK))
                 {
                     BRIBERIOPrinterDiagnostic diag = OpenDiagnostic(main);
-                    Click(DiagDialogs.Find<Button>(diag, "SetDateTimeButton"));
+                    Click(Jobs.Find<Button>(diag, "SetDateTimeButton"));
                     Assert.Equal(new[] { "Set printer date and time to Wednesday 15/01/2025 10:30, 000" }, dialogs.Messages);
 
                     string reply = SendDiagnosticCommand(diag, "<STX>B: Get Printer Time and Date").Single(s => s.StartsWith("<<< ") && !s.StartsWith("<<< Byte"));
                     Assert.StartsWith("Wednesday 15/01/2025 10:3", main.g_DLP_PrinterObject.GetFormatedPrinterDateAndTime(reply.Substring(4)));
-                    Click(DiagDialogs.Find<Button>(diag, "DoneButton"));
+                    Click(Jobs.Find<Button>(diag, "DoneButton"));
                 }
             }
         }
@@ -130,17 +130,17 @@ namespace BellaNia.Tests
             {
                 Action<Form> typeSerial = form =>
                 {
-                    DiagDialogs.Find<TextBox>(form, "SerialNumberTextBox").Text = "NEW0002";
-                    Click(DiagDialogs.Find<Button>(form, "OKButton"));
+                    Jobs.Find<TextBox>(form, "SerialNumberTextBox").Text = "NEW0002";
+                    Click(Jobs.Find<Button>(form, "OKButton"));
                 };
                 using (DiagDialogs dialogs = new DiagDialogs(typeSerial, DialogResult.OK))
                 {
                     BRIBERIOPrinterDiagnostic diag = OpenDiagnostic(main);
                     // Ctrl + right click over the hidden button shows it.
-                    Button setSerial = DiagDialogs.Find<Button>(diag, "SetSerialButton");
+                    Button setSerial = Jobs.Find<Button>(diag, "SetSerialButton");
                     setSerial.Visible = true;
                     Click(setSerial);
-                    Click(DiagDialogs.Find<Button>(diag, "DoneButton"));
+                    Click(Jobs.Find<Button>(diag, "DoneButton"));
 
                     Assert.Equal(new[] { BRIBERIO.GetTextFromResource("BRIBERIO_SET_SERIAL_NUMBER") }, dialogs.Messages);
                     Query(main);
@@ -158,7 +158,7 @@ namespace BellaNia.Tests
             {
                 Query(main);
                 BRIBERIOPrinterDiagnostic diag = OpenDiagnostic(main);
-                Button empty = DiagDialogs.Find<Button>(diag, "EmptyCalibrationForAutoCalibrationModeButton");
+                Button empty = Jobs.Find<Button>(diag, "EmptyCalibrationForAutoCalibrationModeButton");
                 Assert.True(empty.Visible);
 
                 Click(empty);
@@ -166,7 +166,7 @@ namespace BellaNia.Tests
                 Assert.Equal(new[] { BRIBERIO.GetTextFromResource("BRIBERIO_CALIBRATION_EMPTY_CALIBRATION_FOR_AUTO_MODE_PROMPT"),
                                      BRIBERIO.GetTextFromResource("BRIBERIO_CALIBRATION_EMPTY_CALIBRATION_FOR_AUTO_MODE_PASSED") }, dialogs.Messages);
                 Assert.Contains("<STX>K}A<CR>", printer.Log);
-                Click(DiagDialogs.Find<Button>(diag, "DoneButton"));
+                Click(Jobs.Find<Button>(diag, "DoneButton"));
             }
         }
 
@@ -179,10 +179,10 @@ namespace BellaNia.Tests
                 string shown = null;
                 Action<Form> performAndRead = form => form.BeginInvoke((Action)(() =>
                 {
-                    Click(DiagDialogs.Find<Button>(form, "PerformDotCheckButton"));
-                    shown = DiagDialogs.Find<RichTextBox>(form, "ResultRichTextBox").Text;
-                    Click(DiagDialogs.Find<Button>(form, "GetDotCheckResultButton"));
-                    shown += "|" + DiagDialogs.Find<RichTextBox>(form, "ResultRichTextBox").Text;
+                    Click(Jobs.Find<Button>(form, "PerformDotCheckButton"));
+                    shown = Jobs.Find<RichTextBox>(form, "ResultRichTextBox").Text;
+                    Click(Jobs.Find<Button>(form, "GetDotCheckResultButton"));
+                    shown += "|" + Jobs.Find<RichTextBox>(form, "ResultRichTextBox").Text;
                     form.Close();
                 }));
                 using (new DiagDialogs(performAndRead))
@@ -210,8 +210,8 @@ namespace BellaNia.Tests
                 BRIBERIOSensorCalibrationUserControl page = SensorPage(main);
                 string paperValue = main.g_DLP_PrinterObject.GetValueFromDictionarybyKey(main.g_DLP_PrinterObject.m_DLP_KcQQQ_ForSensorCalibration_Dictionary, "PV");
 
-                Click(DiagDialogs.Find<Button>(page, "QuickMediaCalibrationButton"));
-                Click(DiagDialogs.Find<Button>(page, "EmptySensorButton"));
+                Click(Jobs.Find<Button>(page, "QuickMediaCalibrationButton"));
+                Click(Jobs.Find<Button>(page, "EmptySensorButton"));
 
                 string passed = BRIBERIO.GetTextFromResource("BRIBERIO_CALIBRATION_PASSED");
                 Assert.Equal(new[] { passed, string.Format(BRIBERIO.GetTextFromResource("BRIBERIO_CALIBRATE_EMPTY_MEDIA"), "\n"), passed }, dialogs.Messages);
@@ -236,7 +236,7 @@ namespace BellaNia.Tests
                     Query(main);
                     Assert.Equal("G", main.g_DLP_PrinterObject.GetCurrentPrinterSensorType());
 
-                    Click(DiagDialogs.Find<Button>(SensorPage(main), "ManualMediaButton"));
+                    Click(Jobs.Find<Button>(SensorPage(main), "ManualMediaButton"));
 
                     Assert.Equal(new[] { "MANUAL CALIBRATION, ENTER TO CONTINUE\r",
                                          string.Format(BRIBERIO.GetTextFromResource("BRIBERIO_MANUAL_CALIBRATION_LOAD_MARK"), "\n"),
@@ -257,13 +257,13 @@ namespace BellaNia.Tests
             {
                 Action<Form> distance = form =>
                 {
-                    DiagDialogs.Find<ComboBox>(form, "PresenterDistanceComboBox").Text = "12";
-                    Click(DiagDialogs.Find<Button>(form, "OKButton"));
+                    Jobs.Find<ComboBox>(form, "PresenterDistanceComboBox").Text = "12";
+                    Click(Jobs.Find<Button>(form, "OKButton"));
                 };
                 using (DiagDialogs dialogs = new DiagDialogs(distance, DialogResult.OK, DialogResult.OK))
                 {
                     Query(main);
-                    Click(DiagDialogs.Find<Button>(SensorPage(main), "PresenterSensorButton"));
+                    Click(Jobs.Find<Button>(SensorPage(main), "PresenterSensorButton"));
 
                     Assert.Equal(BRIBERIO.GetTextFromResource("BRIBERIO_CALIBRATION_PRESENTER_SENSOR_PASSED"), dialogs.Messages.Last());
                     Assert.Contains("<STX>KcPSE;", printer.Log);
@@ -281,7 +281,7 @@ namespace BellaNia.Tests
             using (DiagDialogs dialogs = new DiagDialogs(DialogResult.Yes, DialogResult.OK))
             {
                 // The button is hidden in the designer ("obsolete"); its handler is driven directly.
-                Click(DiagDialogs.Find<Button>(SensorPage(main), "AutoCalibrateModeButton"));
+                Click(Jobs.Find<Button>(SensorPage(main), "AutoCalibrateModeButton"));
 
                 Assert.Equal(BRIBERIO.GetTextFromResource("BRIBERIO_CALIBRATE_SET_AUTOCALIBRATE_MODE"), dialogs.Messages.Last());
                 Assert.Contains("set: PV=0, GM=0", printer.Log);
@@ -297,10 +297,10 @@ namespace BellaNia.Tests
             using (BRIBERIOSetInputMode form = new BRIBERIOSetInputMode())
             {
                 form.Show();
-                DiagDialogs.Find<ComboBox>(form, "InputModeComboBox").SelectedItem = "ZPL";
-                Click(DiagDialogs.Find<Button>(form, "SetButton"));
+                Jobs.Find<ComboBox>(form, "InputModeComboBox").SelectedItem = "ZPL";
+                Click(Jobs.Find<Button>(form, "SetButton"));
                 string ready = BRIBERIO.GetTextFromResource("BRIBERIO_STATUS_READY");
-                Assert.True(DiagDialogs.PumpUntil(() => main.toolStripStatusLabelBRIBERIO.Text == ready, 20));
+                Assert.True(Jobs.Pump(() => main.toolStripStatusLabelBRIBERIO.Text == ready, 20));
 
                 string[] log = main.g_BRIBERIOProgressForm.ActivityLogListBox.Items.Cast<string>().ToArray();
                 Assert.Contains("<<< PARSEMODE ZPL\r\nOK\r\n", log);
@@ -325,7 +325,7 @@ namespace BellaNia.Tests
                 using (DO_TCPIPConfigForm config = new DO_TCPIPConfigForm(main.g_BRIBERIO_TCPIPContextInformation))
                 {
                     config.Show();
-                    Click(DiagDialogs.Find<Button>(config, "PingButton"));
+                    Click(Jobs.Find<Button>(config, "PingButton"));
                     Assert.Equal("Packets: Sent = 3, Received = 3, Lost = 0", PingLines().Last());
                 }
             }
@@ -334,8 +334,8 @@ namespace BellaNia.Tests
         private static string[] PingLines()
         {
             DO_ICMP_Ping_Form ping = Application.OpenForms.OfType<DO_ICMP_Ping_Form>().Last();
-            ListBox lines = DiagDialogs.Find<ListBox>(ping, "ResultListBox");
-            Assert.True(DiagDialogs.PumpUntil(() => lines.Items.Count > 0 && ((string)lines.Items[lines.Items.Count - 1]).StartsWith("Packets:"), 10));
+            ListBox lines = Jobs.Find<ListBox>(ping, "ResultListBox");
+            Assert.True(Jobs.Pump(() => lines.Items.Count > 0 && ((string)lines.Items[lines.Items.Count - 1]).StartsWith("Packets:"), 10));
             string[] result = lines.Items.Cast<string>().ToArray();
             ping.Close();
             return result;
@@ -345,11 +345,11 @@ namespace BellaNia.Tests
         {
             return form =>
             {
-                keyShown(DiagDialogs.Find<Label>(form, "PrinterKeyLabel").Text);
-                DiagDialogs.Find<TextBox>(form, "UnlockCodeTextBox").Text = code;
+                keyShown(Jobs.Find<Label>(form, "PrinterKeyLabel").Text);
+                Jobs.Find<TextBox>(form, "UnlockCodeTextBox").Text = code;
                 form.BeginInvoke((Action)(() =>
                 {
-                    Click(DiagDialogs.Find<Button>(form, "SendButton"));
+                    Click(Jobs.Find<Button>(form, "SendButton"));
                     form.Close();
                 }));
             };

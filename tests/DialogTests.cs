@@ -18,26 +18,26 @@ namespace BellaNia.Tests
             {
                 string blockSizeError = null;
                 bool openAfterBadValue = false;
-                WhileModal(() => Menu(main, "optionsToolStripMenuItem").PerformClick(), form =>
+                Jobs.WhileModal(() => Jobs.Menu(main, "optionsToolStripMenuItem").PerformClick(), form =>
                 {
                     if (!(form is BRIBERIOSettingOptionsForm))
                         return;
-                    TextBox blockSize = Find<TextBox>(form, "DataBlockSizeTextBox");
+                    TextBox blockSize = Jobs.Find<TextBox>(form, "DataBlockSizeTextBox");
                     if (blockSizeError == null)
                     {
                         blockSize.Text = "0";
-                        Find<Button>(form, "OKButton").PerformClick();
+                        Jobs.Find<Button>(form, "OKButton").PerformClick();
                         blockSizeError = ((ErrorProvider)Field(form, "OptionsErrorProvider")).GetError(blockSize);
                         openAfterBadValue = form.Visible && form.DialogResult == DialogResult.None;
                         return;
                     }
                     blockSize.Text = "1024";
-                    Find<TextBox>(form, "TransmissionDelayTextBox").Text = "5";
-                    Find<TextBox>(form, "PrinterResetDelayTextBox").Text = "30000";
-                    Find<TextBox>(form, "SwitchingBaudrateDelayTextBox").Text = "250";
-                    Find<TextBox>(form, "PrinterConfigFilesFolderTextBox").Text = "/tmp/configs";
-                    Find<CheckBox>(form, "AutoCloseProgressFormCheckBox").Checked = false;
-                    Find<Button>(form, "OKButton").PerformClick();
+                    Jobs.Find<TextBox>(form, "TransmissionDelayTextBox").Text = "5";
+                    Jobs.Find<TextBox>(form, "PrinterResetDelayTextBox").Text = "30000";
+                    Jobs.Find<TextBox>(form, "SwitchingBaudrateDelayTextBox").Text = "250";
+                    Jobs.Find<TextBox>(form, "PrinterConfigFilesFolderTextBox").Text = "/tmp/configs";
+                    Jobs.Find<CheckBox>(form, "AutoCloseProgressFormCheckBox").Checked = false;
+                    Jobs.Find<Button>(form, "OKButton").PerformClick();
                 });
 
                 Assert.True(openAfterBadValue);
@@ -57,13 +57,13 @@ namespace BellaNia.Tests
             {
                 printer.PointAt(main);
                 var messages = new List<string>();
-                WhileModal(() => Menu(main, "SaveSettingsToFlashToolStripMenuItem").PerformClick(), form =>
+                Jobs.WhileModal(() => Jobs.Menu(main, "SaveSettingsToFlashToolStripMenuItem").PerformClick(), form =>
                 {
                     if (form is BRIBERIOFlashConfigFilenameForm)
                     {
-                        Find<TextBox>(form, "FlashFileNameTextBox").Text = "SITE7";
-                        Find<CheckBox>(form, "SetAsFactoryDefaultCheckBox").Checked = true;
-                        Find<Button>(form, "OKButton").PerformClick();
+                        Jobs.Find<TextBox>(form, "FlashFileNameTextBox").Text = "SITE7";
+                        Jobs.Find<CheckBox>(form, "SetAsFactoryDefaultCheckBox").Checked = true;
+                        Jobs.Find<Button>(form, "OKButton").PerformClick();
                     }
                     else if (form.GetType().Name == "MessageBoxForm")
                     {
@@ -84,18 +84,18 @@ namespace BellaNia.Tests
             using (var main = new BRIBERIO(null, null))
             {
                 printer.PointAt(main);
-                Menu(main, "monitorPrinterStatusToolStripMenuItem").PerformClick();
+                Jobs.Menu(main, "monitorPrinterStatusToolStripMenuItem").PerformClick();
                 Form monitor = Application.OpenForms.OfType<BRIBERIOMonitorPrinterStatusForm>().Single();
                 try
                 {
-                    ListView rows = Find<ListView>(monitor, "StatusListView");
+                    ListView rows = Jobs.Find<ListView>(monitor, "StatusListView");
                     Func<string> states = () => string.Concat(rows.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text.Substring(0, 1)));
                     PumpUntil(() => states() == "NNNNNNNN", printer);
 
                     Assert.True(main.SendCommandToPrinter(DO_DLP_CommandTypes.SOH_STR + "B", false));
                     PumpUntil(() => states() == "NNNNNYNN", printer);
                     Assert.Equal("Printer paused", rows.Items[5].SubItems[1].Text);
-                    Assert.EndsWith("Printer paused: Yes", (string)Find<ListBox>(monitor, "LogListBox").Items.Cast<object>().Last());
+                    Assert.EndsWith("Printer paused: Yes", (string)Jobs.Find<ListBox>(monitor, "LogListBox").Items.Cast<object>().Last());
                 }
                 finally
                 {
@@ -113,16 +113,16 @@ namespace BellaNia.Tests
             {
                 printer.PointAt(main);
                 main.treeViewBRIBERIO.SelectedNode = main.treeViewBRIBERIO.Nodes[0];
-                Menu(main, "QueryToolStripMenuItem").PerformClick();
+                Jobs.Menu(main, "QueryToolStripMenuItem").PerformClick();
                 WaitUntilReady(main, printer);
 
                 dialog.Show();
-                TextBox classes = Find<TextBox>(dialog, "UserClassTextBox");
+                TextBox classes = Jobs.Find<TextBox>(dialog, "UserClassTextBox");
                 classes.Text = "LAB\r\nCafé";
-                Find<Button>(dialog, "OKButton").PerformClick();
+                Jobs.Find<Button>(dialog, "OKButton").PerformClick();
                 Assert.Equal(DialogResult.None, dialog.DialogResult);
                 classes.Text = "LAB\r\nP1";
-                Find<Button>(dialog, "OKButton").PerformClick();
+                Jobs.Find<Button>(dialog, "OKButton").PerformClick();
                 Assert.Equal(DialogResult.OK, dialog.DialogResult);
                 Assert.Equal("034C4142025031", dialog.GetDataForDHCPOption());
 
@@ -133,45 +133,10 @@ namespace BellaNia.Tests
                 item31.Binclude = true;
                 Assert.True(main.SendCommandToPrinter(main.g_DLP_PrinterObject.BuildKcConfigurationCmd(true, true) + DO_DLP_CommandTypes.DLP_COMMAND_TERMINATOR, false));
 
-                Menu(main, "QueryToolStripMenuItem").PerformClick();
+                Jobs.Menu(main, "QueryToolStripMenuItem").PerformClick();
                 WaitUntilReady(main, printer);
                 item31 = (CommandAttribute)main.g_DLP_PrinterObject.m_DLP_KcQQQ_ForWIFI_DO1_TCPIP_Dictionary["31"];
                 Assert.True(item31.Value == "034C4142025031", printer.Log);
-            }
-        }
-
-        /// <summary>
-        /// Runs open (which shows a modal dialog) while a timer hands every open form to handle;
-        /// after 60 s the remaining dialogs are closed so that a stuck test fails instead of hanging.
-        /// </summary>
-        static void WhileModal(Action open, Action<Form> handle)
-        {
-            DateTime giveUp = DateTime.Now.AddSeconds(60);
-            bool handling = false;
-            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    if (handling)
-                        return;
-                    handling = true;
-                    try
-                    {
-                        foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !(f is BRIBERIO)).ToArray())
-                        {
-                            if (DateTime.Now > giveUp)
-                                form.Close();
-                            else
-                                handle(form);
-                        }
-                    }
-                    finally
-                    {
-                        handling = false;
-                    }
-                };
-                timer.Start();
-                open();
             }
         }
 
@@ -188,18 +153,6 @@ namespace BellaNia.Tests
         {
             string ready = BRIBERIO.GetTextFromResource("BRIBERIO_STATUS_READY");
             PumpUntil(() => main.toolStripStatusLabelBRIBERIO.Text == ready, printer);
-        }
-
-        static ToolStripMenuItem Menu(BRIBERIO main, string name)
-        {
-            return main.MainMenuStrip.Items.OfType<ToolStripMenuItem>()
-                       .SelectMany(top => top.DropDownItems.OfType<ToolStripMenuItem>())
-                       .Single(item => item.Name == name);
-        }
-
-        static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
         }
 
         static object Field(object owner, string name)

@@ -19,11 +19,11 @@ namespace BellaNia.Tests
                 using (DO_EditForm form = new DO_EditForm(path))
                 {
                     form.Show();
-                    RichTextBox text = DiagDialogs.Find<RichTextBox>(form, "FileContentRichTextBox");
+                    RichTextBox text = Jobs.Find<RichTextBox>(form, "FileContentRichTextBox");
                     text.Select(0, 0);
-                    DiagDialogs.Find<ComboBox>(form, "SpecialCharsComboBox").SelectedItem = "0x02 <STX>";
-                    DiagDialogs.Find<Button>(form, "InsertButton").PerformClick();
-                    DiagDialogs.Find<Button>(form, "SaveButton").PerformClick();
+                    Jobs.Find<ComboBox>(form, "SpecialCharsComboBox").SelectedItem = "0x02 <STX>";
+                    Jobs.Find<Button>(form, "InsertButton").PerformClick();
+                    Jobs.Find<Button>(form, "SaveButton").PerformClick();
 
                     Assert.Equal(new[] { "File " + Path.GetFileName(path) + " saved." }, dialogs.Messages);
                 }

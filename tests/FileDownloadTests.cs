@@ -33,13 +33,13 @@ namespace BellaNia.Tests
                 using (var form = new BRIBERIOSelectFontFileForm(grid))
                 {
                     form.Show();
-                    Find<ComboBox>(form, "FontTypeComboBox").SelectedIndex = fontType;
-                    Find<ComboBox>(form, "FontIDComboBox").Text = fontID;
-                    Find<ComboBox>(form, "MemoryModulesCB").Text = "D";
+                    Jobs.Find<ComboBox>(form, "FontTypeComboBox").SelectedIndex = fontType;
+                    Jobs.Find<ComboBox>(form, "FontIDComboBox").Text = fontID;
+                    Jobs.Find<ComboBox>(form, "MemoryModulesCB").Text = "D";
                     Fill(form, "FontFileNameTB", file);
                     Fill(form, "FontLabelOnPrinterTB", "Mono");
                     Fill(form, "FontSizeTextBox", "300");
-                    Find<Button>(form, "AddButton").PerformClick();
+                    Jobs.Find<Button>(form, "AddButton").PerformClick();
                 }
             });
         }
@@ -56,10 +56,10 @@ namespace BellaNia.Tests
                 {
                     form.Show();
                     Fill(form, "ImageFileNameTB", file);
-                    Find<ComboBox>(form, "ImageTypeComboBox").SelectedItem = "BMP";
-                    Find<ComboBox>(form, "MemoryModulesCB").SelectedItem = "D";
+                    Jobs.Find<ComboBox>(form, "ImageTypeComboBox").SelectedItem = "BMP";
+                    Jobs.Find<ComboBox>(form, "MemoryModulesCB").SelectedItem = "D";
                     Fill(form, "ImageNameOnPrinterTB", "LOGO1");
-                    Find<Button>(form, "AddButton").PerformClick();
+                    Jobs.Find<Button>(form, "AddButton").PerformClick();
                 }
             });
         }
@@ -75,9 +75,9 @@ namespace BellaNia.Tests
                 {
                     form.Show();
                     Fill(form, "StoredLabelFileNameTB", file);
-                    Find<ComboBox>(form, "MemoryModulesCB").SelectedItem = "D";
+                    Jobs.Find<ComboBox>(form, "MemoryModulesCB").SelectedItem = "D";
                     Fill(form, "StoredLabelNameTB", "LABEL1");
-                    Find<Button>(form, "AddButton").PerformClick();
+                    Jobs.Find<Button>(form, "AddButton").PerformClick();
                 }
             });
         }
@@ -93,7 +93,7 @@ namespace BellaNia.Tests
                 {
                     form.Show();
                     Fill(form, "MenuLanguageFileTB", file);
-                    Find<Button>(form, "AddButton").PerformClick();
+                    Jobs.Find<Button>(form, "AddButton").PerformClick();
                 }
             }, viaMemoryModules: true);
         }
@@ -110,13 +110,13 @@ namespace BellaNia.Tests
             {
                 form.Show();
                 Fill(form, "ImageFileNameTB", file);
-                Find<ComboBox>(form, "ImageTypeComboBox").SelectedItem = "BMP";
+                Jobs.Find<ComboBox>(form, "ImageTypeComboBox").SelectedItem = "BMP";
                 Fill(form, "ImageNameOnPrinterTB", "LOGO1");
 
                 Assert.False(form.ValidateChildren());
                 var errors = (ErrorProvider)typeof(BRIBERIOSelectImageFileForm).GetField("AddImageErrorProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                Assert.Equal(BRIBERIO.GetTextFromResource("BRIBERIO_IMAGE_INVALID_FILE"), errors.GetError(Find<TextBox>(form, "ImageFileNameTB")));
-                Assert.Equal("", errors.GetError(Find<TextBox>(form, "ImageNameOnPrinterTB")));
+                Assert.Equal(BRIBERIO.GetTextFromResource("BRIBERIO_IMAGE_INVALID_FILE"), errors.GetError(Jobs.Find<TextBox>(form, "ImageFileNameTB")));
+                Assert.Equal("", errors.GetError(Jobs.Find<TextBox>(form, "ImageNameOnPrinterTB")));
             }
         }
 
@@ -187,14 +187,9 @@ namespace BellaNia.Tests
                 .SelectMany(m => (m.fileList ?? new List<string>()).Select(f => m.Name + ":" + f)).ToList();
         }
 
-        static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
-
         static void Fill(Control parent, string name, string text)
         {
-            Find<TextBox>(parent, name).Text = text;
+            Jobs.Find<TextBox>(parent, name).Text = text;
         }
     }
 }

@@ -10,40 +10,6 @@ namespace BellaNia.Tests
 {
     public class GridAndWifiTests
     {
-        /// <summary>
-        /// Starts the program as another program launches it for one printer ("-d TCPIP ..."): the
-        /// main window opens and queries the stand-in at once.
-        /// </summary>
-        internal static BRIBERIO StartQueried(StandInPrinter printer)
-        {
-            DO_RemoteLaunchContext launch = new DO_RemoteLaunchContext();
-            launch.CommMethod = DO_Global.DO_COMMUNCATION_METHOD.TCPIP;
-            launch.NameStr = "StandIn";
-            launch.IPAddressStr = "127.0.0.1";
-            launch.TCPIPPortNumber = (uint)printer.Port;
-            BRIBERIO main = new BRIBERIO(null, launch);
-            printer.PointAt(main);
-            main.Show();
-            Assert.True(Pump(() => !string.IsNullOrEmpty(main.g_DLP_PrinterObject.PrinterVersion) && IsReady(main), 60), printer.Log);
-            return main;
-        }
-
-        internal static bool IsReady(BRIBERIO main)
-        {
-            return main.toolStripStatusLabelBRIBERIO.Text == BRIBERIO.GetTextFromResource("BRIBERIO_STATUS_READY");
-        }
-
-        internal static bool Pump(Func<bool> done, int seconds)
-        {
-            for (DateTime end = DateTime.Now.AddSeconds(seconds); !done(); Thread.Sleep(20))
-            {
-                if (DateTime.Now > end)
-                    return false;
-                Application.DoEvents();
-            }
-            return true;
-        }
-
         static BRIBERIOGenericConfigurePrinterTreeNode Select(BRIBERIO main, string nodeName)
         {
             var node = (BRIBERIOGenericConfigurePrinterTreeNode)main.treeViewBRIBERIO.Nodes[0].Nodes[nodeName];
@@ -75,15 +41,15 @@ namespace BellaNia.Tests
         static void ClickSend(BRIBERIO main)
         {
             ((Button)main.Controls.Find("btnSend", true).Single()).PerformClick();
-            Assert.False(IsReady(main));
-            Assert.True(Pump(() => IsReady(main), 60));
+            Assert.False(Jobs.IsReady(main));
+            Assert.True(Jobs.Pump(() => Jobs.IsReady(main), 60));
         }
 
         [Fact]
         public void SystemSettingEditedInNewValueIsSentAndReadBack()
         {
             using (var printer = new StandInPrinter("--model", "E3P06", "--interface", "wired"))
-            using (BRIBERIO main = StartQueried(printer))
+            using (BRIBERIO main = Jobs.StartQueried(printer))
             {
                 var node = (BRIBERIOPrinterSystemSettingTreeNode)Select(main, BRIBERIO.BRIBERIO_TREEVIEW_SYSTEM_NAME);
                 DataGridView grid = node.m_UserControl.dataGridView;
@@ -143,7 +109,7 @@ namespace BellaNia.Tests
         public void WifiPanesPutTheirCredentialsIntoTheCommandAndPskIsSent()
         {
             using (var printer = new StandInPrinter("--model", "E3P06", "--interface", "wifi"))
-            using (BRIBERIO main = StartQueried(printer))
+            using (BRIBERIO main = Jobs.StartQueried(printer))
             {
                 BRIBERIOGenericConfigurePrinterTreeNode node = Select(main, BRIBERIO.BRIBERIO_TREEVIEW_WIFI_NAME);
                 var wifi = (DOCPWIFISettingUserControl)node.GetType().GetField("m_UserControl").GetValue(node);
@@ -189,7 +155,7 @@ namespace BellaNia.Tests
         public void RadioPictureTurnsTheRadioOffAndReadsItBack()
         {
             using (var printer = new StandInPrinter("--model", "E3P06", "--interface", "wifi"))
-            using (BRIBERIO main = StartQueried(printer))
+            using (BRIBERIO main = Jobs.StartQueried(printer))
             using (var confirm = new System.Windows.Forms.Timer { Interval = 50 })
             {
                 BRIBERIOGenericConfigurePrinterTreeNode node = Select(main, BRIBERIO.BRIBERIO_TREEVIEW_WIFI_NAME);
@@ -203,7 +169,7 @@ namespace BellaNia.Tests
                 };
                 confirm.Start();
                 typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wifi.RadioOnOffPictureBox, new object[] { EventArgs.Empty });
-                Assert.True(Pump(() => IsReady(main), 60));
+                Assert.True(Jobs.Pump(() => Jobs.IsReady(main), 60));
 
                 Assert.Contains("<STX>KgWR1<CR>", printer.Log);
                 Assert.False(main.g_DLP_PrinterObject.GetRadioStatus());
