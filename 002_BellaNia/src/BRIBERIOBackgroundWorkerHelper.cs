@@ -185,6 +185,10 @@ namespace BellaNia
                 if ((CurUserState != null) && (CurUserState.namesOfDependendTreeNodes != null) && 
                     CurUserState.namesOfDependendTreeNodes.Count > 0)
                 {
+                    // Only a full node list (the one that removes the nodes not in it) rebuilds
+                    // the tree; a partial list refreshes its nodes in the tree as it is.
+                    if (CurUserState.bRemoveNodeNotInDependList)
+                    {
                     // The name is saved before InitConfigurationTree replaces the nodes, because
                     // the old SelectedNode object no longer belongs to the rebuilt tree.
                     string selectedtreenodename = BRIBERIO.MainForm.treeViewBRIBERIO.SelectedNode.Name;
@@ -198,8 +202,6 @@ namespace BellaNia
                     else
                         BRIBERIO.MainForm.treeViewBRIBERIO.SelectedNode = BRIBERIO.MainForm.treeViewBRIBERIO.Nodes[0].Nodes[selectedtreenodename];
 
-                    if (CurUserState.bRemoveNodeNotInDependList)
-                    {
                         foreach (string nodename in BRIBERIO.MainForm.g_List_Of_Nodes)
                         {
                             if (nodename != "PrinterRootNode" && !CurUserState.namesOfDependendTreeNodes.Contains(nodename))
@@ -216,6 +218,7 @@ namespace BellaNia
                             }
                         }
                     }
+                    ((BRIBERIOGenericConfigurePrinterTreeNode)BRIBERIO.MainForm.treeViewBRIBERIO.Nodes[0]).populateData(BRIBERIO.MainForm.g_DLP_PrinterObject);
                     foreach (string nodename in CurUserState.namesOfDependendTreeNodes)
                     {
 

@@ -193,7 +193,7 @@ namespace BellaNia
             // edits are not applied.
             if (m_UserControl.WPA_WPA2_AuthenticationRadioButton.Checked)
             {
-                String[] fieldNumbers = { "42", "43", "44" };
+                String[] fieldNumbers = { "42", "43", "44", "57" };
 
                 Hashtable hashTable = new Hashtable(7);
                 foreach (String fieldNumber in fieldNumbers)

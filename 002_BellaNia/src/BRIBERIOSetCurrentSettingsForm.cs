@@ -103,6 +103,8 @@ namespace BellaNia
                     cmd = BRIBERIO.MainForm.g_DLP_PrinterObject.BuildKcConfigurationCmd(false, false);
                     break;
             }
+            // The builder leaves the terminator off (Save As writes the same text to a file).
+            cmd += DO_DLP_CommandTypes.DLP_COMMAND_TERMINATOR;
             rc_send = DLPCmds.SendCmdViaCurrentConnection(cmd);
             // The raw command is echoed to the progress log before the send result is checked.
             worker.ReportProgress(progress_percentage, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(cmd)));
