@@ -24,6 +24,8 @@ namespace BellaNia.Tests
                     string refusedAddress = null;
                     Jobs.WhileModal(() => Jobs.Menu(main, "TCPIPToolStripMenuItem").PerformClick(), dialog =>
                     {
+                        if (!(dialog is ValleVo.DO_TCPIP.DO_TCPIPConfigForm))
+                            return;
                         TextBox address = Jobs.Find<TextBox>(dialog, "IPAddressTextBox");
                         ErrorProvider errors = (ErrorProvider)dialog.GetType().GetField("TCPIPErrorProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
                         Button ok = Jobs.Find<Button>(dialog, "OKButton");

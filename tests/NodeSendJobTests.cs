@@ -18,11 +18,12 @@ namespace BellaNia.Tests
         public void GenericKcNodesSendTheirRowsAndShowTheValuesReadBack()
         {
             using (var printer = new StandInPrinter("--model", "E3P06", "--interface", "wired"))
-            using (BRIBERIO main = GridAndWifiTests.StartQueried(printer))
+            using (BRIBERIO main = Jobs.StartQueried(printer))
             {
                 foreach (var edit in new[] { new[] { BRIBERIO.BRIBERIO_TREEVIEW_MEDIA_LABEL_NAME, "m_PrinterMediaLabelUserControl", "LW", "380", "LW380" },
                                              new[] { BRIBERIO.BRIBERIO_TREEVIEW_CONTROL_NAME, "m_UserControl", "DK", "40", "DK40" },
-                                             new[] { BRIBERIO.BRIBERIO_TREEVIEW_PRINTER_MISC, "m_UserControl", "PM", "Enabled", "PMY" } })
+                                             new[] { BRIBERIO.BRIBERIO_TREEVIEW_PRINTER_MISC, "m_UserControl", "PM", "Enabled", "PMY" },
+                                             new[] { BRIBERIO.BRIBERIO_TREEVIEW_SENSOR_NAME, "m_UserControl", "SG", "20", "SG20" } })
                 {
                     DataGridView grid = Grid(Select(main, edit[0]), edit[1]);
                     Edit(grid, edit[2], edit[3]);
@@ -37,7 +38,7 @@ namespace BellaNia.Tests
         public void RS232NodeWaitsForThePrinterToAnswerBeforeReadingBack()
         {
             using (var printer = new StandInPrinter("--model", "E3P06"))
-            using (BRIBERIO main = GridAndWifiTests.StartQueried(printer))
+            using (BRIBERIO main = Jobs.StartQueried(printer))
             {
                 DataGridView grid = Grid(Select(main, BRIBERIO.BRIBERIO_TREEVIEW_RS232_NAME), "m_UserControl");
                 Edit(grid, "SPBB", "19200");
@@ -53,7 +54,7 @@ namespace BellaNia.Tests
         public void GeneralNetworkSendRebuildsTheTreeForTheInterfaceReadBack()
         {
             using (var printer = new StandInPrinter("--model", "E3P06", "--interface", "wired"))
-            using (BRIBERIO main = GridAndWifiTests.StartQueried(printer))
+            using (BRIBERIO main = Jobs.StartQueried(printer))
             {
                 string wifi = DO_DLP_CommandTypes.PrimaryInterfaceStrs[2];
                 Edit(Grid(Select(main, BRIBERIO.BRIBERIO_TREEVIEW_GENERAL_NETWORK_NAME), "m_UserControl"), "1", wifi);
@@ -76,7 +77,7 @@ namespace BellaNia.Tests
             string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "NodeSendJobTests.dlg");
             System.IO.File.WriteAllText(file, "DEUTSCH\r\nMENU\r\n");
             using (var printer = new StandInPrinter("--model", "E3P06", "--interface", "wired"))
-            using (BRIBERIO main = GridAndWifiTests.StartQueried(printer))
+            using (BRIBERIO main = Jobs.StartQueried(printer))
             {
                 TreeNode media = Select(main, BRIBERIO.BRIBERIO_TREEVIEW_MEDIA_LABEL_NAME);
                 int mediaRows = Grid(media, "m_PrinterMediaLabelUserControl").Rows.Count;
@@ -102,7 +103,7 @@ namespace BellaNia.Tests
         public void WiredEthernetOfADesktopModelIsSentAndReadBackInItsWEGroup()
         {
             using (var printer = new StandInPrinter("--model", "E3A06", "--interface", "wired"))
-            using (BRIBERIO main = GridAndWifiTests.StartQueried(printer))
+            using (BRIBERIO main = Jobs.StartQueried(printer))
             {
                 DataGridView grid = Grid(Select(main, BRIBERIO.BRIBERIO_TREEVIEW_WIRED_ETHERNET_NETWORK_NAME), "m_UserControl");
                 Edit(grid, "21", "45");
@@ -116,7 +117,7 @@ namespace BellaNia.Tests
         public void WirelessGeneralNetworkSendsBothGridsInTheDO1Group()
         {
             using (var printer = new StandInPrinter("--model", "E3P06", "--interface", "wifi"))
-            using (BRIBERIO main = GridAndWifiTests.StartQueried(printer))
+            using (BRIBERIO main = Jobs.StartQueried(printer))
             {
                 TreeNode node = Select(main, BRIBERIO.BRIBERIO_TREEVIEW_WIRELESS_GENERAL_NETWORK_NAME);
                 DataGridView tcpip = Grid(node, "m_UserControl", "GeneralSettingUserControl"), dns = Grid(node, "m_UserControl", "OptionsSettingsUserControl");
@@ -133,7 +134,7 @@ namespace BellaNia.Tests
         public void WepKeySentIsShownAsItsSizeAfterTheSend()
         {
             using (var printer = new StandInPrinter("--model", "E3P06", "--interface", "wifi"))
-            using (BRIBERIO main = GridAndWifiTests.StartQueried(printer))
+            using (BRIBERIO main = Jobs.StartQueried(printer))
             {
                 var wifi = (DOCPWIFISettingUserControl)Field(Select(main, BRIBERIO.BRIBERIO_TREEVIEW_WIFI_NAME), "m_UserControl");
                 Assert.Equal(0, wifi.m_WEPUserControl.WEPKey1SizeComboBox.SelectedIndex);
@@ -150,7 +151,7 @@ namespace BellaNia.Tests
         public void GroupCipherSentIsReadBackIntoTheWpaGrid()
         {
             using (var printer = new StandInPrinter("--model", "E3P06", "--interface", "wifi"))
-            using (BRIBERIO main = GridAndWifiTests.StartQueried(printer))
+            using (BRIBERIO main = Jobs.StartQueried(printer))
             {
                 var wifi = (DOCPWIFISettingUserControl)Field(Select(main, BRIBERIO.BRIBERIO_TREEVIEW_WIFI_NAME), "m_UserControl");
                 DataGridView grid = wifi.m_WPA_WPA2_AuthenticateUserControl.WPA_WPA2_UserControlDataGridViewUserControl.dataGridView;
@@ -165,7 +166,7 @@ namespace BellaNia.Tests
         public void DesktopWifiSendsTheGeneralAndTheAdapterGroup()
         {
             using (var printer = new StandInPrinter("--model", "E3A06", "--interface", "wifi"))
-            using (BRIBERIO main = GridAndWifiTests.StartQueried(printer))
+            using (BRIBERIO main = Jobs.StartQueried(printer))
             {
                 TreeNode node = Select(main, BRIBERIO.BRIBERIO_TREEVIEW_LEGACY_DESKTOP_WIFI_SETTING_NAME);
                 DataGridView general = Grid(node, "m_UserControl", "GeneralSettingUserControl"), adapter = Grid(node, "m_UserControl", "OptionsSettingsUserControl");
@@ -182,7 +183,7 @@ namespace BellaNia.Tests
         public void BluetoothAndAvalancheNodesSendTheirOwnGroups()
         {
             using (var printer = new StandInPrinter("--model", "E3P06", "--interface", "bluetooth"))
-            using (BRIBERIO main = GridAndWifiTests.StartQueried(printer))
+            using (BRIBERIO main = Jobs.StartQueried(printer))
             {
                 DataGridView bluetooth = Grid(Select(main, BRIBERIO.BRIBERIO_TREEVIEW_BLUETOOTH_NAME), "m_UserControl", "BluetoothBRIBERIODataGridViewUserControl");
                 Edit(bluetooth, "10", "300");
@@ -202,7 +203,7 @@ namespace BellaNia.Tests
         public void SetCurrentSettingsSendsTheSelectedNewValuesAsOneTerminatedCommand()
         {
             using (var printer = new StandInPrinter("--model", "E3P06"))
-            using (BRIBERIO main = GridAndWifiTests.StartQueried(printer))
+            using (BRIBERIO main = Jobs.StartQueried(printer))
             using (var form = new BRIBERIOSetCurrentSettingsForm())
             {
                 var interval = (CommandAttribute)main.g_DLP_PrinterObject.m_DLP_KcQQQ_ForAvaEnabler_Dictionary["9"];
@@ -211,7 +212,7 @@ namespace BellaNia.Tests
                 form.Show();
                 ((ComboBox)form.Controls.Find("SetCurrentSettingOptionComboBox", true).Single()).SelectedIndex = 3;
                 Answering(DialogResult.Yes, () => Click(form, "SetButton_Click"));
-                Assert.True(GridAndWifiTests.Pump(() => GridAndWifiTests.IsReady(main), 60));
+                Assert.True(Jobs.Pump(() => Jobs.IsReady(main), 60));
 
                 Assert.Contains("AV[9,120:]<CR>", printer.Log);
                 Assert.Equal("120", interval.Value);
@@ -222,7 +223,7 @@ namespace BellaNia.Tests
         public void SetDefaultSettingsRestoresThePrinterAndQueriesItAgain()
         {
             using (var printer = new StandInPrinter("--model", "E3P06"))
-            using (BRIBERIO main = GridAndWifiTests.StartQueried(printer))
+            using (BRIBERIO main = Jobs.StartQueried(printer))
             using (var form = new BRIBERIOSetDefaultSettingForm())
             {
                 Assert.True(main.SendCommandToPrinter(DO_DLP_CommandTypes.STX_STR + "KcAV[9,90:];" + DO_DLP_CommandTypes.DLP_COMMAND_TERMINATOR, false));
@@ -231,7 +232,7 @@ namespace BellaNia.Tests
                 Answering(DialogResult.Yes, () =>
                 {
                     Click(form, "SetButton_Click");
-                    Assert.True(GridAndWifiTests.Pump(() => GridAndWifiTests.IsReady(main), 60));
+                    Assert.True(Jobs.Pump(() => Jobs.IsReady(main), 60));
                 });
 
                 string log = printer.Log;
@@ -296,7 +297,7 @@ namespace BellaNia.Tests
         static void Send(BRIBERIO main)
         {
             ((Button)main.Controls.Find("btnSend", true).Single()).PerformClick();
-            Assert.True(GridAndWifiTests.Pump(() => GridAndWifiTests.IsReady(main), 60));
+            Assert.True(Jobs.Pump(() => Jobs.IsReady(main), 60));
         }
 
         static void Click(Form form, string handler)

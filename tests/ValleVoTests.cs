@@ -1,7 +1,10 @@
+using System.Collections.Generic;
+using System.IO.Ports;
 using System.Linq;
 using System.Reflection;
 using System.Text;
 using ValleVo;
+using ValleVo.DO_RS232;
 using Xunit;
 
 namespace BellaNia.Tests
@@ -39,6 +42,16 @@ namespace BellaNia.Tests
             Assert.Equal(DO_Global.DO_COMMUNCATION_METHOD.RS232.ToString(), DO_Global.DO_COMMUNCATION_METHOD.Comm_COM1.ToString());
             Assert.Equal(DO_Global.DO_COMMUNCATION_METHOD.USB.ToString(), DO_Global.DO_COMMUNCATION_METHOD.Virtual_Serial_Port.ToString());
             Assert.NotEqual(DO_Global.DO_COMMUNCATION_METHOD.TCPIP.ToString(), DO_Global.DO_COMMUNCATION_METHOD.RS232.ToString());
+        }
+
+        [Fact]
+        public void WithoutAUsbVirtualPortASerialPortIsNotVirtualAndNoErrorIsShown()
+        {
+            bool isVirtual = true;
+            var shown = new List<string>();
+            Jobs.WhileModal(() => isVirtual = new DO_RS232Comm(new SerialPort("COM1")).IsConnectionTypeVirtual(), box => { shown.Add(box.Text); box.Close(); });
+            Assert.False(isVirtual);
+            Assert.Empty(shown);
         }
 
         [Fact]

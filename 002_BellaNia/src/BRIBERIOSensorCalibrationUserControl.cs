@@ -61,6 +61,7 @@ namespace BellaNia
                 DataGridViewImageCell imgcell = dgv.Rows[e.RowIndex].Cells["Status-Column"] as DataGridViewImageCell;
                 imgcell.Value = ((cmd.NewValue == cmd.Value) ? Properties.Resources.Same : Properties.Resources.Difference).ToBitmap();
                 dgv.Rows[e.RowIndex].Cells["Include-Column"].Value = (cmd.NewValue != cmd.Value) ? true : false;
+                cmd.Binclude = (cmd.NewValue != cmd.Value) ? true : false;
             }
         }
 

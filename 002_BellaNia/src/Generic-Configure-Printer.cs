@@ -470,7 +470,8 @@ namespace BellaNia
                                                                               ca.CbStyle,
                                                                               ca.BReadOnly);
 
-                // Null leaves the Status cell to show the column's default Same icon.
+                // The Status cell gets the column's Same icon below; Mono paints no default
+                // for an empty image cell.
                 Rows = new String[5] { ca.Binclude.ToString(),
                                                           ca.Name,
                                                           ca.Value,
@@ -480,6 +481,7 @@ namespace BellaNia
                 nRowsAdded = dataGridView.Rows.Add(Rows);
 
                 dataGridView.Rows[nRowsAdded].Tag = ca;
+                dataGridView.Rows[nRowsAdded].Cells["Status-Column"].Value = ((DataGridViewImageColumn)dataGridView.Columns["Status-Column"]).Image;
                 dataGridView.Rows[nRowsAdded].ReadOnly = ca.BReadOnly;
                 // Set after Add, because the combo column reads its choices and style from this
                 // Tag.

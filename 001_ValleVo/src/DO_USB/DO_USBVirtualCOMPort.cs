@@ -22,9 +22,10 @@ namespace ValleVo.DO_USB
 				const string Device_Name = @"\Device\USBSER";
             try
             {
-                // If any key on this path is missing, OpenSubKey returns null and the chained call
-                // throws. That exception ends up as the DO_StatusException thrown below.
-                RegistryKey Serial_Comm_Base_Key = Registry.LocalMachine.OpenSubKey(@"HARDWARE").OpenSubKey("DEVICEMAP").OpenSubKey("SERIALCOMM");
+                // A missing key (no serial port, or no Windows registry) means no port is found.
+                RegistryKey Serial_Comm_Base_Key = Registry.LocalMachine.OpenSubKey(@"HARDWARE\DEVICEMAP\SERIALCOMM");
+                if (Serial_Comm_Base_Key == null)
+                    return serialPortName;
                 string[] keyValues = Serial_Comm_Base_Key.GetValueNames();
                 foreach (string keyValue in keyValues)
                 {
