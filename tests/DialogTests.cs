@@ -108,34 +108,32 @@ namespace BellaNia.Tests
         public void DHCPUserClassDataIsHexOfLengthPrefixedClassesThatThePrinterKeepsInWiFiItem31()
         {
             using (var printer = new StandInPrinter("--interface", "wifi"))
-            using (var main = new BRIBERIO(null, null))
-            using (var dialog = new BRIBERIO_UserClassOptionForDHCPForm())
+            using (BRIBERIO main = Jobs.StartQueried(printer))
             {
-                printer.PointAt(main);
-                main.treeViewBRIBERIO.SelectedNode = main.treeViewBRIBERIO.Nodes[0];
-                Jobs.Menu(main, "QueryToolStripMenuItem").PerformClick();
+                var page = (BRIBERIOGenericConfigurePrinterTreeNode)main.treeViewBRIBERIO.Nodes[0].Nodes[BRIBERIO.BRIBERIO_TREEVIEW_WIRELESS_GENERAL_NETWORK_NAME];
+                main.treeViewBRIBERIO.SelectedNode = page;
+                var pane = (BRIBERIONetworkSettingUserControl)page.GetType().GetField("m_UserControl").GetValue(page);
+                Button option = pane.GeneralSettingUserControl.DHCPOptionButton;
+                Assert.True(pane.GeneralSettingUserControl.ClientRectangle.Contains(option.Bounds));
+
+                bool refused = false;
+                Jobs.WhileModal(() => option.PerformClick(), dialog =>
+                {
+                    if (!(dialog is BRIBERIO_UserClassOptionForDHCPForm))
+                        return;
+                    TextBox classes = Jobs.Find<TextBox>(dialog, "UserClassTextBox");
+                    classes.Text = "LAB\r\nCafé";
+                    Jobs.Find<Button>(dialog, "OKButton").PerformClick();
+                    refused = dialog.DialogResult == DialogResult.None;
+                    classes.Text = "LAB\r\nP1";
+                    Jobs.Find<Button>(dialog, "OKButton").PerformClick();
+                });
+                Assert.True(refused);
+
+                ((Button)main.Controls.Find("btnSend", true).Single()).PerformClick();
                 WaitUntilReady(main, printer);
-
-                dialog.Show();
-                TextBox classes = Jobs.Find<TextBox>(dialog, "UserClassTextBox");
-                classes.Text = "LAB\r\nCafé";
-                Jobs.Find<Button>(dialog, "OKButton").PerformClick();
-                Assert.Equal(DialogResult.None, dialog.DialogResult);
-                classes.Text = "LAB\r\nP1";
-                Jobs.Find<Button>(dialog, "OKButton").PerformClick();
-                Assert.Equal(DialogResult.OK, dialog.DialogResult);
-                Assert.Equal("034C4142025031", dialog.GetDataForDHCPOption());
-
-                // As BRIBERIODataGridViewUserControl.DHCPOptionButton_Click does: the data becomes
-                // the new value of DO1 item 31, which is then included in the send.
+                Assert.Contains("DO1[31,034C4142025031:]", printer.Log);
                 var item31 = (CommandAttribute)main.g_DLP_PrinterObject.m_DLP_KcQQQ_ForWIFI_DO1_TCPIP_Dictionary["31"];
-                item31.NewValue = dialog.GetDataForDHCPOption();
-                item31.Binclude = true;
-                Assert.True(main.SendCommandToPrinter(main.g_DLP_PrinterObject.BuildKcConfigurationCmd(true, true) + DO_DLP_CommandTypes.DLP_COMMAND_TERMINATOR, false));
-
-                Jobs.Menu(main, "QueryToolStripMenuItem").PerformClick();
-                WaitUntilReady(main, printer);
-                item31 = (CommandAttribute)main.g_DLP_PrinterObject.m_DLP_KcQQQ_ForWIFI_DO1_TCPIP_Dictionary["31"];
                 Assert.True(item31.Value == "034C4142025031", printer.Log);
             }
         }

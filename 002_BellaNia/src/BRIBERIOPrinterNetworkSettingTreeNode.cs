@@ -20,6 +20,9 @@ namespace BellaNia
         public BRIBERIOPrinterNetworkSettingTreeNode(string NodeName, Panel obj)
             : base(NodeName, obj)
         {
+            // The DHCP option button is shown only on this page. Made visible before the page is
+            // added and scaled, so that its anchor keeps it in the corner.
+            m_UserControl.GeneralSettingUserControl.DHCPOptionButton.Visible = true;
             //! Add specific UserControl to parent panel
             DataUIPanel.Controls.Add(m_UserControl);
 
@@ -37,9 +40,6 @@ namespace BellaNia
         public override void InitUserControl(UserControl uc)
         {
             base.InitUserControl(uc);
-            // The DHCP option button is made visible only on this page, after the shared
-            // initialization has run.
-            m_UserControl.GeneralSettingUserControl.DHCPOptionButton.Visible = true;
         }
 
         // \brief Do common initialization for DataGridView
