@@ -99,6 +99,21 @@ namespace BellaNia.Tests
         }
 
         [Fact]
+        public void AboutBoxShowsTheProgramsNameAndVersion()
+        {
+            using (var main = new BRIBERIO(null, null))
+            {
+                string shown = null;
+                Jobs.WhileModal(() => Jobs.Menu(main, "aboutBoxToolStripMenuItem").PerformClick(), box =>
+                {
+                    shown = Jobs.Find<Label>(box, "ProductNameLabel").Text + " " + Jobs.Find<Label>(box, "VersionLabel").Text;
+                    Jobs.Find<Button>(box, "OKButton").PerformClick();
+                });
+                Assert.Equal("BellaNia Version " + typeof(BRIBERIO).Assembly.GetName().Version, shown);
+            }
+        }
+
+        [Fact]
         public void PrintAndResetCommandsReachThePrinter()
         {
             using (var printer = new StandInPrinter())
