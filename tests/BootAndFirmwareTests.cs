@@ -24,8 +24,9 @@ namespace BellaNia.Tests
             using (new ProgressFormCloser())
             {
                 main.AppsSettings.FirmwareFileStr = Image("firmware_10.02.bin", "App", 20000);
-                new BRIBERIOFirmwareLoader(true).Show();
-                WaitUntil(() => !main.g_FirmwareDownload_Active, 120);
+                var loader = new BRIBERIOFirmwareLoader(true);
+                loader.Show();
+                WaitUntil(() => loader.IsDisposed, 120);
 
                 Assert.True(PrinterVersion(main) == "VER: E3P06, 10.02", ProgressLog() + "\n" + printer.Log);
             }
@@ -138,8 +139,7 @@ namespace BellaNia.Tests
 
         static void WaitUntil(Func<bool> done, int seconds)
         {
-            for (DateTime end = DateTime.Now.AddSeconds(seconds); !done() && DateTime.Now < end; Thread.Sleep(20))
-                Application.DoEvents();
+            Assert.True(Jobs.Pump(done, seconds), ProgressLog());
         }
 
         static string ProgressLog()

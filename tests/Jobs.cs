@@ -63,8 +63,8 @@ namespace BellaNia.Tests
         }
 
         /// <summary>
-        /// Runs open (which shows a modal dialog) while a timer hands every open form but the main
-        /// window to handle; after 60 s the remaining dialogs are closed so that a stuck test fails
+        /// Runs open (which shows a modal dialog) while a timer hands every open modal dialog
+        /// to handle; after 60 s the remaining dialogs are closed so that a stuck test fails
         /// instead of hanging.
         /// </summary>
         internal static void WhileModal(Action open, Action<Form> handle)
@@ -80,7 +80,7 @@ namespace BellaNia.Tests
                     handling = true;
                     try
                     {
-                        foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !(f is BRIBERIO)).ToArray())
+                        foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToArray())
                         {
                             if (DateTime.Now > giveUp)
                                 form.Close();

@@ -454,6 +454,8 @@ namespace BellaNia
             //// If the form was started in auto-run mode
             if (m_bAutoRun)
             {
+                //// Load disabled the form; Mono ignores Close() on a disabled form.
+                this.Enabled = true;
                 this.Close();
             }
         }
