@@ -17,34 +17,6 @@ namespace BellaNia.Tests
             return node;
         }
 
-        static DataGridViewRow Row(DataGridView grid, string code)
-        {
-            return grid.Rows.Cast<DataGridViewRow>().Single(r => ((CommandAttribute)r.Tag).ConfigureCmdStr == code);
-        }
-
-        /// <summary>
-        /// Edits a New Value cell the way a user does: the cell's editing control takes the text
-        /// (a combo box picks it from its list when it has one), and leaving the cell commits it.
-        /// </summary>
-        static void EditNewValue(DataGridView grid, string code, string text)
-        {
-            grid.CurrentCell = Row(grid, code).Cells["New-Value-Column"];
-            Assert.True(grid.BeginEdit(true));
-            ComboBox combo = grid.EditingControl as ComboBox;
-            if (combo != null && combo.DropDownStyle == ComboBoxStyle.DropDownList)
-                combo.SelectedIndex = combo.Items.IndexOf(text);
-            else
-                grid.EditingControl.Text = text;
-            Assert.True(grid.EndEdit());
-        }
-
-        static void ClickSend(BRIBERIO main)
-        {
-            ((Button)main.Controls.Find("btnSend", true).Single()).PerformClick();
-            Assert.False(Jobs.IsReady(main));
-            Assert.True(Jobs.Pump(() => Jobs.IsReady(main), 60));
-        }
-
         [Fact]
         public void SystemSettingEditedInNewValueIsSentAndReadBack()
         {
@@ -53,17 +25,17 @@ namespace BellaNia.Tests
             {
                 var node = (BRIBERIOPrinterSystemSettingTreeNode)Select(main, BRIBERIO.BRIBERIO_TREEVIEW_SYSTEM_NAME);
                 DataGridView grid = node.m_UserControl.dataGridView;
-                CommandAttribute beeper = (CommandAttribute)Row(grid, "BZ").Tag;
+                CommandAttribute beeper = (CommandAttribute)Jobs.Row(grid, "BZ").Tag;
                 string newValue = beeper.Choices.First(c => c != beeper.Value);
 
-                EditNewValue(grid, "BZ", newValue);
+                Jobs.Edit(grid, "BZ", newValue);
                 Assert.True(beeper.Binclude);
-                ClickSend(main);
+                Jobs.Send(main);
 
                 string code = beeper.KeyValueMap.First(kv => kv.Value == newValue).Key.ToString();
                 Assert.Contains("<STX>KcBZ" + code + ";<CR>", printer.Log);
                 Assert.Equal(newValue, beeper.Value);
-                Assert.Equal(newValue, Row(grid, "BZ").Cells["Value-Column"].Value);
+                Assert.Equal(newValue, Jobs.Row(grid, "BZ").Cells["Value-Column"].Value);
             }
         }
 
@@ -80,25 +52,25 @@ namespace BellaNia.Tests
                 DataGridView grid = node.m_UserControl.dataGridView;
 
                 // Default Module: DropDown with the module letters; a letter not offered can be typed.
-                grid.CurrentCell = Row(grid, "DM").Cells["New-Value-Column"];
+                grid.CurrentCell = Jobs.Row(grid, "DM").Cells["New-Value-Column"];
                 grid.BeginEdit(true);
                 ComboBox modules = (ComboBox)grid.EditingControl;
                 Assert.Equal(ComboBoxStyle.DropDown, modules.DropDownStyle);
-                Assert.Equal(((CommandAttribute)Row(grid, "DM").Tag).Choices, modules.Items.Cast<string>().ToArray());
+                Assert.Equal(((CommandAttribute)Jobs.Row(grid, "DM").Tag).Choices, modules.Items.Cast<string>().ToArray());
                 modules.Text = "Q";
                 grid.EndEdit();
-                Assert.Equal("Q", ((CommandAttribute)Row(grid, "DM").Tag).NewValue);
-                Assert.True(((CommandAttribute)Row(grid, "DM").Tag).Binclude);
+                Assert.Equal("Q", ((CommandAttribute)Jobs.Row(grid, "DM").Tag).NewValue);
+                Assert.True(((CommandAttribute)Jobs.Row(grid, "DM").Tag).Binclude);
 
                 // Beeper: DropDownList; leaving it without a pick changes nothing.
-                grid.CurrentCell = Row(grid, "BZ").Cells["New-Value-Column"];
+                grid.CurrentCell = Jobs.Row(grid, "BZ").Cells["New-Value-Column"];
                 grid.BeginEdit(true);
                 Assert.Equal(ComboBoxStyle.DropDownList, ((ComboBox)grid.EditingControl).DropDownStyle);
                 grid.EndEdit();
-                Assert.False(((CommandAttribute)Row(grid, "BZ").Tag).Binclude);
+                Assert.False(((CommandAttribute)Jobs.Row(grid, "BZ").Tag).Binclude);
 
                 // Power down minutes: no choices, so a plain text box.
-                grid.CurrentCell = Row(grid, "PZ").Cells["New-Value-Column"];
+                grid.CurrentCell = Jobs.Row(grid, "PZ").Cells["New-Value-Column"];
                 grid.BeginEdit(true);
                 Assert.IsType<DataGridViewTextBoxEditingControl>(grid.EditingControl);
                 grid.CancelEdit();
@@ -120,7 +92,7 @@ namespace BellaNia.Tests
                 DataGridView grid = wpa.WPA_WPA2_UserControlDataGridViewUserControl.dataGridView;
                 string[] types = DO_DLP_CommandTypes.NetworkAuthenticationTypeStrs;
 
-                EditNewValue(grid, "42", types[6]);
+                Jobs.Edit(grid, "42", types[6]);
                 Assert.True(wpa.m_WPA_WPA2Param.Visible);
                 wpa.m_WPA_WPA2Param.UserNameCheckBox.Checked = true;
                 wpa.m_WPA_WPA2Param.UserNameTextBox.Text = "alice";
@@ -128,7 +100,7 @@ namespace BellaNia.Tests
                 wpa.m_WPA_WPA2Param.PasswordTextBox.Text = "enterprise-pw";
                 Assert.Contains("42,6:45,'alice':46,'enterprise-pw':]]];", node.BuildConfigurationCmd());
 
-                EditNewValue(grid, "42", types[1]);
+                Jobs.Edit(grid, "42", types[1]);
                 Assert.True(wpa.m_LEAP_Param.Visible);
                 wpa.m_LEAP_Param.UserNameCheckBox.Checked = true;
                 wpa.m_LEAP_Param.UserNameTextBox.Text = "bob";
@@ -140,14 +112,14 @@ namespace BellaNia.Tests
                 Assert.Contains("51,0123456789:42,0:]]];", node.BuildConfigurationCmd());
 
                 wifi.WPA_WPA2_AuthenticationRadioButton.Checked = true;
-                EditNewValue(grid, "42", types[2]);
+                Jobs.Edit(grid, "42", types[2]);
                 Assert.True(wpa.m_WPA_WPA2_PSK_Param.Visible);
                 wpa.m_WPA_WPA2_PSK_Param.PassPhraseCheckBox.Checked = true;
                 wpa.m_WPA_WPA2_PSK_Param.PassPhraseTextBox.Text = "psk-phrase-123";
-                ClickSend(main);
+                Jobs.Send(main);
 
                 Assert.Contains("<STX>KcNE[WIFI[DO1[42,2:47,'psk-phrase-123':]]];<CR>", printer.Log);
-                Assert.Equal(types[2], Row(grid, "42").Cells["Value-Column"].Value);
+                Assert.Equal(types[2], Jobs.Row(grid, "42").Cells["Value-Column"].Value);
             }
         }
 

@@ -98,6 +98,36 @@ namespace BellaNia.Tests
             }
         }
 
+        internal static DataGridViewRow Row(DataGridView grid, string code)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Single(r => ((CommandAttribute)r.Tag).ConfigureCmdStr == code);
+        }
+
+        /// <summary>
+        /// Edits a New Value cell the way a user does: the cell's editing control takes the text
+        /// (a combo box picks it from its list when it has one), and leaving the cell commits it.
+        /// </summary>
+        internal static void Edit(DataGridView grid, string code, string text)
+        {
+            grid.CurrentCell = Row(grid, code).Cells["New-Value-Column"];
+            Assert.True(grid.BeginEdit(true));
+            ComboBox combo = grid.EditingControl as ComboBox;
+            if (combo != null && combo.DropDownStyle == ComboBoxStyle.DropDownList)
+                combo.SelectedIndex = combo.Items.IndexOf(text);
+            else
+                grid.EditingControl.Text = text;
+            Assert.True(grid.EndEdit());
+        }
+
+        /// <summary>
+        /// Presses the main window's Send button and waits for the job to finish.
+        /// </summary>
+        internal static void Send(BRIBERIO main)
+        {
+            ((Button)main.Controls.Find("btnSend", true).Single()).PerformClick();
+            Assert.True(Pump(() => IsReady(main), 60));
+        }
+
         internal static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();

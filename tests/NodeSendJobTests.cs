@@ -26,8 +26,9 @@ namespace BellaNia.Tests
                                              new[] { BRIBERIO.BRIBERIO_TREEVIEW_SENSOR_NAME, "m_UserControl", "SG", "20", "SG20" } })
                 {
                     DataGridView grid = Grid(Select(main, edit[0]), edit[1]);
-                    Edit(grid, edit[2], edit[3]);
-                    Send(main);
+                    Jobs.Edit(grid, edit[2], edit[3]);
+                    Assert.True(((CommandAttribute)Jobs.Row(grid, edit[2]).Tag).Binclude);
+                    Jobs.Send(main);
                     Assert.Contains("<STX>Kc" + edit[4] + ";<CR>", printer.Log);
                     Assert.Equal(edit[3], Value(grid, edit[2]));
                 }
@@ -41,8 +42,8 @@ namespace BellaNia.Tests
             using (BRIBERIO main = Jobs.StartQueried(printer))
             {
                 DataGridView grid = Grid(Select(main, BRIBERIO.BRIBERIO_TREEVIEW_RS232_NAME), "m_UserControl");
-                Edit(grid, "SPBB", "19200");
-                Send(main);
+                Jobs.Edit(grid, "SPBB", "19200");
+                Jobs.Send(main);
                 string log = printer.Log;
                 int set = log.IndexOf("<STX>KcSPBB19;<CR>"), ready = log.IndexOf("<SOH>A", Math.Max(set, 0));
                 Assert.True(set > 0 && ready > set && log.IndexOf("<STX>KcQQQ", ready) > ready, log);
@@ -57,8 +58,8 @@ namespace BellaNia.Tests
             using (BRIBERIO main = Jobs.StartQueried(printer))
             {
                 string wifi = DO_DLP_CommandTypes.PrimaryInterfaceStrs[2];
-                Edit(Grid(Select(main, BRIBERIO.BRIBERIO_TREEVIEW_GENERAL_NETWORK_NAME), "m_UserControl"), "1", wifi);
-                Send(main);
+                Jobs.Edit(Grid(Select(main, BRIBERIO.BRIBERIO_TREEVIEW_GENERAL_NETWORK_NAME), "m_UserControl"), "1", wifi);
+                Jobs.Send(main);
 
                 Assert.Contains("<STX>KcNE[G[1,2:]];<CR>", printer.Log);
                 Assert.Equal(wifi, main.g_DLP_PrinterObject.GetActivePrimaryInterface());
@@ -89,7 +90,7 @@ namespace BellaNia.Tests
                     ((Button)form.Controls.Find("AddButton", true).Single()).PerformClick();
                 }
                 pane.NewFileDataGridView.Rows[0].Cells["Include-Column"].Value = true;
-                Send(main);
+                Jobs.Send(main);
 
                 Assert.True(printer.Log.Contains("DEUTSCH, 15, X"), printer.Log);
                 Assert.Equal(0, pane.NewFileDataGridView.Rows.Count);
@@ -106,8 +107,8 @@ namespace BellaNia.Tests
             using (BRIBERIO main = Jobs.StartQueried(printer))
             {
                 DataGridView grid = Grid(Select(main, BRIBERIO.BRIBERIO_TREEVIEW_WIRED_ETHERNET_NETWORK_NAME), "m_UserControl");
-                Edit(grid, "21", "45");
-                Send(main);
+                Jobs.Edit(grid, "21", "45");
+                Jobs.Send(main);
                 Assert.Contains("<STX>KcNE[WE[21,45:]];<CR>", printer.Log);
                 Assert.Equal("45", Value(grid, "21"));
             }
@@ -121,9 +122,9 @@ namespace BellaNia.Tests
             {
                 TreeNode node = Select(main, BRIBERIO.BRIBERIO_TREEVIEW_WIRELESS_GENERAL_NETWORK_NAME);
                 DataGridView tcpip = Grid(node, "m_UserControl", "GeneralSettingUserControl"), dns = Grid(node, "m_UserControl", "OptionsSettingsUserControl");
-                Edit(tcpip, "28", "9300");
-                Edit(dns, "2", "127.0.0.2");
-                Send(main);
+                Jobs.Edit(tcpip, "28", "9300");
+                Jobs.Edit(dns, "2", "127.0.0.2");
+                Jobs.Send(main);
                 Assert.Contains("<STX>KcNE[WIFI[DO1[28,9300:2,127.0.0.2:]]];<CR>", printer.Log);
                 Assert.Equal("9300", Value(tcpip, "28"));
                 Assert.Equal("127.0.0.2", Value(dns, "2"));
@@ -141,7 +142,7 @@ namespace BellaNia.Tests
                 wifi.WEPAuthenticationRadioButton.Checked = true;
                 wifi.m_WEPUserControl.WEPKey1CheckBox.Checked = true;
                 wifi.m_WEPUserControl.WEPKey1TextBox.Text = "0123456789";
-                Send(main);
+                Jobs.Send(main);
                 Assert.Contains("<STX>KcNE[WIFI[DO1[51,0123456789:42,0:]]];<CR>", printer.Log);
                 Assert.Equal("40-bit", wifi.m_WEPUserControl.WEPKey1SizeComboBox.Text);
             }
@@ -156,8 +157,8 @@ namespace BellaNia.Tests
                 var wifi = (DOCPWIFISettingUserControl)Field(Select(main, BRIBERIO.BRIBERIO_TREEVIEW_WIFI_NAME), "m_UserControl");
                 DataGridView grid = wifi.m_WPA_WPA2_AuthenticateUserControl.WPA_WPA2_UserControlDataGridViewUserControl.dataGridView;
                 string cipher = DO_DLP_CommandTypes.GroupCipherStrs.First(c => c != Value(grid, "57"));
-                Edit(grid, "57", cipher);
-                Send(main);
+                Jobs.Edit(grid, "57", cipher);
+                Jobs.Send(main);
                 Assert.Equal(cipher, Value(grid, "57"));
             }
         }
@@ -170,9 +171,9 @@ namespace BellaNia.Tests
             {
                 TreeNode node = Select(main, BRIBERIO.BRIBERIO_TREEVIEW_LEGACY_DESKTOP_WIFI_SETTING_NAME);
                 DataGridView general = Grid(node, "m_UserControl", "GeneralSettingUserControl"), adapter = Grid(node, "m_UserControl", "OptionsSettingsUserControl");
-                Edit(general, "6", "6");
-                Edit(adapter, "4", "127.0.0.9");
-                Send(main);
+                Jobs.Edit(general, "6", "6");
+                Jobs.Edit(adapter, "4", "127.0.0.9");
+                Jobs.Send(main);
                 Assert.Contains("<STX>KcNE[WIFI[G[6,6:]DV1[4,127.0.0.9:]]];<CR>", printer.Log);
                 Assert.Equal("6", Value(general, "6"));
                 Assert.Equal("127.0.0.9", Value(adapter, "4"));
@@ -186,14 +187,14 @@ namespace BellaNia.Tests
             using (BRIBERIO main = Jobs.StartQueried(printer))
             {
                 DataGridView bluetooth = Grid(Select(main, BRIBERIO.BRIBERIO_TREEVIEW_BLUETOOTH_NAME), "m_UserControl", "BluetoothBRIBERIODataGridViewUserControl");
-                Edit(bluetooth, "10", "300");
-                Send(main);
+                Jobs.Edit(bluetooth, "10", "300");
+                Jobs.Send(main);
                 Assert.Contains("<STX>KcBT[10,300:];<CR>", printer.Log);
                 Assert.Equal("300", Value(bluetooth, "10"));
 
                 DataGridView avalanche = Grid(Select(main, BRIBERIO.BRIBERIO_TREEVIEW_AVALANCHE_ENABLER_NAME), "m_UserControl");
-                Edit(avalanche, "9", "90");
-                Send(main);
+                Jobs.Edit(avalanche, "9", "90");
+                Jobs.Send(main);
                 Assert.Contains("<STX>KcAV[9,90:];<CR>", printer.Log);
                 Assert.Equal("90", Value(avalanche, "9"));
             }
@@ -268,36 +269,9 @@ namespace BellaNia.Tests
             return (DataGridView)Field(owner, "dataGridView");
         }
 
-        static DataGridViewRow Row(DataGridView grid, string code)
-        {
-            return grid.Rows.Cast<DataGridViewRow>().Single(r => ((CommandAttribute)r.Tag).ConfigureCmdStr == code);
-        }
-
         static string Value(DataGridView grid, string code)
         {
-            return (string)Row(grid, code).Cells["Value-Column"].Value;
-        }
-
-        /// <summary>
-        /// Types or picks the text in the row's New Value cell and leaves the cell, as a user does.
-        /// </summary>
-        static void Edit(DataGridView grid, string code, string text)
-        {
-            grid.CurrentCell = Row(grid, code).Cells["New-Value-Column"];
-            Assert.True(grid.BeginEdit(true));
-            var combo = grid.EditingControl as ComboBox;
-            if (combo != null && combo.DropDownStyle == ComboBoxStyle.DropDownList)
-                combo.SelectedIndex = combo.Items.IndexOf(text);
-            else
-                grid.EditingControl.Text = text;
-            Assert.True(grid.EndEdit());
-            Assert.True(((CommandAttribute)Row(grid, code).Tag).Binclude);
-        }
-
-        static void Send(BRIBERIO main)
-        {
-            ((Button)main.Controls.Find("btnSend", true).Single()).PerformClick();
-            Assert.True(Jobs.Pump(() => Jobs.IsReady(main), 60));
+            return (string)Jobs.Row(grid, code).Cells["Value-Column"].Value;
         }
 
         static void Click(Form form, string handler)
