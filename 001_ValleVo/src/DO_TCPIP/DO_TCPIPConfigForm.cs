@@ -110,11 +110,10 @@ namespace ValleVo.DO_TCPIP
 			try
 			{
 				string valueStr = obj.Text;
-				// Text above 4294967295 or below zero raises OverflowException, which this catch
-				// does not handle.
+				// Text that is not a number, or lies above 4294967295 or below zero, is refused.
 				value = Convert.ToUInt32(valueStr);
 			}
-			catch (FormatException exc)
+			catch (Exception exc) when (exc is FormatException || exc is OverflowException)
 			{
 				TCPIPErrorProvider.SetError(obj, exc.Message);
 				e.Cancel = true;
@@ -153,7 +152,7 @@ namespace ValleVo.DO_TCPIP
 
 				// Parsing as UInt16 lets values from 256 to 65535 reach the range message. Larger
 				// values, or text that is not a number, throw FormatException or
-				// OverflowException, which only DO_StatusException catches here.
+				// OverflowException, which the second catch shows as the part's error.
 				if (Convert.ToUInt16 (octets[0]) > 255)
 				{
 					e.Cancel = true;
@@ -179,6 +178,11 @@ namespace ValleVo.DO_TCPIP
 			catch (DO_StatusException exc)
 			{
 				TCPIPErrorProvider.SetError(sender as Control, exc.StatusStr);
+				e.Cancel = true;
+			}
+			catch (Exception exc) when (exc is FormatException || exc is OverflowException)
+			{
+				TCPIPErrorProvider.SetError(sender as Control, exc.Message);
 				e.Cancel = true;
 			}
 		}
