@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -12,7 +13,7 @@ namespace BellaNia.Tests
     /// <summary>
     /// Firmware and boot downloads and the boot code versions, run against the printer stand-in
     /// over TCP/IP. A download is started the way a dropped file starts it: the loader is shown in
-    /// auto-run mode once the file and flag are set.
+    /// auto-run mode once the file and flag are set, or by the main window's drop handler.
     /// </summary>
     public class BootAndFirmwareTests
     {
@@ -56,10 +57,11 @@ namespace BellaNia.Tests
             using (BRIBERIO main = Prepare(printer))
             using (new ProgressFormCloser())
             {
-                main.g_Boot1Download_Active = true;
-                main.AppsSettings.Boot1FileStr = Image("boot1_1.13.bin", "Boot1", 3000);
-                var loader = new BRIBERIOBoot2Loader(true);
-                loader.Show();
+                // Mono's drag and drop hands the dropped files as a string[] under FileDrop.
+                var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { Image("boot1_1.13.bin", "Boot1", 3000) }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+                Jobs.WhileModal(() => typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Jobs.Find<SplitContainer>(main, "splitContainerForConfigureTree").Panel2, new object[] { drop }),
+                                box => box.DialogResult = DialogResult.OK);
+                var loader = Application.OpenForms.OfType<BRIBERIOBoot2Loader>().Single();
                 WaitUntil(() => loader.IsDisposed, 90);
 
                 Assert.False(main.g_Boot1Download_Active || main.g_Boot2Download_Active);

@@ -167,8 +167,8 @@ namespace BellaNia
             }
 
             // Only accept 1 file for now..
-            StringCollection StrCol = data.GetFileDropList();
-            if (StrCol.Count != 1)
+            string[] StrCol = (string[])data.GetData(DataFormats.FileDrop);
+            if (StrCol.Length != 1)
             {
                 alertMsg = GetTextFromResource("BRIBERIO_DOWNLOAD_FIRMWARE_INVALID_SELECTION");
                 MessageBox.Show(alertMsg);

@@ -155,6 +155,7 @@ namespace BellaNia
             // 
             // BrowseButton
             // 
+            this.BrowseButton.CausesValidation = false;
             this.BrowseButton.Image = global::BellaNia.Properties.Resources.browse;
             this.BrowseButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.BrowseButton.Location = new System.Drawing.Point(462, 3);
