@@ -384,11 +384,17 @@ namespace BellaNia
             // Dictionaries are cleared first so values from a previous printer or file do not
             // remain. The key is set to "N/A" because a file carries none.
             g_DLP_PrinterObject.CleanAllDictionaries();
-            // This builds the "VER: <module>, <firmware>" form that model detection and the save
-            // parser read.
-            g_DLP_PrinterObject.PrinterVersion = String.Format("VER: {0}, {1}", PrinterConfigFile.PrinterModuleStr, PrinterConfigFile.FirmwareVersionStr );
+            // This builds the version in the form the printer of that model sends, which model
+            // detection and the save parser read: "VER: <module><firmware>" for RL3 and RL4,
+            // "VER: <module>, <firmware>" for the others.
+            string VersionFormatStr = (PrinterConfigFile.PrinterModuleStr.Contains("RL3") || PrinterConfigFile.PrinterModuleStr.Contains("RL4")) ? "VER: {0}{1}" : "VER: {0}, {1}";
+            g_DLP_PrinterObject.PrinterVersion = String.Format(VersionFormatStr, PrinterConfigFile.PrinterModuleStr, PrinterConfigFile.FirmwareVersionStr );
             g_DLP_PrinterObject.PrinterKey = "N/A"; 
+            // As in the query, the model's key/value maps are set before Parse fills the
+            // dictionaries, and the printer type is taken from the parsed settings.
+            CustomizationBasedOnPrinterModel();
             g_DLP_PrinterObject.Parse(PrinterConfigFile.KcCommandStr, bIncludeSensorCalibrationData);
+            g_PrinterType = GetPrinterType();
 
             List<string> ListOfNodeName = new List<string>();
             ListOfNodeName.Add(BRIBERIO_TREEVIEW_MEDIA_LABEL_NAME);
