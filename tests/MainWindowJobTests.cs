@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -56,6 +57,38 @@ namespace BellaNia.Tests
         }
 
         [Fact]
+        public void TCPIPDialogMarksAMistypedAddressAndPortAndTheNextQueryUsesTheMendedOnes()
+        {
+            using (var printer = new StandInPrinter())
+            using (var main = new BRIBERIO(null, null))
+            {
+                printer.PointAt(main);
+                main.g_BRIBERIO_TCPIPContextInformation.TCPIPPortNumber = 1;
+                // Each mistake in turn: OK keeps the dialog open and marks the box.
+                var mistakes = new Queue<string[]>(new[] { new[] { "127.0.0.x", printer.Port.ToString() }, new[] { "127.0.0.1", "-1" } });
+                var marks = new List<string>();
+                Jobs.WhileModal(() => Jobs.Menu(main, "TCPIPToolStripMenuItem").PerformClick(), dialog =>
+                {
+                    if (!(dialog is ValleVo.DO_TCPIP.DO_TCPIPConfigForm))
+                        return;
+                    TextBox address = Jobs.Find<TextBox>(dialog, "IPAddressTextBox"), port = Jobs.Find<TextBox>(dialog, "TCPIPPortTextBox");
+                    string[] typed = mistakes.Count > 0 ? mistakes.Dequeue() : new[] { "127.0.0.1", printer.Port.ToString() };
+                    address.Text = typed[0];
+                    port.Text = typed[1];
+                    Jobs.Find<Button>(dialog, "OKButton").PerformClick();
+                    ErrorProvider errors = (ErrorProvider)dialog.GetType().GetField("TCPIPErrorProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                    if (dialog.Visible && dialog.DialogResult == DialogResult.None)
+                        marks.Add(errors.GetError(address) + errors.GetError(port));
+                });
+                Assert.Equal(2, marks.Count);
+                Assert.All(marks, mark => Assert.NotEmpty(mark));
+
+                Jobs.Menu(main, "QueryToolStripMenuItem").PerformClick();
+                Assert.True(Jobs.Pump(() => Jobs.IsReady(main) && !string.IsNullOrEmpty(main.g_DLP_PrinterObject.PrinterVersion), 60), printer.Log);
+            }
+        }
+
+        [Fact]
         public void RemoteLaunchOpensForThatPrinterAndQueriesIt()
         {
             using (var printer = new StandInPrinter("--interface", "wifi", "--serial", "WIFI42"))
@@ -96,6 +129,53 @@ namespace BellaNia.Tests
                     Assert.Equal("FILE77", main.g_DLP_PrinterObject.GetPrinterSerialNumber());
                 }
             }
+        }
+
+        [Fact]
+        public void OpenAfterAQueryOfAnotherModelShowsAndSavesTheFilesOwnModel()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "OpenOtherModel");
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
+            Directory.CreateDirectory(folder);
+            string desktop = Path.Combine(folder, "desktop.cfg"), mobile = Path.Combine(folder, "mobile.cfg"), again = Path.Combine(Path.GetTempPath(), "OpenOtherModel.cfg");
+            using (var printer = new StandInPrinter())
+            using (BRIBERIO main = Jobs.StartQueried(printer))
+                SaveAs(main, desktop);
+
+            using (var printer = new StandInPrinter("--model", "RL304"))
+            using (var main = new BRIBERIO(null, null))
+            {
+                printer.PointAt(main);
+                Jobs.Menu(main, "QueryToolStripMenuItem").PerformClick();
+                Assert.True(Jobs.Pump(() => Jobs.IsReady(main) && main.g_DLP_PrinterObject.PrinterVersion.StartsWith("VER: RL304"), 60), printer.Log);
+                SaveAs(main, mobile);
+                main.AppsSettings.PrinterConfigFilesFolderStr = folder;
+
+                foreach (string file in new[] { desktop, mobile })
+                {
+                    Jobs.WhileModal(() => Jobs.Menu(main, "openToolStripMenuItem").PerformClick(), dialog =>
+                    {
+                        var open = (BRIBERIOOpen)dialog;
+                        open.ConfigFilesListView.Items.Cast<ListViewItem>().Single(i => i.Text == Path.GetFileName(file)).Selected = true;
+                        open.IncludeSensorCalibrationDataCheckBox.Checked = true;
+                        Jobs.Find<Button>(open, "OpenConfigFileButton").PerformClick();
+                    });
+                    SaveAs(main, again);
+                    Assert.Equal(File.ReadAllText(file), File.ReadAllText(again));
+                    if (file == desktop)
+                    {
+                        var info = (BRIBERIOPrinterStaticInformationTreeNode)main.treeViewBRIBERIO.Nodes[0];
+                        Assert.Contains("MAC Address", info.m_PrinterStaticUserControl.dataGridView.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
+                    }
+                }
+                Assert.Equal(new[] { "RL304", "10.01" }, File.ReadAllLines(mobile).Take(2));
+            }
+        }
+
+        static void SaveAs(BRIBERIO main, string file)
+        {
+            typeof(BRIBERIO).GetMethod("SaveConfigurationToConfigFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { file, main });
         }
 
         [Fact]
