@@ -92,6 +92,11 @@ namespace BellaNia.Tests
                 using (var form = new BRIBERIOSelectMenuLanguageFileForm(grid))
                 {
                     form.Show();
+                    // Browse... takes the focus while the box still holds its starting text.
+                    Jobs.Find<TextBox>(form, "MenuLanguageFileTB").Select();
+                    Button browse = Jobs.Find<Button>(form, "BrowseButton");
+                    browse.Select();
+                    Assert.Same(browse, form.ActiveControl);
                     Fill(form, "MenuLanguageFileTB", file);
                     Jobs.Find<Button>(form, "AddButton").PerformClick();
                 }

@@ -170,6 +170,7 @@ namespace BellaNia
             // panel1
             // 
             this.panel1.BorderStyle = BorderStyle.Fixed3D;
+            this.panel1.CausesValidation = false;
             this.panel1.Controls.Add(this.BrowseButton);
             this.panel1.Location = new System.Drawing.Point(5, 6);
             this.panel1.Name = "panel1";
