@@ -26,13 +26,16 @@ namespace PrinterStandIn
 
         public static void Remove(Connection c) { lock (open) open.Remove(c); }
 
+        /// <summary>
+        /// Drops, shortly after, the connections open at the restart; one opened after it stays.
+        /// </summary>
         public static void DropAllSoon()
         {
+            Connection[] all;
+            lock (open) all = open.ToArray();
             ThreadPool.QueueUserWorkItem(_ =>
             {
                 Thread.Sleep(100);
-                Connection[] all;
-                lock (open) all = open.ToArray();
                 foreach (Connection c in all) c.Drop();
             });
         }
