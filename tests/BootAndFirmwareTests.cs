@@ -22,7 +22,6 @@ namespace BellaNia.Tests
         {
             using (var printer = new StandInPrinter())
             using (BRIBERIO main = Prepare(printer))
-            using (new ProgressFormCloser())
             {
                 main.AppsSettings.FirmwareFileStr = Image("firmware_10.02.bin", "App", 20000);
                 var loader = new BRIBERIOFirmwareLoader(true);
@@ -38,7 +37,6 @@ namespace BellaNia.Tests
         {
             using (var printer = new StandInPrinter())
             using (BRIBERIO main = Prepare(printer))
-            using (new ProgressFormCloser())
             {
                 main.AppsSettings.FirmwareFileStr = Image("notes_10.02.bin", "txt", 2000);
                 new BRIBERIOFirmwareLoader(true).Show();
@@ -55,7 +53,6 @@ namespace BellaNia.Tests
         {
             using (var printer = new StandInPrinter())
             using (BRIBERIO main = Prepare(printer))
-            using (new ProgressFormCloser())
             {
                 // Mono's drag and drop hands the dropped files as a string[] under FileDrop.
                 var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { Image("boot1_1.13.bin", "Boot1", 3000) }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
@@ -76,7 +73,6 @@ namespace BellaNia.Tests
         {
             using (var printer = new StandInPrinter())
             using (BRIBERIO main = Prepare(printer))
-            using (new ProgressFormCloser())
             {
                 main.GetBootCodeVersions();
 
@@ -100,7 +96,6 @@ namespace BellaNia.Tests
 
         static BRIBERIO Prepare(StandInPrinter printer)
         {
-            new ProgressFormCloser().Dispose();
             var main = new BRIBERIO(null, null);
             printer.PointAt(main);
             main.AppsSettings.BlockDataSizeStr = "40960";
@@ -123,20 +118,6 @@ namespace BellaNia.Tests
             byte[] head = Encoding.ASCII.GetBytes("\0\0\0\0\0\0\0\0" + signature + " ver: " + Path.GetFileNameWithoutExtension(name).Split('_').Last() + "\0");
             File.WriteAllBytes(path, head.Concat(Enumerable.Range(0, size).Select(i => (byte)(i * 7))).ToArray());
             return path;
-        }
-
-        /// <summary>
-        /// Closes the progress form, as the program's menus do before a job: an open one keeps the
-        /// shared BRIBERIO.log open, and the next one would stop on a sharing-violation message.
-        /// </summary>
-        sealed class ProgressFormCloser : IDisposable
-        {
-            public void Dispose()
-            {
-                BRIBERIOQueryProgressForm form = BRIBERIO.MainForm == null ? null : BRIBERIO.MainForm.g_BRIBERIOProgressForm;
-                if (form != null && !form.IsDisposed)
-                    form.Close();
-            }
         }
 
         static void WaitUntil(Func<bool> done, int seconds)

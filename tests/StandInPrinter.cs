@@ -83,6 +83,12 @@ namespace BellaNia.Tests
 
         public void Dispose()
         {
+            // The test's program goes with its printer: a progress form it left open (a job that
+            // failed keeps it) would keep the shared BRIBERIO.log open, and the next test's first
+            // job would stop on a modal sharing-violation message that nothing answers.
+            BRIBERIOQueryProgressForm progress = BRIBERIO.MainForm == null ? null : BRIBERIO.MainForm.g_BRIBERIOProgressForm;
+            if (progress != null && !progress.IsDisposed)
+                progress.Close();
             try
             {
                 if (!process.HasExited)
