@@ -284,7 +284,8 @@ namespace BellaNia.Tests
                 Click(Jobs.Find<Button>(SensorPage(main), "AutoCalibrateModeButton"));
 
                 Assert.Equal(BRIBERIO.GetTextFromResource("BRIBERIO_CALIBRATE_SET_AUTOCALIBRATE_MODE"), dialogs.Messages.Last());
-                Assert.Contains("set: PV=0, GM=0", printer.Log);
+                // The program shows its message once the command is sent, without waiting for the printer.
+                Assert.True(Jobs.Pump(() => printer.Log.Contains("set: PV=0, GM=0"), 10), printer.Log);
             }
         }
 
@@ -371,8 +372,8 @@ namespace BellaNia.Tests
                 }
 
                 Assert.Equal("{Printer Key: " + key.Trim() + "}", label);
+                Assert.True(Jobs.Pump(() => printer.Log.Contains("refused"), 10), printer.Log);
                 Assert.Contains("<STX>Ku123456;", printer.Log);
-                Assert.Contains("refused", printer.Log);
                 Assert.Equal(key, main.SendQueryByTerminatorCommandToPrinter(DO_DLP_CommandTypes.STX_GetPrinter_Key_Command_Str, DO_DLP_CommandTypes.CR));
                 Assert.Equal(settings, main.SendQueryCommandToPrinter(DO_DLP_CommandTypes.STX_KcQQQ_Command_Str, 8192));
             }

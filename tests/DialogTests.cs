@@ -73,7 +73,7 @@ namespace BellaNia.Tests
                 });
 
                 Assert.Equal(2, messages.Count);
-                Assert.True(printer.Log.Contains("'SITE7' is now the factory default file"), printer.Log);
+                Assert.True(Jobs.Pump(() => printer.Log.Contains("'SITE7' is now the factory default file"), 10), printer.Log);
             }
         }
 

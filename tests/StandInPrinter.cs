@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Windows.Forms;
 using ValleVo;
 
 namespace BellaNia.Tests
@@ -16,7 +18,7 @@ namespace BellaNia.Tests
     public sealed class StandInPrinter : IDisposable
     {
         readonly Process process;
-        readonly List<string> output = new List<string>();
+        readonly string logFile = Path.GetTempFileName();
 
         public int Port { get; private set; }
 
@@ -27,18 +29,14 @@ namespace BellaNia.Tests
             Port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
 
-            var start = new ProcessStartInfo("mono", "\"" + FindExe() + "\" --port " + Port + " " + string.Join(" ", args))
+            // The stand-in writes its log straight into a file, which Log reads: a line written
+            // before the stand-in answers is there once the program has the answer.
+            var start = new ProcessStartInfo("/bin/sh", "-c 'exec mono \"" + FindExe() + "\" --port " + Port + " " + string.Join(" ", args) + " > \"" + logFile + "\" 2>&1'")
             {
                 UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true,
                 CreateNoWindow = true
             };
             process = Process.Start(start);
-            process.OutputDataReceived += (s, e) => { if (e.Data != null) lock (output) output.Add(e.Data); };
-            process.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (output) output.Add(e.Data); };
-            process.BeginOutputReadLine();
-            process.BeginErrorReadLine();
 
             for (int waited = 0; !Log.Contains(" listening on "); waited += 100)
             {
@@ -53,7 +51,11 @@ namespace BellaNia.Tests
         /// </summary>
         public string Log
         {
-            get { lock (output) return string.Join("\n", output); }
+            get
+            {
+                using (var reader = new StreamReader(new FileStream(logFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete)))
+                    return reader.ReadToEnd().TrimEnd('\n');
+            }
         }
 
         /// <summary>
@@ -83,12 +85,12 @@ namespace BellaNia.Tests
 
         public void Dispose()
         {
-            // The test's program goes with its printer: a progress form it left open (a job that
-            // failed keeps it) would keep the shared BRIBERIO.log open, and the next test's first
-            // job would stop on a modal sharing-violation message that nothing answers.
-            BRIBERIOQueryProgressForm progress = BRIBERIO.MainForm == null ? null : BRIBERIO.MainForm.g_BRIBERIOProgressForm;
-            if (progress != null && !progress.IsDisposed)
-                progress.Close();
+            // The test's program goes with its printer, as when the program is closed: a window
+            // it left open (the progress form of a job that failed, or the diagnostic form of a
+            // test that failed) would keep its log file open, and the next test's first job would
+            // stop on a modal sharing-violation message that nothing answers.
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                form.Close();
             try
             {
                 if (!process.HasExited)
@@ -99,6 +101,7 @@ namespace BellaNia.Tests
             {
             }
             process.Dispose();
+            File.Delete(logFile);
         }
     }
 }

@@ -183,9 +183,9 @@ namespace PrinterStandIn
         {
             if (text == null) return;
             byte[] bytes = Latin1.GetBytes(text);
+            Program.Log(id, ">>>", text);
             socket.Send(bytes);
             lastSent = DateTime.Now;
-            Program.Log(id, ">>>", text);
         }
 
         static string Text(IEnumerable<byte> bytes) { return Latin1.GetString(bytes.ToArray()); }
