@@ -113,8 +113,7 @@ namespace BellaNia.Tests
             {
                 using (BRIBERIO main = Jobs.StartQueried(printer))
                 {
-                    typeof(BRIBERIO).GetMethod("SaveConfigurationToConfigFile", BindingFlags.NonPublic | BindingFlags.Instance)
-                                    .Invoke(main, new object[] { file, main });
+                    SaveAs(main, file);
                 }
                 Assert.Equal(new[] { "E3P06", "10.01" }, File.ReadAllLines(file).Take(2));
 
