@@ -187,6 +187,10 @@ namespace ValleVo.DO_RS232
             this.DoneButton.CausesValidation = false;
             // A failed Validating handler keeps focus on its control until the value is fixed.
             this.AutoValidate = AutoValidate.EnablePreventFocusChange;
+            this.ReadBufferCB.Validating +=
+              new System.ComponentModel.CancelEventHandler(this.BufferCB_Validating);
+            this.WriteBufferCB.Validating +=
+              new System.ComponentModel.CancelEventHandler(this.BufferCB_Validating);
 
             // Save the reference to the SerialPort
             DOSerialPort = port;
@@ -370,10 +374,13 @@ namespace ValleVo.DO_RS232
 
             // BaudRate
             string strbuf =
-              this
-                .BaudRateCB
-                .Items[this.BaudRateCB.SelectedIndex].ToString();
-            // Reads the item at SelectedIndex rather than Text, e.g. "9600" becomes 9600.
+              this.BaudRateCB.SelectedIndex == -1
+                ? DOSerialPort.BaudRate.ToString()
+                : this
+                  .BaudRateCB
+                  .Items[this.BaudRateCB.SelectedIndex].ToString();
+            // Reads the item at SelectedIndex rather than Text, e.g. "9600" becomes 9600. With
+            // nothing selected the current rate is kept.
             DOSerialPort.BaudRate = Convert.ToInt32(strbuf);
 
             // DataBits
@@ -405,8 +412,8 @@ namespace ValleVo.DO_RS232
             // Timeouts
             DOSerialPort.ReadTimeout =
               Convert.ToInt32(this.ReadTimeoutCB.Text);
-            // The free-text boxes are parsed with Convert.ToInt32, which throws FormatException on
-            // non-numeric text and OverflowException beyond the Int32 range.
+            // The free-text boxes are parsed with Convert.ToInt32. Their Validating handlers refuse
+            // empty and non-numeric text; beyond the Int32 range it throws OverflowException.
             DOSerialPort.ReadBufferSize =
               Convert.ToInt32(this.ReadBufferCB.Text);
             DOSerialPort.WriteTimeout =
@@ -431,7 +438,8 @@ namespace ValleVo.DO_RS232
             // A null message clears any error icon left by an earlier failed check.
             String ErrMsg = null;
 
-            if (ValleVo.DO_Utility.DO_String.IsNumeric(control.Text)
+            if (control.Text.Length == 0
+                  || ValleVo.DO_Utility.DO_String.IsNumeric(control.Text)
                   == false)
             {
                 ErrMsg = "Numeric Only";
@@ -472,6 +480,14 @@ namespace ValleVo.DO_RS232
         {
             if ((sender as ComboBox).Text == "-1")
                 return;
+            this.ValidatingNumericCB(sender as ComboBox, e);
+        }
+
+        private void BufferCB_Validating(
+          object sender,
+          System.ComponentModel.CancelEventArgs e
+        )
+        {
             this.ValidatingNumericCB(sender as ComboBox, e);
         }
 
