@@ -90,8 +90,8 @@ namespace ValleVo.DO_TCPIP
 
         public override bool Close()
         {
-            // A disconnected client is left unclosed here, yet true is still returned.
-            if ((null != m_tcp) && (m_tcp.Connected))
+            // A disconnected client is closed as well, so its socket is always released.
+            if (null != m_tcp)
             {
                 if (null != m_nws)
                 {
@@ -144,7 +144,8 @@ namespace ValleVo.DO_TCPIP
             {
                 // Polls in tenths of the stream's read timeout; with a timeout of 3000 ms, each
                 // sleep is 300 ms.
-                ReadTimeout = (int)m_nws.ReadTimeout / 10;
+                if (m_nws.ReadTimeout != System.Threading.Timeout.Infinite)
+                    ReadTimeout = (int)m_nws.ReadTimeout / 10;
                 TotalTimein_ms += ReadTimeout;
                 while (length-- > 0)
                 { // read bye-a-byte
@@ -152,7 +153,7 @@ namespace ValleVo.DO_TCPIP
                     {
                         // The budget restarts after every byte received, so the timeout applies to
                         // the gap between bytes, not the whole reply.
-                        if (TotalTimein_ms > (int)m_nws.ReadTimeout)
+                        if ((m_nws.ReadTimeout != System.Threading.Timeout.Infinite) && (TotalTimein_ms > (int)m_nws.ReadTimeout))
                             throw new TimeoutException("failed to read data!");
 
                         if (!m_nws.DataAvailable)
@@ -200,13 +201,14 @@ namespace ValleVo.DO_TCPIP
             {
                 // Same polling scheme as the terminator overload, but always tries to fill length
                 // bytes.
-                ReadTimeout = (int)m_nws.ReadTimeout / 10;
+                if (m_nws.ReadTimeout != System.Threading.Timeout.Infinite)
+                    ReadTimeout = (int)m_nws.ReadTimeout / 10;
                 TotalTimein_ms += ReadTimeout;
                 while (length-- > 0)
                 { // read bye-a-byte
                     while (true)
                     {
-                        if (TotalTimein_ms > (int)m_nws.ReadTimeout)
+                        if ((m_nws.ReadTimeout != System.Threading.Timeout.Infinite) && (TotalTimein_ms > (int)m_nws.ReadTimeout))
                             throw new TimeoutException("failed to read data!");
 
                         if (!m_nws.DataAvailable)
