@@ -353,7 +353,7 @@ namespace BellaNia
                         USBPrinterClass = Convert.ToBoolean(imageObject["Direct"]);
                         if (!USBPrinterClass)
                         {
-                            break;
+                            continue;
                         }
                         USBPort = imageObject["PortName"].ToString();
                         if (USBPort.Contains("LPT"))        // make sure ports are LPT, since we found 
