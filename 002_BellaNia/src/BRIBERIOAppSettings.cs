@@ -180,7 +180,7 @@ namespace BellaNia
                 // A missing file or folder is ignored silently and leaves every current value as
                 // it was. Callers wanting defaults should call Init before loading.
                 FS                      = 
-                    new FileStream(ConfigFileName, FileMode.Open);
+                    new FileStream(ConfigFileName, FileMode.Open, FileAccess.Read);
                 BRIBERIOAppSettings AppSettings  = 
                     new BRIBERIOAppSettings();
 
