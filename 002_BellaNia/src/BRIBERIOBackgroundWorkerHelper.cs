@@ -530,6 +530,7 @@ namespace BellaNia
             catch (DO_StatusException DOex)
             {
                 strMsg = DOex.StatusStr;
+                e.Cancel = true;
                 bgw.ReportProgress(nPercentCompleted, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingErrorStatusMsg(strMsg)));
             }
             finally
