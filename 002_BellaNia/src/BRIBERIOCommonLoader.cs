@@ -94,7 +94,7 @@ namespace BellaNia
         /// <summary>
         /// Sends one framed block and judges the reply by its second character, since replies start
         /// with '{'. 'A' accepts at once. 'W' means the printer wants a second read, and that read
-        /// must show 'A' or 'R'. Any other first reply leaves the result false.
+        /// must show 'A'; 'R' there is a rejection. Any other first reply leaves the result false.
         /// </summary>
         public bool SendBlock(byte[] block, int byteNumber, int nDelayTime, DO_DLP DLPCmds, BackgroundWorker bgw, int nPercentProgress)
         {
@@ -146,10 +146,10 @@ namespace BellaNia
                         }
 
                         bgw.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatReceivingStatusMsg(strContentInResponseBuffer)));
-                        // After a wait, 'R' counts as success just like 'A'.
+                        // After a wait, 'R' means the printer rejected the block.
                         if (strContentInResponseBuffer[1] == 'R')
                         {
-                            bSuccess = true;
+                            bSuccess = false;
                             break;
                         }
                         else if (strContentInResponseBuffer[1] != 'A')	//Not ACK or NACK
