@@ -564,9 +564,8 @@ namespace BellaNia
             {
                 this.ResultlistBox.HorizontalExtent = (MsgStr.Length * 8);
             }
-            // Writing to file depends only on whether Init opened the log, not on the Log Result
-            // to file checkbox.
-            if (m_Log != null)
+            // Writing to file needs both an opened log and the Log Result to file checkbox.
+            if (m_Log != null && this.LogResultToFileCheckBox.Checked)
             {
                 this.m_Log.WriteAMessage(MsgStr);
             }
