@@ -17,13 +17,16 @@ namespace BellaNia.Tests
     /// </summary>
     public class BootAndFirmwareTests
     {
-        [Fact]
-        public void FirmwareDownloadInstallsTheNewVersion()
+        [Theory]
+        [InlineData(20000, "40960")]
+        [InlineData(20001, "5006")]   // the file, 23 header bytes and 20001, is four whole blocks
+        public void FirmwareDownloadInstallsTheNewVersion(int size, string blockSize)
         {
             using (var printer = new StandInPrinter())
             using (BRIBERIO main = Prepare(printer))
             {
-                main.AppsSettings.FirmwareFileStr = Image("firmware_10.02.bin", "App", 20000);
+                main.AppsSettings.BlockDataSizeStr = blockSize;
+                main.AppsSettings.FirmwareFileStr = Image("firmware_10.02.bin", "App", size);
                 var loader = new BRIBERIOFirmwareLoader(true);
                 loader.Show();
                 WaitUntil(() => loader.IsDisposed, 120);

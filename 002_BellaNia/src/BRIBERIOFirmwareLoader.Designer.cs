@@ -735,6 +735,7 @@ namespace BellaNia
             {
                 if (DLPCmds.SendCmdViaCurrentConnection(byReadData, nFWReadLen) == false)
                 {
+                    bRet = false;
                     break;
                 }
                 // update total on bytes sent
@@ -1193,7 +1194,7 @@ namespace BellaNia
                         strStatus = BRIBERIO.GetTextFromResource("BRIBERIO_FILE_SENT_PROGRESS");
                         strStatus = string.Format(strStatus, nReadLen, nTotalLen, nFWFileSize);
                         bgw.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(strStatus)));
-                        if (nReadLen != nBlockLen) //  Last block. sent OK, make the binary       
+                        if (nReadLen != nBlockLen || nTotalLen >= nFWFileSize) //  Last block. sent OK, make the binary       
                         {
                             strStatus = BRIBERIO.GetTextFromResource("BRIBERIO_READ_AND_SENT_COMPLETED");
                             strStatus = string.Format(strStatus, nTotalLen, nFWFileSize);
