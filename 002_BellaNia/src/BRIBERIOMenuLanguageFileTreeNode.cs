@@ -200,6 +200,10 @@ namespace BellaNia
             WorkerThread.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(StatusStr)));
 
             bReturn = SendFileToPrinter(context.FileName, ref nPercentProgress, WorkerThread, e, DLPCmds);
+            if (bReturn == false)
+            {
+                return bReturn;
+            }
 
 
 
