@@ -457,8 +457,10 @@ namespace BellaNia
                     if (fileSize.Length > 0)
                     {
                         dataArray = fileSize.Split(new Char[] {','});
-                        // Unlike populateData, this path indexes fields 0 to 2 without a count
-                        // check, so an entry with fewer than three comma-separated fields throws.
+                        // As in populateData, entries with fewer than three comma-separated
+                        // fields are skipped.
+                        if (dataArray.Count() < 3)
+                            continue;
                         bribeRioFileAttribute = new BRIBERIOFileAttribute(attb.Name, dataArray[0].Trim(), dataArray[1].Trim(),
                                                                   dataArray[2].Trim());
 
@@ -506,8 +508,8 @@ namespace BellaNia
 
         /// <summary>
         /// Sends the label file's data, then the store command for the target module and label
-        /// name, pausing 100 ms after each step. The file-send result is overwritten and true is
-        /// always returned.
+        /// name, pausing 100 ms after each step. A failed file send returns false before the store
+        /// command is sent.
         /// </summary>
         private bool SendAStoredLabel(DO_StoredFormatContext context, ref int nPercentProgress,
                                       BackgroundWorker WorkerThread, DoWorkEventArgs e, DO_DLP DLPCmds)
@@ -520,6 +522,8 @@ namespace BellaNia
             DisplayMessageID = BRIBERIO.GetTextFromResource("BRIBERIO_STORED_LABEL_SEND_DATA");
             WorkerThread.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(DisplayMessageID)));
             bSendFileOK = SendFileToPrinter(context.FileName, ref nPercentProgress, WorkerThread, e, DLPCmds);
+            if (!bSendFileOK)
+                return false;
             DisplayMessageID = BRIBERIO.GetTextFromResource("BRIBERIO_STORED_LABEL_SEND_DATA_DONE");
             WorkerThread.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(DisplayMessageID)));
             System.Threading.Thread.Sleep(DefaultDelayMiliSecond);
@@ -626,9 +630,11 @@ namespace BellaNia
                 foreach (string key in MemoryModuleDic.Keys)
                 {
                     // The module is unlocked with "0" before its labels are sent and locked again
-                    // with "1" afterwards. A cancel inside the loop throws before the relock,
-                    // which leaves that module unlocked.
+                    // with "1" afterwards. The relock also runs when a cancel inside the loop
+                    // throws.
                     m_UserControl.MemoryModuleProtect(key,"0",ref nPercentProgress, WorkerThread, DLPCmds);
+                    try
+                    {
 
                     List<DO_StoredFormatContext> tempContextList = MemoryModuleDic[key] as List<DO_StoredFormatContext>;
 
@@ -636,11 +642,9 @@ namespace BellaNia
                     {
                         foreach (DO_StoredFormatContext context in tempContextList)
                         {
-                            SendAStoredLabel(context, ref nPercentProgress, WorkerThread, e, DLPCmds);
-                            // The result of SendAStoredLabel is not checked here and the context
-                            // is marked sent regardless. The shown SendAStoredLabel always returns
-                            // true, so in practice this matches the unprotected path.
-                            context.bSent = true;
+                            // Marked sent only when SendAStoredLabel succeeds, so a label whose
+                            // transfer failed stays in the list.
+                            context.bSent = SendAStoredLabel(context, ref nPercentProgress, WorkerThread, e, DLPCmds);
                             if (WorkerThread.CancellationPending)
                             {
                                 e.Cancel = true;
@@ -649,7 +653,11 @@ namespace BellaNia
                             bSentOK = true;
                         }
                     }
-                    m_UserControl.MemoryModuleProtect(key,"1",ref nPercentProgress, WorkerThread, DLPCmds);
+                    }
+                    finally
+                    {
+                        m_UserControl.MemoryModuleProtect(key,"1",ref nPercentProgress, WorkerThread, DLPCmds);
+                    }
                 }
             }
 
