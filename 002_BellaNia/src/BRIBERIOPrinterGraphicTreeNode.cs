@@ -308,18 +308,19 @@ namespace BellaNia
                 foreach (string str3 in hashtable.Keys)
                 {
                     // "0" lifts write protection before the group is sent, and "1" below restores
-                    // it once the group is done. A cancellation thrown between them leaves the
-                    // module unprotected.
+                    // it once the group is done, even when a cancellation or error is thrown
+                    // between them.
                     this.m_UserControl.MemoryModuleProtect(str3, "0", ref nPercentProgress, worker, DLPCmds);
+                    try
+                    {
                     List<BRIBERIOImageContext> list2 = hashtable[str3] as List<BRIBERIOImageContext>;
                     if (list2.Count > 0)
                     {
                         foreach (BRIBERIOImageContext context2 in list2)
                         {
-                            this.SendAnImage(context2, ref nPercentProgress, worker, e, DLPCmds);
-                            // Marked sent whatever SendAnImage returns, so these rows are removed
-                            // from the grid even if their transfer failed.
-                            context2.bSent = true;
+                            // Marked sent only when SendAnImage succeeds, so rows whose transfer
+                            // failed stay in the grid.
+                            context2.bSent = this.SendAnImage(context2, ref nPercentProgress, worker, e, DLPCmds);
                             if (worker.CancellationPending)
                             {
                                 e.Cancel = true;
@@ -328,7 +329,11 @@ namespace BellaNia
                             flag = true;
                         }
                     }
-                    this.m_UserControl.MemoryModuleProtect(str3, "1", ref nPercentProgress, worker, DLPCmds);
+                    }
+                    finally
+                    {
+                        this.m_UserControl.MemoryModuleProtect(str3, "1", ref nPercentProgress, worker, DLPCmds);
+                    }
                 }
             }
             if (flag)
