@@ -55,7 +55,7 @@ namespace BellaNia
         /// </summary>
         public override void updateData(BRIBERIO_DLP_PrinterObject DLP_printer)
         {
-            base.populateData(DLP_printer);
+            base.updateData(DLP_printer);
             DataGridView dataGridView = m_UserControl.dataGridView;
             Hashtable DLP_KcQQQ_Hashtable = DLP_printer.m_DLP_KcQQQ_ForMisc_Dictionary;
             UpdateDataForCommonGridView(dataGridView, DLP_KcQQQ_Hashtable);
