@@ -30,10 +30,14 @@ namespace BellaNia.Tests
             File.WriteAllBytes(file, Enumerable.Range(0, 300).Select(i => (byte)(i * 7 + 3)).ToArray());
             Job(BRIBERIO.BRIBERIO_TREEVIEW_FONTS_NAME, listed, grid =>
             {
+                // The form was opened and closed once before; its font ID choices are not repeated.
+                new BRIBERIOSelectFontFileForm(grid).Dispose();
                 using (var form = new BRIBERIOSelectFontFileForm(grid))
                 {
                     form.Show();
                     Jobs.Find<ComboBox>(form, "FontTypeComboBox").SelectedIndex = fontType;
+                    ComboBox.ObjectCollection choices = Jobs.Find<ComboBox>(form, "FontIDComboBox").Items;
+                    Assert.Equal(choices.Count, choices.Cast<string>().Distinct().Count());
                     Jobs.Find<ComboBox>(form, "FontIDComboBox").Text = fontID;
                     Jobs.Find<ComboBox>(form, "MemoryModulesCB").Text = "D";
                     Fill(form, "FontFileNameTB", file);

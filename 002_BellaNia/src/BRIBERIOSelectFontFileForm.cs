@@ -29,8 +29,10 @@ namespace BellaNia {
             InitializeComponent();
             // Both lists must be filled before they are registered by font type, since the ID
             // combo box binds straight to them.
-            PopulateFontIDChoicesForTrueTypeFont();
-            PopulateFontIDChoicesForBitmapFont();
+            if (FontIDChoicesForTrueTypeFonts.Count == 0)
+                PopulateFontIDChoicesForTrueTypeFont();
+            if (FontIDChoicesForBitmappedFonts.Count == 0)
+                PopulateFontIDChoicesForBitmapFont();
 
             FontIDHintByFontTypes.Add(DO_DLP_CommandTypes.FontTypeStrs[0].ToString(), "( 2 chars: 50-99, 9A-9Z, or 9a-9z)");
             FontIDHintByFontTypes.Add(DO_DLP_CommandTypes.FontTypeStrs[1].ToString(), "( 3 digits: 100-999)");
