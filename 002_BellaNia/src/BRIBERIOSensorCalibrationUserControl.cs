@@ -210,6 +210,14 @@ namespace BellaNia
                 else
                 {
                     DLPCmds.SendCmdViaCurrentConnection(strPrinter_ESC);
+                    System.Threading.Thread.Sleep(500);
+                    string ResetOnNoPromptStr = PresentSensorCalibrationOSEKResetStr;
+                    if (bResetProperPresenterDistanceValue)
+                    {
+                        ResetOnNoPromptStr = ResetOnNoPromptStr + "PD" + (CurrentPresenterDistanceValueStr.Length == 0 ? "25" : CurrentPresenterDistanceValueStr) + ";";
+                    }
+                    DLPCmds.SendCmdViaCurrentConnection(ResetOnNoPromptStr);
+                    System.Threading.Thread.Sleep(500);
                     strMessage = BRIBERIO.GetTextFromResource("BRIBERIO_CALIBRATE_NO_RESPONSE");
                     throw new DO_StatusException(strMessage);
                 }
@@ -352,6 +360,7 @@ namespace BellaNia
 
             DO_DLP DLPCmds = null;
             string Response = "";
+            bool bRestoreSensorType = false;
 
             try
             {
@@ -367,6 +376,7 @@ namespace BellaNia
                 if (CurrentPrinterSensorCmdStr.CompareTo(MediaTypeCmdStr) != 0)
                 {
                     DLPCmds.SendCmdViaCurrentConnection(MediaTypeCmdStr);
+                    bRestoreSensorType = true;
                     // The printer needs time to apply the type change before calibration starts.
                     System.Threading.Thread.Sleep(1000);//Make sure command had been completed....
                 }
@@ -464,6 +474,7 @@ namespace BellaNia
                 {
                     DLPCmds.SendCmdViaCurrentConnection(CurrentPrinterSensorCmdStr);
                     System.Threading.Thread.Sleep(500); ;
+                    bRestoreSensorType = false;
                 }
 
 
@@ -490,6 +501,11 @@ namespace BellaNia
             }
             finally
             {
+                if (bRestoreSensorType)
+                {
+                    DLPCmds.SendCmdViaCurrentConnection(CurrentPrinterSensorCmdStr);
+                    System.Threading.Thread.Sleep(500);
+                }
                 //clean-up left over data
                 DLPCmds.ClearCommmunicationBuffers();
                 System.Threading.Thread.Sleep(1000);
