@@ -1830,6 +1830,10 @@ namespace BellaNia
             CleanDictionary(m_DLP_KcQQQ_ForAvaEnabler_Dictionary);
             CleanDictionary(m_DLP_KcQQQ_ForNetwork_General_Dictionary);
             CleanDictionary(m_DLP_KcQQQ_ForWired_Ethernet_Dictionary);
+            CleanDictionary(m_DLP_KcQQQ_ForNetwork_WIFI_General_Dictionary);
+            CleanDictionary(m_DLP_KcQQQ_ForNetwork_WIFI_DPAC1_Dictionary);
+            CleanDictionary(m_DLP_KcQQQ_ForNetwork_WIFI_DPAC2_Dictionary);
+            CleanDictionary(m_DLP_KcQQQ_ForNetwork_WIFI_SILEX_Dictionary);
             CleanDictionary(m_DLP_KcQQQ_ForWIFI_DO1_DNS_Dictionary);
             CleanDictionary(m_DLP_KcQQQ_ForWIFI_DO1_TCPIP_Dictionary);
             CleanDictionary(m_DLP_KcQQQ_ForWIFI_DO1_WIFI_Dictionary);
@@ -2439,7 +2443,8 @@ namespace BellaNia
                 else if (tmpStr.Contains(SIZE_STR) || tmpStr.Contains(SIZE_STR2))
                 {
 
-                    mmodSize = tmpStr.Substring(SIZE_STR.Length, tmpStr.Length - SIZE_STR.Length);
+                    startingPos = tmpStr.Contains(SIZE_STR) ? tmpStr.IndexOf(SIZE_STR) + SIZE_STR.Length : tmpStr.IndexOf(SIZE_STR2) + SIZE_STR2.Length;
+                    mmodSize = tmpStr.Substring(startingPos).Trim().TrimStart(':');
 
                     bProtectedModule = IsProtectedMemoryModule(mmodName);
 
@@ -2597,8 +2602,8 @@ namespace BellaNia
                 rc += BuildConfigurationCmdForNetworkSubGroupFromTable(m_DLP_KcQQQ_ForNetwork_WIFI_DPAC2_Dictionary, bUseNewValue, bCheckForIncludeCB);
                 rc = rc + "]";
 
-                rc = rc + "SV2[";
-                rc += BuildConfigurationCmdForNetworkSubGroupFromTable(m_DLP_KcQQQ_ForNetwork_WIFI_DPAC2_Dictionary, bUseNewValue, bCheckForIncludeCB);
+                rc = rc + "SV1[";
+                rc += BuildConfigurationCmdForNetworkSubGroupFromTable(m_DLP_KcQQQ_ForNetwork_WIFI_SILEX_Dictionary, bUseNewValue, bCheckForIncludeCB);
                 rc = rc + "]";
 
             }
