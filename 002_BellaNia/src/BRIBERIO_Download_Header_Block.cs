@@ -38,6 +38,17 @@ namespace BellaNia
                 ver = BootFileVerStr.Substring(iindex, BootFileVerStr.Length - (iindex + 1));
             }
             FileStream fs = File.OpenRead(this.FileNameStr);
+            long fileLength;
+            String filePath;
+            try
+            {
+                fileLength = fs.Length;
+                filePath = fs.Name;
+            }
+            finally
+            {
+                fs.Close();
+            }
             
             DOWNLOAD_HEADER head = new DOWNLOAD_HEADER(BOOT2_FILE_ID, DOWNLOAD_HEADER.getDownloadHeaderLen(), ver);
             Byte[] headerByteArray = head.GetBytes();
@@ -47,11 +58,11 @@ namespace BellaNia
             DOWNLOAD_HEADER_DATA_ELEMENT fileSizeStructure = new DOWNLOAD_HEADER_DATA_ELEMENT(DOWNLOAD_HEADER_ID_FILESIZE, sizeof(int));
 
             // Files of 4 GiB or more throw OverflowException here.
-            uint fSize = Convert.ToUInt32(fs.Length);
+            uint fSize = Convert.ToUInt32(fileLength);
             ms.Write(fileSizeStructure.GetBytes(), 0, fileSizeStructure.HeaderLenInBytes);
             ms.Write(BitConverter.GetBytes(fSize), 0, sizeof(int));
 
-            String fileName = System.IO.Path.GetFileName(fs.Name);
+            String fileName = System.IO.Path.GetFileName(filePath);
             UInt32 strLen = Convert.ToUInt32(fileName.Length);
             // Pads to a multiple of 4 with at least one zero byte. A 10-character name gives 12
             // bytes, and an 8-character name also gives 12.
