@@ -62,7 +62,7 @@ namespace BellaNia
             // adding a second set.
             dataGridView.Columns.Clear();
             dataGridView.ReadOnly = false;
-            dataGridView.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.Fill);
+            dataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             dataGridView.ColumnHeadersVisible = true;
 
             // The Include checkbox column is the only one left editable; every other column is
@@ -88,7 +88,7 @@ namespace BellaNia
             dataGridView = m_MemoryModulesUserControl.FileListDataGridView;
             dataGridView.Columns.Clear();
             dataGridView.ReadOnly = false;
-            dataGridView.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.Fill);
+            dataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             dataGridView.ColumnHeadersVisible = true;
 
             DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn1 = this.CreateDataGridViewCheckBoxColumn("Include-Column", "Include", false);
