@@ -353,7 +353,7 @@ namespace BellaNia
 
             dataGridView.ReadOnly = false;
 
-            dataGridView.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.Fill);
+            dataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             dataGridView.ColumnHeadersVisible = true;
 
             DataGridViewCheckBoxColumn IncludeColumn = CreateDataGridViewCheckBoxColumn(
