@@ -83,7 +83,7 @@ namespace BellaNia
             {
                 // FileMode.Open throws FileNotFoundException when the file is absent, and that is
                 // handled below.
-                myFileStream = new FileStream(ConfigFileName, FileMode.Open);
+                myFileStream = new FileStream(ConfigFileName, FileMode.Open, FileAccess.Read);
                 // Call the Deserialize method and cast to the object type.
                 BRIBERIOPrinterDemoParam readValue = new BRIBERIOPrinterDemoParam();
                 readValue = (BRIBERIOPrinterDemoParam)mySerializer.Deserialize(myFileStream);

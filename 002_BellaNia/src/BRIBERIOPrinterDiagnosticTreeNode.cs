@@ -114,7 +114,7 @@ namespace BellaNia
             FileStream myFileStream = null;
             try
             {
-                myFileStream = new FileStream(ConfigFileName, FileMode.Open);
+                myFileStream = new FileStream(ConfigFileName, FileMode.Open, FileAccess.Read);
                 // Call the Deserialize method and cast to the object type.
                 BRIBERIOPrinterDiagnosticParam readValue = new BRIBERIOPrinterDiagnosticParam();
                 readValue = (BRIBERIOPrinterDiagnosticParam)mySerializer.Deserialize(myFileStream);

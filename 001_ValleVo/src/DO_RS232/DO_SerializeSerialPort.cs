@@ -66,7 +66,7 @@ namespace ValleVo.DO_RS232
 
             try
             {
-                myFileStream = new FileStream(ConfigFileName, FileMode.Open);
+                myFileStream = new FileStream(ConfigFileName, FileMode.Open, FileAccess.Read);
                 DOSerialConfigInfor DOSerialConfig = new DOSerialConfigInfor();
 
                 XmlReaderSettings readerSettings = new XmlReaderSettings();

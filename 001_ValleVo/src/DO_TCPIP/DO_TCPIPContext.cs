@@ -152,7 +152,7 @@ namespace ValleVo.DO_TCPIP
             try
             {
                 // A file stream is needed to read the XML document.
-                fs = new System.IO.FileStream(ConfigFileName, System.IO.FileMode.Open);
+                fs = new System.IO.FileStream(ConfigFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 
                 DO_TCPIPContext DeserializedObject = new DO_TCPIPContext();
                 // Use the Deserialize method to restore the object's state with
