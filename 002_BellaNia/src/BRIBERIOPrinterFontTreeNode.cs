@@ -407,10 +407,13 @@ namespace BellaNia
             if (protectModuleMemoryHash.Count > 0)
             {
                 // Each protected module is unprotected ("0"), filled, then protected again ("1"),
-                // so it is opened once however many fonts target it.
+                // so it is opened once however many fonts target it. The protection is restored
+                // even when a cancellation or error is thrown between them.
                 foreach (string module in protectModuleMemoryHash.Keys)
                 {
                     m_UserControl.MemoryModuleProtect(module, "0", ref nPercentProgress, WorkerThread, DLPCmds);
+                    try
+                    {
 
                     List<BRIBERIOFontContext> moduleFonts = protectModuleMemoryHash[module] as List<BRIBERIOFontContext>;
                     if (moduleFonts.Count > 0)
@@ -431,8 +434,11 @@ namespace BellaNia
                             EverySelectedFontRowSentDone = true;
                         }
                     }
-
-                    m_UserControl.MemoryModuleProtect(module, "1", ref nPercentProgress, WorkerThread, DLPCmds);
+                    }
+                    finally
+                    {
+                        m_UserControl.MemoryModuleProtect(module, "1", ref nPercentProgress, WorkerThread, DLPCmds);
+                    }
                 }
             }
 
