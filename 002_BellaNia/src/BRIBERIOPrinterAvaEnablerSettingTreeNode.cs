@@ -59,9 +59,7 @@ namespace BellaNia
 
         public override void updateData(BRIBERIO_DLP_PrinterObject DLP_printer)
         {
-            // This calls base.populateData, not base.updateData, before writing grid values back
-            // into the dictionary.
-            base.populateData(DLP_printer);
+            base.updateData(DLP_printer);
 
             DataGridView DataGridViewControl = m_UserControl.dataGridView;
             System.Collections.Hashtable currentHashTable = DLP_printer.m_DLP_KcQQQ_ForAvaEnabler_Dictionary;

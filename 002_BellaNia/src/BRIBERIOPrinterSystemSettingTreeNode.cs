@@ -75,7 +75,7 @@ namespace BellaNia
         // \param DLP_printer The DLPPrinterObject populated with all its data inside
         public override void updateData(BRIBERIO_DLP_PrinterObject DLP_printer)
         {
-            base.populateData(DLP_printer);
+            base.updateData(DLP_printer);
             DataGridView ds = m_UserControl.dataGridView;
             Hashtable h = DLP_printer.m_DLP_KcQQQ_ForSystemSettings_Dictionary;
             // This refreshes the rows already in the grid from the table rather than building them

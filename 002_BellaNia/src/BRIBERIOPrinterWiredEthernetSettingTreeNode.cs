@@ -48,7 +48,7 @@ namespace BellaNia
         }
         public override void updateData(BRIBERIO_DLP_PrinterObject DLP_printer)
         {
-            base.populateData(DLP_printer);
+            base.updateData(DLP_printer);
 
             DataGridView dataGrid = m_UserControl.dataGridView;
             Hashtable mainTable = DLP_printer.m_DLP_KcQQQ_ForWired_Ethernet_Dictionary;

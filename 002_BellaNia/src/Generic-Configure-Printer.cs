@@ -721,7 +721,7 @@ namespace BellaNia
         public override void updateData(BRIBERIO_DLP_PrinterObject DLP_printer)
         {
 
-            base.populateData(DLP_printer);
+            base.updateData(DLP_printer);
 
             UpdateDataForCommonGridView(m_UserControl.dataGridView,
                                              (Hashtable)DLP_printer.m_DLP_KcQQQ_ForNetwork_General_Dictionary);
@@ -902,7 +902,7 @@ namespace BellaNia
         public override void updateData(BRIBERIO_DLP_PrinterObject DLP_printer)
         {
 
-            base.populateData(DLP_printer);
+            base.updateData(DLP_printer);
 
 
             DataGridView dataGridView = m_UserControl.dataGridView;
