@@ -32,6 +32,13 @@ namespace BellaNia.Tests
                     Assert.Contains("<STX>Kc" + edit[4] + ";<CR>", printer.Log);
                     Assert.Equal(edit[3], Value(grid, edit[2]));
                 }
+
+                // A send that cannot reach the printer keeps the progress form open with its error.
+                main.AppsSettings.AutoCloseProgressFormStr = "True";
+                main.g_BRIBERIO_TCPIPContextInformation.TCPIPPortNumber = 1;
+                Jobs.Edit(Grid(Select(main, BRIBERIO.BRIBERIO_TREEVIEW_CONTROL_NAME), "m_UserControl"), "DK", "50");
+                Jobs.Send(main);
+                Assert.True(main.g_BRIBERIOProgressForm.Visible);
             }
         }
 

@@ -252,6 +252,7 @@ namespace BellaNia {
             }
             catch (global::ValleVo.DO_StatusException script_exception) {
                 status_s = script_exception.StatusStr;
+                e.Cancel = true;
                 worker.ReportProgress(progress_count, new BRIBERIOUserState(
                     BRIBERIO.MainForm.FormatSendingErrorStatusMsg(status_s)));
             }

@@ -160,6 +160,7 @@ namespace BellaNia
             catch (DO_StatusException ex)
             {
                 CurrentProcessingStr = ex.StatusStr;
+                e.Cancel = true;
                 worker.ReportProgress(nProgressPercentage, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingErrorStatusMsg(CurrentProcessingStr)));
             }
             finally

@@ -213,6 +213,7 @@ namespace BellaNia
                 // Only DO_StatusException is handled here; any other exception leaves this handler
                 // and reaches the worker's completion result.
                 statusStr = ex.StatusStr;
+                e.Cancel = true;
                 worker.ReportProgress(progress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingErrorStatusMsg(statusStr)));
             }
             finally

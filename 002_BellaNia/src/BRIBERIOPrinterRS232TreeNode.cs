@@ -162,6 +162,7 @@ namespace BellaNia
             catch (DO_StatusException x)
             {
                 strMsg = x.StatusStr;
+                e.Cancel = true;
                 WorkerThread.ReportProgress( nPercentProgress, 
                     new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingErrorStatusMsg(strMsg)));
             }

@@ -459,6 +459,7 @@ namespace BellaNia
             catch (DO_StatusException ex1)
             {
                 strMsg = ex1.StatusStr;
+                e.Cancel = true;
                 bw.ReportProgress(Progress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingErrorStatusMsg(strMsg)));
             }
             finally

@@ -143,6 +143,7 @@ namespace BellaNia
                 // Status errors become progress messages and are not rethrown. Other exception
                 // types are not caught here.
                 out_msg = se.StatusStr;
+                e.Cancel = true;
                 worker.ReportProgress(progress_percentage, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingErrorStatusMsg(out_msg)));
             }
             finally

@@ -276,6 +276,7 @@ namespace BellaNia
             catch (DO_StatusException ee)
             {
                 StatusMsg = ee.StatusStr;
+                e.Cancel = true;
                 WorkerThread.ReportProgress(nProgressPercentage, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingErrorStatusMsg(StatusMsg)));
             }
             finally
@@ -831,6 +832,7 @@ namespace BellaNia
             catch (DO_StatusException ee)
             {
                 StatusMsg = ee.StatusStr;
+                e.Cancel = true;
                 WorkerThread.ReportProgress(nProgressPercentage, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingErrorStatusMsg(StatusMsg)));
             }
             finally
@@ -1007,6 +1009,7 @@ namespace BellaNia
             catch (DO_StatusException ee)
             {
                 StatusMsg = ee.StatusStr;
+                e.Cancel = true;
                 WorkerThread.ReportProgress(nProgressPercentage, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingErrorStatusMsg(StatusMsg)));
             }
             finally
