@@ -57,19 +57,19 @@ namespace BellaNia
             dataGridView.Columns["Type-Column"].FillWeight = 80f;
             // The module choices come from DefaultModuleValues. The chosen value becomes the
             // destination module for the send.
-            DataGridViewComboBoxColumn column2 = new DataGridViewComboBoxColumn {
+            DataGridViewComboBoxColumn addToModuleColumn = new DataGridViewComboBoxColumn {
                 HeaderText = "Add To Module",
                 Name = "AddToModule-Column",
                 ReadOnly = false,
                 DataSource = DO_DLP_CommandTypes.DefaultModuleValues
             };
-            dataGridView.Columns.Add(column2);
-            DataGridViewTextBoxColumn column3 = new DataGridViewTextBoxColumn {
+            dataGridView.Columns.Add(addToModuleColumn);
+            DataGridViewTextBoxColumn imageNameColumn = new DataGridViewTextBoxColumn {
                 HeaderText = "Image Name",
                 Name = "Image-Name-Column",
                 ReadOnly = false
             };
-            dataGridView.Columns.Add(column3);
+            dataGridView.Columns.Add(imageNameColumn);
         }
 
         public override void DisplayPanelContent()
@@ -113,29 +113,29 @@ namespace BellaNia
             DataGridView newFileDataGridView = this.m_UserControl.NewFileDataGridView;
             newFileDataGridView.Rows.Clear();
             fileOnPrinterDataGridView.Rows.Clear();
-            Hashtable hashtable = DLP_printer.m_DLP_WtStar_ForMemoryModule_Dictionary;
-            foreach (string str in hashtable.Keys)
+            Hashtable memoryModuleDictionary = DLP_printer.m_DLP_WtStar_ForMemoryModule_Dictionary;
+            foreach (string moduleKey in memoryModuleDictionary.Keys)
             {
-                CommandAttribute attribute = hashtable[str] as CommandAttribute;
-                if (attribute.fileList != null)
+                CommandAttribute moduleAttribute = memoryModuleDictionary[moduleKey] as CommandAttribute;
+                if (moduleAttribute.fileList != null)
                 {
-                    string[] strArray = new string[3];
-                    foreach (string item in attribute.fileList)
+                    string[] fileInfo = new string[3];
+                    foreach (string fileInfoString in moduleAttribute.fileList)
                     {
-                        if (item.Length > 0)
+                        if (fileInfoString.Length > 0)
                         {
-                            strArray = item.Split(new char[] { ',' });
-                            if (strArray.Count<string>() >= 3)
+                            fileInfo = fileInfoString.Split(new char[] { ',' });
+                            if (fileInfo.Length >= 3)
                             {
-                                BRIBERIOFileAttribute attribute2 = new BRIBERIOFileAttribute(attribute.Name, strArray[0].Trim(), strArray[1].Trim(), strArray[2].Trim());
-                                if (attribute2.FileType == "G")
+                                BRIBERIOFileAttribute fileAttribute = new BRIBERIOFileAttribute(moduleAttribute.Name, fileInfo[0].Trim(), fileInfo[1].Trim(), fileInfo[2].Trim());
+                                if (fileAttribute.FileType == "G")
                                 {
                                     // The first cell is the unchecked Include box, and the rest
                                     // follow the column order built in
                                     // CreateColumnHeaderForFileOnPrinterDataGridView.
-                                    string[] vals = new string[] { false.ToString(), attribute.Name, attribute2.FileName, attribute2.FileSize };
+                                    string[] vals = new string[] { false.ToString(), moduleAttribute.Name, fileAttribute.FileName, fileAttribute.FileSize };
                                     int rowIndex = fileOnPrinterDataGridView.Rows.Add(vals);
-                                    fileOnPrinterDataGridView.Rows[rowIndex].Tag = attribute2;
+                                    fileOnPrinterDataGridView.Rows[rowIndex].Tag = fileAttribute;
                                 }
                             }
                         }
@@ -152,28 +152,28 @@ namespace BellaNia
         {
             DataGridView fileOnPrinterDataGridView = this.m_UserControl.FileOnPrinterDataGridView;
             fileOnPrinterDataGridView.Rows.Clear();
-            Hashtable hashtable = DLP_printer.m_DLP_WtStar_ForMemoryModule_Dictionary;
-            foreach (string str in hashtable.Keys)
+            Hashtable memoryModuleDictionary = DLP_printer.m_DLP_WtStar_ForMemoryModule_Dictionary;
+            foreach (string moduleKey in memoryModuleDictionary.Keys)
             {
-                CommandAttribute attribute = hashtable[str] as CommandAttribute;
-                if (attribute.fileList != null)
+                CommandAttribute moduleAttribute = memoryModuleDictionary[moduleKey] as CommandAttribute;
+                if (moduleAttribute.fileList != null)
                 {
-                    string[] strArray = new string[3];
-                    foreach (string item in attribute.fileList)
+                    string[] fileInfo = new string[3];
+                    foreach (string fileInfoString in moduleAttribute.fileList)
                     {
-                        if (item.Length > 0)
+                        if (fileInfoString.Length > 0)
                         {
-                            strArray = item.Split(new char[] { ',' });
-                            if (strArray.Length < 3)
+                            fileInfo = fileInfoString.Split(new char[] { ',' });
+                            if (fileInfo.Length < 3)
                             {
                                 continue;
                             }
-                            BRIBERIOFileAttribute attribute2 = new BRIBERIOFileAttribute(attribute.Name, strArray[0].Trim(), strArray[1].Trim(), strArray[2].Trim());
-                            if (attribute2.FileType == "G")
+                            BRIBERIOFileAttribute fileAttribute = new BRIBERIOFileAttribute(moduleAttribute.Name, fileInfo[0].Trim(), fileInfo[1].Trim(), fileInfo[2].Trim());
+                            if (fileAttribute.FileType == "G")
                             {
-                                string[] vals = new string[] { false.ToString(), attribute.Name, attribute2.FileName, attribute2.FileSize };
+                                string[] vals = new string[] { false.ToString(), moduleAttribute.Name, fileAttribute.FileName, fileAttribute.FileSize };
                                 int rowIndex = fileOnPrinterDataGridView.Rows.Add(vals);
-                                fileOnPrinterDataGridView.Rows[rowIndex].Tag = attribute2;
+                                fileOnPrinterDataGridView.Rows[rowIndex].Tag = fileAttribute;
                             }
                         }
                     }
@@ -188,37 +188,37 @@ namespace BellaNia
         /// </summary>
         private bool SendAnImage(BRIBERIOImageContext ic, ref int nPercentProgress, BackgroundWorker WorkerThread, DoWorkEventArgs e, DO_DLP DLPCmds)
         {
-            bool flag = false;
-            string textFromResource = "";
-            int millisecondsTimeout = 100;
-            textFromResource = "\x0001D\r\n";
-            string cmd = BRIBERIO.GetTextFromResource("BRIBERIO_DISABLE_PROCESS_IMMEDIATE_CMD");
-            WorkerThread.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(cmd)));
-            WorkerThread.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(textFromResource)));
-            DLPCmds.SendCmdViaCurrentConnection(textFromResource);
-            Thread.Sleep(millisecondsTimeout);
+            bool bSent = false;
+            string cmdStr = "";
+            const int ONE_TENTH_SECOND = 100;
+            cmdStr = "\x0001D\r\n";
+            string statusStr = BRIBERIO.GetTextFromResource("BRIBERIO_DISABLE_PROCESS_IMMEDIATE_CMD");
+            WorkerThread.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(statusStr)));
+            WorkerThread.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(cmdStr)));
+            DLPCmds.SendCmdViaCurrentConnection(cmdStr);
+            Thread.Sleep(ONE_TENTH_SECOND);
             // Image type value "F" puts an extra "A" between the module and the type, so module
             // "D" with label "LOGO" gives "\x0002IDAFLOGO\r\n".
             if (ic.ImageTypeValue == "F")
             {
-                textFromResource = "\x0002I" + ic.DestinatorModule + "A" + ic.ImageTypeValue + ic.ImageLabel + "\r\n";
+                cmdStr = "\x0002I" + ic.DestinatorModule + "A" + ic.ImageTypeValue + ic.ImageLabel + "\r\n";
             }
             else
             {
-                textFromResource = "\x0002I" + ic.DestinatorModule + ic.ImageTypeValue + ic.ImageLabel + "\r\n";
+                cmdStr = "\x0002I" + ic.DestinatorModule + ic.ImageTypeValue + ic.ImageLabel + "\r\n";
             }
-            cmd = BRIBERIO.GetTextFromResource("BRIBERIO_IMAGE_SEND_HEADER");
-            cmd = string.Format(cmd, ic.DestinatorModule, ic.ImageLabel);
-            WorkerThread.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(cmd)));
-            WorkerThread.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(textFromResource)));
-            DLPCmds.SendCmdViaCurrentConnection(textFromResource);
-            cmd = BRIBERIO.GetTextFromResource("BRIBERIO_IMAGE_SEND_DATA");
-            WorkerThread.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(cmd)));
-            Thread.Sleep(millisecondsTimeout);
-            flag = this.SendFileToPrinter(ic.FileName, ref nPercentProgress, WorkerThread, e, DLPCmds);
-            cmd = BRIBERIO.GetTextFromResource("BRIBERIO_IMAGE_SEND_DATA_DONE");
-            WorkerThread.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(cmd)));
-            return flag;
+            statusStr = BRIBERIO.GetTextFromResource("BRIBERIO_IMAGE_SEND_HEADER");
+            statusStr = string.Format(statusStr, ic.DestinatorModule, ic.ImageLabel);
+            WorkerThread.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(statusStr)));
+            WorkerThread.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(cmdStr)));
+            DLPCmds.SendCmdViaCurrentConnection(cmdStr);
+            statusStr = BRIBERIO.GetTextFromResource("BRIBERIO_IMAGE_SEND_DATA");
+            WorkerThread.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(statusStr)));
+            Thread.Sleep(ONE_TENTH_SECOND);
+            bSent = this.SendFileToPrinter(ic.FileName, ref nPercentProgress, WorkerThread, e, DLPCmds);
+            statusStr = BRIBERIO.GetTextFromResource("BRIBERIO_IMAGE_SEND_DATA_DONE");
+            WorkerThread.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(statusStr)));
+            return bSent;
         }
 
         public override void BackGroundWorkderForSendEventHandler(object sender, DoWorkEventArgs e)
@@ -229,68 +229,69 @@ namespace BellaNia
         /// <summary>
         /// Sent rows are gathered first and removed after the loop, because removing rows while
         /// enumerating the collection would invalidate the enumeration. Every row Tag must be a
-        /// BRIBERIOImageContext, or tag is null and reading bSent fails.
+        /// BRIBERIOImageContext, or imageContext is null and reading bSent fails.
         /// </summary>
         private void RemoveSentImageRowFromDataGridView()
         {
-            List<DataGridViewRow> list = new List<DataGridViewRow>();
-            foreach (DataGridViewRow row in (IEnumerable) this.m_UserControl.NewFileDataGridView.Rows)
+            List<DataGridViewRow> sentRows = new List<DataGridViewRow>();
+            foreach (DataGridViewRow row in this.m_UserControl.NewFileDataGridView.Rows)
             {
-                BRIBERIOImageContext tag = row.Tag as BRIBERIOImageContext;
-                if (tag.bSent)
+                BRIBERIOImageContext imageContext = row.Tag as BRIBERIOImageContext;
+                if (imageContext.bSent)
                 {
-                    list.Add(row);
+                    sentRows.Add(row);
                 }
             }
-            foreach (DataGridViewRow row2 in list)
+            foreach (DataGridViewRow sentRow in sentRows)
             {
-                this.m_UserControl.NewFileDataGridView.Rows.Remove(row2);
+                this.m_UserControl.NewFileDataGridView.Rows.Remove(sentRow);
             }
         }
 
         /// <summary>
         /// Worker body. Included rows bound for unprotected modules are sent at once. Rows bound
         /// for protected modules are grouped by module, so each module is unprotected once, filled,
-        /// and protected again. Every send path sets flag, and with no send flag stays false and
-        /// the method throws the no-selection status. The first unprotected failure breaks the
+        /// and protected again. Every send path sets anyImageSent, and with no send it stays false
+        /// and the method throws the no-selection status. The first unprotected failure breaks the
         /// loop, so the grouped protected sends still run afterwards.
         /// </summary>
         private void SendImagesToPrinter(object sender, DoWorkEventArgs e, ref DO_DLP DLPCmds, object param)
         {
             BackgroundWorker worker = sender as BackgroundWorker;
             DataGridView newFileDataGridView = this.m_UserControl.NewFileDataGridView;
-            string cmd = "";
-            string str2 = "";
+            string memoryModuleQueryCmd = "";
+            string statusStr = "";
             int nPercentProgress = 0;
-            string resString = "";
-            bool flag = false;
-            // Keyed by destination module string, each value a list of the contexts waiting for
+            string reply = "";
+            bool anyImageSent = false;
+            // Keyed by destination module string, each value a moduleImages of the contexts waiting for
             // that module.
-            Hashtable hashtable = new Hashtable(0x35);
-            str2 = BRIBERIO.GetTextFromResource("BRIBERIO_HINT_ADJUST_DOWNLOADING_SPEED");
-            worker.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(str2)));
-            foreach (DataGridViewRow row in (IEnumerable) newFileDataGridView.Rows)
+            Hashtable protectedModuleGroups = new Hashtable(53);
+            statusStr = BRIBERIO.GetTextFromResource("BRIBERIO_HINT_ADJUST_DOWNLOADING_SPEED");
+            worker.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(statusStr)));
+            foreach (DataGridViewRow row in newFileDataGridView.Rows)
             {
                 if (Convert.ToBoolean(row.Cells["Include-Column"].Value))
                 {
-                    BRIBERIOImageContext tag = row.Tag as BRIBERIOImageContext;
-                    if (BRIBERIO_DLP_PrinterObject.IsProtectedMemoryModule(tag.DestinatorModule))
+                    BRIBERIOImageContext imageContext = row.Tag as BRIBERIOImageContext;
+                    if (BRIBERIO_DLP_PrinterObject.IsProtectedMemoryModule(imageContext.DestinatorModule))
                     {
-                        if (!hashtable.ContainsKey(tag.DestinatorModule))
+                        if (!protectedModuleGroups.ContainsKey(imageContext.DestinatorModule))
                         {
-                            hashtable.Add(tag.DestinatorModule.ToString(), new List<BRIBERIOImageContext>());
+                            protectedModuleGroups.Add(imageContext.DestinatorModule.ToString(), new List<BRIBERIOImageContext>());
                         }
-                        List<BRIBERIOImageContext> list = hashtable[tag.DestinatorModule] as List<BRIBERIOImageContext>;
-                        list.Add(tag);
+                        List<BRIBERIOImageContext> moduleImages = protectedModuleGroups[imageContext.DestinatorModule] as List<BRIBERIOImageContext>;
+                        moduleImages.Add(imageContext);
                     }
                     else
                     {
-                        tag.bSent = this.SendAnImage(tag, ref nPercentProgress, worker, e, DLPCmds);
-                        if (!tag.bSent)
+                        imageContext.bSent = this.SendAnImage(imageContext, ref nPercentProgress, worker, e, DLPCmds);
+                        if (!imageContext.bSent)
                         {
-                            // A failed send clears flag even when earlier images went out, so the
-                            // refresh is skipped and the no-selection exception is thrown.
-                            flag = false;
+                            // A failed send clears anyImageSent even when earlier images went
+                            // out, so the refresh is skipped and the no-selection exception is
+                            // thrown.
+                            anyImageSent = false;
                             break;
                         }
                         if (worker.CancellationPending)
@@ -298,65 +299,65 @@ namespace BellaNia
                             e.Cancel = true;
                             throw new DO_StatusException(BRIBERIO.GetTextFromResource("BRIBERIO_QUERY_ABORT_BY_USER"));
                         }
-                        flag = true;
+                        anyImageSent = true;
                         continue;
                     }
                 }
             }
-            if (hashtable.Count > 0)
+            if (protectedModuleGroups.Count > 0)
             {
-                foreach (string str3 in hashtable.Keys)
+                foreach (string module in protectedModuleGroups.Keys)
                 {
                     // "0" lifts write protection before the group is sent, and "1" below restores
                     // it once the group is done, even when a cancellation or error is thrown
                     // between them.
-                    this.m_UserControl.MemoryModuleProtect(str3, "0", ref nPercentProgress, worker, DLPCmds);
+                    this.m_UserControl.MemoryModuleProtect(module, "0", ref nPercentProgress, worker, DLPCmds);
                     try
                     {
-                    List<BRIBERIOImageContext> list2 = hashtable[str3] as List<BRIBERIOImageContext>;
-                    if (list2.Count > 0)
+                    List<BRIBERIOImageContext> moduleImages = protectedModuleGroups[module] as List<BRIBERIOImageContext>;
+                    if (moduleImages.Count > 0)
                     {
-                        foreach (BRIBERIOImageContext context2 in list2)
+                        foreach (BRIBERIOImageContext imageContext in moduleImages)
                         {
                             // Marked sent only when SendAnImage succeeds, so rows whose transfer
                             // failed stay in the grid.
-                            context2.bSent = this.SendAnImage(context2, ref nPercentProgress, worker, e, DLPCmds);
+                            imageContext.bSent = this.SendAnImage(imageContext, ref nPercentProgress, worker, e, DLPCmds);
                             if (worker.CancellationPending)
                             {
                                 e.Cancel = true;
                                 throw new DO_StatusException(BRIBERIO.GetTextFromResource("BRIBERIO_QUERY_ABORT_BY_USER"));
                             }
-                            flag = true;
+                            anyImageSent = true;
                         }
                     }
                     }
                     finally
                     {
-                        this.m_UserControl.MemoryModuleProtect(str3, "1", ref nPercentProgress, worker, DLPCmds);
+                        this.m_UserControl.MemoryModuleProtect(module, "1", ref nPercentProgress, worker, DLPCmds);
                     }
                 }
             }
-            if (flag)
+            if (anyImageSent)
             {
-                str2 = BRIBERIO.GetTextFromResource("BRIBERIO_IMAGES_REFRESH_AFTER_ADDING_IMAGE_FILES");
-                worker.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(str2)));
+                statusStr = BRIBERIO.GetTextFromResource("BRIBERIO_IMAGES_REFRESH_AFTER_ADDING_IMAGE_FILES");
+                worker.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(statusStr)));
                 // Waits 4000 ms before querying, giving the printer time to store the new images
                 // so the module listing includes them.
-                Thread.Sleep(0xfa0);
+                Thread.Sleep(4000);
                 if (worker.CancellationPending)
                 {
                     e.Cancel = true;
                     throw new DO_StatusException(BRIBERIO.GetTextFromResource("BRIBERIO_QUERY_ABORT_BY_USER"));
                 }
-                cmd = DO_DLP_CommandTypes.STX_Wt_Star_Command_Str;
-                worker.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(cmd)));
+                memoryModuleQueryCmd = DO_DLP_CommandTypes.STX_Wt_Star_Command_Str;
+                worker.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingStatusMsg(memoryModuleQueryCmd)));
                 // Re-reads the module contents. The listing is parsed and the grid cleanup runs
                 // only when a non-empty reply comes back.
-                resString = DLPCmds.QueryViaCurrentConnection(cmd, 3);
-                worker.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatReceivingStatusMsg(resString)));
-                if (resString.Length > 0)
+                reply = DLPCmds.QueryViaCurrentConnection(memoryModuleQueryCmd, 3);
+                worker.ReportProgress(nPercentProgress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatReceivingStatusMsg(reply)));
+                if (reply.Length > 0)
                 {
-                    BRIBERIO.MainForm.g_DLP_PrinterObject.ParseMemoryModule(resString);
+                    BRIBERIO.MainForm.g_DLP_PrinterObject.ParseMemoryModule(reply);
                     List<string> onUserStateData = new List<string> {
                         "MemoryModules"
                     };
