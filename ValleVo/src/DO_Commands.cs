@@ -15,7 +15,7 @@ namespace ValleVo
         /// Default receive buffer size, 8192 bytes, used by every read and query that takes no
         /// explicit size.
         /// </summary>
-        public readonly int DO_COMMANDS_RECEIVE_BUFFER_SIZE = 0x2000;
+        public readonly int DO_COMMANDS_RECEIVE_BUFFER_SIZE = 8192;
 
         public DO_Commands(DO_Communication CommObject)
         {
@@ -55,12 +55,12 @@ namespace ValleVo
         /// </summary>
         public virtual bool IsCommChannelVirtual()
         {
-            bool flag = false;
+            bool isVirtual = false;
             if (this.CommChannelOpen && (this.g_CommObj != null))
             {
-                flag = this.g_CommObj.IsConnectionTypeVirtual();
+                isVirtual = this.g_CommObj.IsConnectionTypeVirtual();
             }
-            return flag;
+            return isVirtual;
         }
 
         /// <summary>
@@ -91,23 +91,23 @@ namespace ValleVo
         /// </summary>
         public virtual bool OpenCommChannel()
         {
-            bool flag = false;
+            bool opened = false;
             try
             {
                 if ((this.g_CommObj != null) && this.g_CommObj.Open())
                 {
-                    flag = true;
+                    opened = true;
                 }
             }
             catch (UnauthorizedAccessException exception)
             {
                 throw new DO_StatusException(exception.Message);
             }
-            catch (ArgumentException exception2)
+            catch (ArgumentException exception)
             {
-                throw new DO_StatusException(exception2.Message);
+                throw new DO_StatusException(exception.Message);
             }
-            return (this.CommChannelOpen = flag);
+            return (this.CommChannelOpen = opened);
         }
 
         /// <summary>
@@ -117,7 +117,7 @@ namespace ValleVo
         /// </summary>
         public virtual string Query(string QueryCmdStr)
         {
-            int num = 0;
+            int bytesRead = 0;
             byte[] buffer = new byte[this.DO_COMMANDS_RECEIVE_BUFFER_SIZE];
             try
             {
@@ -129,7 +129,7 @@ namespace ValleVo
                 byte[] data = System.Text.Encoding.ASCII.GetBytes(QueryCmdStr);
                 if (this.g_CommObj.Write(data, data.Length))
                 {
-                    num = this.g_CommObj.Read(buffer, buffer.Length);
+                    bytesRead = this.g_CommObj.Read(buffer, buffer.Length);
                 }
             }
             catch (UnauthorizedAccessException exception)
@@ -140,11 +140,11 @@ namespace ValleVo
             {
                 this.CloseCommChannel();
             }
-            if (num == 0)
+            if (bytesRead == 0)
             {
                 return "";
             }
-            return ValleVo.DO_Utility.DO_String.ConvertByteArrayToString(buffer, num);
+            return ValleVo.DO_Utility.DO_String.ConvertByteArrayToString(buffer, bytesRead);
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace ValleVo
         /// </summary>
         public virtual string Query(string QueryCmdStr, int nByteCount)
         {
-            int num = 0;
+            int bytesRead = 0;
             byte[] buffer = new byte[nByteCount];
             try
             {
@@ -164,7 +164,7 @@ namespace ValleVo
                 byte[] data = System.Text.Encoding.ASCII.GetBytes(QueryCmdStr);
                 if (this.g_CommObj.Write(data, data.Length))
                 {
-                    num = this.g_CommObj.Read(buffer, buffer.Length);
+                    bytesRead = this.g_CommObj.Read(buffer, buffer.Length);
                 }
             }
             catch (UnauthorizedAccessException exception)
@@ -175,11 +175,11 @@ namespace ValleVo
             {
                 this.CloseCommChannel();
             }
-            if (num == 0)
+            if (bytesRead == 0)
             {
                 return "";
             }
-            return ValleVo.DO_Utility.DO_String.ConvertByteArrayToString(buffer, num);
+            return ValleVo.DO_Utility.DO_String.ConvertByteArrayToString(buffer, bytesRead);
         }
 
         /// <summary>
@@ -188,7 +188,7 @@ namespace ValleVo
         /// </summary>
         public virtual string QueryViaCurrentConnection(string QueryCmdStr)
         {
-            int num = 0;
+            int bytesRead = 0;
             byte[] buffer = new byte[this.DO_COMMANDS_RECEIVE_BUFFER_SIZE];
             try
             {
@@ -199,7 +199,7 @@ namespace ValleVo
                 byte[] data = System.Text.Encoding.ASCII.GetBytes(QueryCmdStr);
                 if (this.g_CommObj.Write(data, data.Length))
                 {
-                    num = this.g_CommObj.Read(buffer, buffer.Length);
+                    bytesRead = this.g_CommObj.Read(buffer, buffer.Length);
                 }
             }
             catch (UnauthorizedAccessException exception)
@@ -209,11 +209,11 @@ namespace ValleVo
             finally
             {
             }
-            if (num == 0)
+            if (bytesRead == 0)
             {
                 return "";
             }
-            return ValleVo.DO_Utility.DO_String.ConvertByteArrayToString(buffer, num);
+            return ValleVo.DO_Utility.DO_String.ConvertByteArrayToString(buffer, bytesRead);
         }
 
         /// <summary>
@@ -223,14 +223,14 @@ namespace ValleVo
         /// </summary>
         public virtual string QueryViaCurrentConnection(string QueryCmdStr, int NumberOfRetries)
         {
-            string str;
+            string reply;
             do
             {
                 System.Threading.Thread.Sleep(500);
-                str = this.QueryViaCurrentConnection(QueryCmdStr);
+                reply = this.QueryViaCurrentConnection(QueryCmdStr);
             }
-            while ((str.Length == 0) && (NumberOfRetries-- > 0));
-            return str;
+            while ((reply.Length == 0) && (NumberOfRetries-- > 0));
+            return reply;
         }
 
         /// <summary>
@@ -239,14 +239,14 @@ namespace ValleVo
         /// </summary>
         public virtual string QueryViaCurrentConnection(string QueryCmdStr, int NumberOfRetries, int nWaitTimePerRetry)
         {
-            string str;
+            string reply;
             do
             {
                 System.Threading.Thread.Sleep(nWaitTimePerRetry);
-                str = this.QueryViaCurrentConnection(QueryCmdStr);
+                reply = this.QueryViaCurrentConnection(QueryCmdStr);
             }
-            while ((str.Length == 0) && (NumberOfRetries-- > 0));
-            return str;
+            while ((reply.Length == 0) && (NumberOfRetries-- > 0));
+            return reply;
         }
 
         /// <summary>
@@ -255,7 +255,7 @@ namespace ValleVo
         /// </summary>
         public virtual string QueryViaCurrentConnection(string QueryCmdStr, byte terminator)
         {
-            int num = 0;
+            int bytesRead = 0;
             byte[] buffer = new byte[this.DO_COMMANDS_RECEIVE_BUFFER_SIZE];
             try
             {
@@ -266,7 +266,7 @@ namespace ValleVo
                 byte[] data = System.Text.Encoding.ASCII.GetBytes(QueryCmdStr);
                 if (this.g_CommObj.Write(data, data.Length))
                 {
-                    num = this.g_CommObj.Read(buffer, buffer.Length, terminator);
+                    bytesRead = this.g_CommObj.Read(buffer, buffer.Length, terminator);
                 }
             }
             catch (UnauthorizedAccessException exception)
@@ -276,11 +276,11 @@ namespace ValleVo
             finally
             {
             }
-            if (num == 0)
+            if (bytesRead == 0)
             {
                 return "";
             }
-            return ValleVo.DO_Utility.DO_String.ConvertByteArrayToString(buffer, num);
+            return ValleVo.DO_Utility.DO_String.ConvertByteArrayToString(buffer, bytesRead);
         }
 
         /// <summary>
@@ -288,7 +288,7 @@ namespace ValleVo
         /// </summary>
         public virtual string QueryViaCurrentConnection(string QueryCmdStr, bool bUntilTimeOut)
         {
-            int num = 0;
+            int bytesRead = 0;
             byte[] buffer = new byte[this.DO_COMMANDS_RECEIVE_BUFFER_SIZE];
             try
             {
@@ -299,7 +299,7 @@ namespace ValleVo
                 byte[] data = System.Text.Encoding.ASCII.GetBytes(QueryCmdStr);
                 if (this.g_CommObj.Write(data, data.Length))
                 {
-                    num = this.g_CommObj.Read(buffer, buffer.Length);
+                    bytesRead = this.g_CommObj.Read(buffer, buffer.Length);
                 }
             }
             catch (UnauthorizedAccessException exception)
@@ -309,11 +309,11 @@ namespace ValleVo
             finally
             {
             }
-            if (num == 0)
+            if (bytesRead == 0)
             {
                 return "";
             }
-            return ValleVo.DO_Utility.DO_String.ConvertByteArrayToString(buffer, num);
+            return ValleVo.DO_Utility.DO_String.ConvertByteArrayToString(buffer, bytesRead);
         }
 
         /// <summary>
@@ -321,7 +321,7 @@ namespace ValleVo
         /// </summary>
         public virtual string QueryViaCurrentConnection(string QueryCmdStr, int nByteRead, byte terminator)
         {
-            int num = 0;
+            int bytesRead = 0;
             byte[] buffer = new byte[nByteRead];
             try
             {
@@ -332,7 +332,7 @@ namespace ValleVo
                 byte[] data = System.Text.Encoding.ASCII.GetBytes(QueryCmdStr);
                 if (this.g_CommObj.Write(data, data.Length))
                 {
-                    num = this.g_CommObj.Read(buffer, buffer.Length, terminator);
+                    bytesRead = this.g_CommObj.Read(buffer, buffer.Length, terminator);
                 }
             }
             catch (UnauthorizedAccessException exception)
@@ -342,11 +342,11 @@ namespace ValleVo
             finally
             {
             }
-            if (num == 0)
+            if (bytesRead == 0)
             {
                 return "";
             }
-            return ValleVo.DO_Utility.DO_String.ConvertByteArrayToString(buffer, num);
+            return ValleVo.DO_Utility.DO_String.ConvertByteArrayToString(buffer, bytesRead);
         }
 
         /// <summary>
@@ -354,14 +354,14 @@ namespace ValleVo
         /// </summary>
         public virtual string QueryViaCurrentConnection(string QueryCmdStr, byte terminator, int NumberOfRetries)
         {
-            string str;
+            string reply;
             do
             {
                 System.Threading.Thread.Sleep(500);
-                str = this.QueryViaCurrentConnection(QueryCmdStr, terminator);
+                reply = this.QueryViaCurrentConnection(QueryCmdStr, terminator);
             }
-            while ((str.Length == 0) && (NumberOfRetries-- > 0));
-            return str;
+            while ((reply.Length == 0) && (NumberOfRetries-- > 0));
+            return reply;
         }
 
         /// <summary>
@@ -369,7 +369,7 @@ namespace ValleVo
         /// </summary>
         public virtual string ReadViaCurrentConnection()
         {
-            int num = 0;
+            int bytesRead = 0;
             byte[] buffer = new byte[this.DO_COMMANDS_RECEIVE_BUFFER_SIZE];
             try
             {
@@ -377,7 +377,7 @@ namespace ValleVo
                 {
                     return "";
                 }
-                num = this.g_CommObj.Read(buffer, buffer.Length);
+                bytesRead = this.g_CommObj.Read(buffer, buffer.Length);
             }
             catch (UnauthorizedAccessException exception)
             {
@@ -386,16 +386,16 @@ namespace ValleVo
             finally
             {
             }
-            if (num == 0)
+            if (bytesRead == 0)
             {
                 return "";
             }
-            return ValleVo.DO_Utility.DO_String.ConvertByteArrayToString(buffer, num);
+            return ValleVo.DO_Utility.DO_String.ConvertByteArrayToString(buffer, bytesRead);
         }
 
         public virtual string ReadViaCurrentConnection(int nByteToRead)
         {
-            int num = 0;
+            int bytesRead = 0;
             // The buffer has one extra byte, but only nByteToRead bytes are asked for, so the last
             // byte stays zero.
             byte[] buffer = new byte[nByteToRead + 1];
@@ -405,7 +405,7 @@ namespace ValleVo
                 {
                     return "";
                 }
-                num = this.g_CommObj.Read(buffer, nByteToRead);
+                bytesRead = this.g_CommObj.Read(buffer, nByteToRead);
             }
             catch (UnauthorizedAccessException exception)
             {
@@ -414,11 +414,11 @@ namespace ValleVo
             finally
             {
             }
-            if (num == 0)
+            if (bytesRead == 0)
             {
                 return "";
             }
-            return ValleVo.DO_Utility.DO_String.ConvertByteArrayToString(buffer, num);
+            return ValleVo.DO_Utility.DO_String.ConvertByteArrayToString(buffer, bytesRead);
         }
 
         /// <summary>
@@ -426,14 +426,14 @@ namespace ValleVo
         /// </summary>
         public virtual int ReadViaCurrentConnection(byte[] buffer, int nBufferLen)
         {
-            int num = 0;
+            int bytesRead = 0;
             try
             {
                 if (!this.CommChannelOpen)
                 {
-                    return num;
+                    return bytesRead;
                 }
-                num = this.g_CommObj.Read(buffer, nBufferLen);
+                bytesRead = this.g_CommObj.Read(buffer, nBufferLen);
             }
             catch (UnauthorizedAccessException exception)
             {
@@ -442,7 +442,7 @@ namespace ValleVo
             finally
             {
             }
-            return num;
+            return bytesRead;
         }
 
         /// <summary>
@@ -506,26 +506,26 @@ namespace ValleVo
         /// </summary>
         public virtual string ReadViaCurrentConnection(int NumberOfRetries, int nWaitTimePerRetry)
         {
-            string str;
+            string reply;
             do
             {
                 System.Threading.Thread.Sleep(nWaitTimePerRetry);
-                str = this.ReadViaCurrentConnection();
+                reply = this.ReadViaCurrentConnection();
             }
-            while ((str.Length == 0) && (NumberOfRetries-- > 0));
-            return str;
+            while ((reply.Length == 0) && (NumberOfRetries-- > 0));
+            return reply;
         }
 
         public virtual string ReadViaCurrentConnection(int nBytesToRead, int NumberOfRetries, int nWaitTimePerRetry)
         {
-            string str;
+            string reply;
             do
             {
                 System.Threading.Thread.Sleep(nWaitTimePerRetry);
-                str = this.ReadViaCurrentConnection(nBytesToRead);
+                reply = this.ReadViaCurrentConnection(nBytesToRead);
             }
-            while ((str.Length == 0) && (NumberOfRetries-- > 0));
-            return str;
+            while ((reply.Length == 0) && (NumberOfRetries-- > 0));
+            return reply;
         }
 
         /// <summary>
@@ -534,13 +534,13 @@ namespace ValleVo
         /// </summary>
         public virtual bool SendCmd(string CmdStr)
         {
-            bool flag = false;
+            bool sent = false;
             try
             {
                 if (this.g_CommObj.Open())
                 {
                     byte[] data = System.Text.Encoding.ASCII.GetBytes(CmdStr);
-                    flag = this.g_CommObj.Write(data, data.Length);
+                    sent = this.g_CommObj.Write(data, data.Length);
                 }
             }
             catch (UnauthorizedAccessException exception)
@@ -551,7 +551,7 @@ namespace ValleVo
             {
                 this.g_CommObj.Close();
             }
-            return flag;
+            return sent;
         }
 
         /// <summary>
@@ -560,27 +560,27 @@ namespace ValleVo
         /// </summary>
         public virtual bool SendCmdViaCurrentConnection(string CmdStr)
         {
-            bool flag = false;
+            bool sent = false;
             try
             {
                 if (!this.CommChannelOpen)
                 {
-                    return flag;
+                    return sent;
                 }
-                char[] chArray = CmdStr.ToCharArray();
-                byte[] dst = new byte[chArray.Length];
-                int num = 0;
-                foreach (char ch in chArray)
+                char[] cmdChars = CmdStr.ToCharArray();
+                byte[] cmdBytes = new byte[cmdChars.Length];
+                int byteIndex = 0;
+                foreach (char ch in cmdChars)
                 {
-                    dst[num++] = (byte) ch;
+                    cmdBytes[byteIndex++] = (byte) ch;
                 }
-                flag = this.g_CommObj.Write(dst, dst.Length);
+                sent = this.g_CommObj.Write(cmdBytes, cmdBytes.Length);
             }
             catch (UnauthorizedAccessException exception)
             {
                 throw new DO_StatusException(exception.Message);
             }
-            return flag;
+            return sent;
         }
 
         /// <summary>
@@ -588,20 +588,20 @@ namespace ValleVo
         /// </summary>
         public virtual bool SendCmdViaCurrentConnection(byte[] Data, int nLen)
         {
-            bool flag = false;
+            bool sent = false;
             try
             {
                 if (!this.CommChannelOpen)
                 {
-                    return flag;
+                    return sent;
                 }
-                flag = this.g_CommObj.Write(Data, nLen);
+                sent = this.g_CommObj.Write(Data, nLen);
             }
             catch (UnauthorizedAccessException exception)
             {
                 throw new DO_StatusException(exception.Message);
             }
-            return flag;
+            return sent;
         }
 
         public bool CommChannelOpen
