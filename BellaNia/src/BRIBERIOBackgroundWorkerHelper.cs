@@ -452,7 +452,7 @@ namespace BellaNia
                     BRIBERIO.MainForm.WaitForVirtualConnectionToBeReady(DLPCmds, bgw, e, nPercentProgress);
                 // Replies shorter than 3 characters are treated as no answer and the query is
                 // retried. After the last try, the short reply is returned as it is.
-                StrTemp = DLPCmds.QueryViaCurrentConnection(QueryCmdStr, (byte)(13), 3);
+                StrTemp = DLPCmds.QueryViaCurrentConnection(QueryCmdStr, DO_DLP_CommandTypes.DLP_TERMINATOR_BYTE, 3);
 
                 if (bgw.CancellationPending)
                 {

@@ -261,7 +261,7 @@ namespace BellaNia
                     // Re-reads the full settings, with replies ending at byte 13 (carriage
                     // return). The cached printer object and the selected tree node then show the
                     // values the calibration produced.
-                    string s_DLP_KcQQQ_ResponseStr = DLPCmds.QueryViaCurrentConnection(DO_DLP_CommandTypes.STX_KcQQQ_Command_Str, (byte)13, 3);
+                    string s_DLP_KcQQQ_ResponseStr = DLPCmds.QueryViaCurrentConnection(DO_DLP_CommandTypes.STX_KcQQQ_Command_Str, DO_DLP_CommandTypes.DLP_TERMINATOR_BYTE, 3);
                     BRIBERIO.MainForm.g_DLP_PrinterObject.Parse(s_DLP_KcQQQ_ResponseStr, true);
 
                     BRIBERIOGenericConfigurePrinterTreeNode currnode = (BRIBERIOGenericConfigurePrinterTreeNode)BRIBERIO.MainForm.treeViewBRIBERIO.SelectedNode;
@@ -481,7 +481,7 @@ namespace BellaNia
              
                 if (Response.Contains("PASSED CALIBRATION"))
                 {
-                    string s_DLP_KcQQQ_ResponseStr = DLPCmds.QueryViaCurrentConnection(DO_DLP_CommandTypes.STX_KcQQQ_Command_Str, (byte)13, 3);
+                    string s_DLP_KcQQQ_ResponseStr = DLPCmds.QueryViaCurrentConnection(DO_DLP_CommandTypes.STX_KcQQQ_Command_Str, DO_DLP_CommandTypes.DLP_TERMINATOR_BYTE, 3);
                     BRIBERIO.MainForm.g_DLP_PrinterObject.Parse(s_DLP_KcQQQ_ResponseStr, true);
 
                     BRIBERIOGenericConfigurePrinterTreeNode currnode = (BRIBERIOGenericConfigurePrinterTreeNode)BRIBERIO.MainForm.treeViewBRIBERIO.SelectedNode;
@@ -590,7 +590,7 @@ namespace BellaNia
                 // shown, or the no-response text if nothing arrived.
                 if (Response.Contains("PASSED CALIBRATION"))
                 {
-                    string s_DLP_KcQQQ_ResponseStr = DLPCmds.QueryViaCurrentConnection(DO_DLP_CommandTypes.STX_KcQQQ_Command_Str, (byte)13, 3);
+                    string s_DLP_KcQQQ_ResponseStr = DLPCmds.QueryViaCurrentConnection(DO_DLP_CommandTypes.STX_KcQQQ_Command_Str, DO_DLP_CommandTypes.DLP_TERMINATOR_BYTE, 3);
                     BRIBERIO.MainForm.g_DLP_PrinterObject.Parse(s_DLP_KcQQQ_ResponseStr, true);
 
                     BRIBERIOGenericConfigurePrinterTreeNode currnode = (BRIBERIOGenericConfigurePrinterTreeNode)BRIBERIO.MainForm.treeViewBRIBERIO.SelectedNode;

@@ -172,7 +172,7 @@ namespace BellaNia
             alertMsg = BRIBERIO.GetTextFromResource("BRIBERIO_SET_INPUT_MODE");
             BRIBERIO.MainForm.toolStripStatusLabelBRIBERIO.Text = alertMsg;
             BRIBERIO.MainForm.PrepareProgressForm(alertMsg, this.SetInputBackgroundWorker);
-            this.SetInputBackgroundWorker.RunWorkerAsync((object)CommandKey);
+            this.SetInputBackgroundWorker.RunWorkerAsync(CommandKey);
 
 
         }

@@ -24,26 +24,26 @@ namespace BellaNia
         /// <summary>
         /// Every table is keyed by the command code without the "KcQQQ" prefix.
         /// </summary>
-        public Hashtable m_DLP_KcQQQ_ForMediaLabelSettings_Dictionary = new Hashtable( (int)53 );
-        public Hashtable m_DLP_KcQQQ_ForSystemSettings_Dictionary = new Hashtable((int)53);
-        public Hashtable m_DLP_KcQQQ_ForMisc_Dictionary = new Hashtable((int)53);
-        public Hashtable m_DLP_KcQQQ_ForPrintControl_Dictionary = new Hashtable((int)53);
-        public Hashtable m_DLP_KcQQQ_ForSensorCalibration_Dictionary = new Hashtable((int)53);
-        public Hashtable m_DLP_KcQQQ_ForRS232_Dictionary = new Hashtable((int)53);
-        public Hashtable m_DLP_KcQQQ_ForAvaEnabler_Dictionary = new Hashtable((int)53);
-        public Hashtable m_DLP_KcQQQ_ForNetwork_General_Dictionary = new Hashtable((int)53);
-        public Hashtable m_DLP_KcQQQ_ForWired_Ethernet_Dictionary = new Hashtable((int)53);
-        public Hashtable m_DLP_KcQQQ_ForNetwork_WIFI_General_Dictionary = new Hashtable((int)53);
-        public Hashtable m_DLP_KcQQQ_ForNetwork_WIFI_DPAC1_Dictionary = new Hashtable((int)53);
-        public Hashtable m_DLP_KcQQQ_ForNetwork_WIFI_DPAC2_Dictionary = new Hashtable((int)53);
-        public Hashtable m_DLP_KcQQQ_ForNetwork_WIFI_SILEX_Dictionary = new Hashtable((int)53);
-        public Hashtable m_DLP_KcQQQ_ForWIFI_DO1_DNS_Dictionary = new Hashtable((int)53);
-        public Hashtable m_DLP_KcQQQ_ForWIFI_DO1_TCPIP_Dictionary = new Hashtable((int)53);
-        public Hashtable m_DLP_KcQQQ_ForWIFI_DO1_WIFI_Dictionary = new Hashtable((int)53);
-        public Hashtable m_DLP_KcQQQ_ForBluetooth_Dictionary = new Hashtable((int)53);
-        public Hashtable m_DLP_KcQQQ_ForCU_Dictionary = new Hashtable((int)53);
+        public Hashtable m_DLP_KcQQQ_ForMediaLabelSettings_Dictionary = new Hashtable(53);
+        public Hashtable m_DLP_KcQQQ_ForSystemSettings_Dictionary = new Hashtable(53);
+        public Hashtable m_DLP_KcQQQ_ForMisc_Dictionary = new Hashtable(53);
+        public Hashtable m_DLP_KcQQQ_ForPrintControl_Dictionary = new Hashtable(53);
+        public Hashtable m_DLP_KcQQQ_ForSensorCalibration_Dictionary = new Hashtable(53);
+        public Hashtable m_DLP_KcQQQ_ForRS232_Dictionary = new Hashtable(53);
+        public Hashtable m_DLP_KcQQQ_ForAvaEnabler_Dictionary = new Hashtable(53);
+        public Hashtable m_DLP_KcQQQ_ForNetwork_General_Dictionary = new Hashtable(53);
+        public Hashtable m_DLP_KcQQQ_ForWired_Ethernet_Dictionary = new Hashtable(53);
+        public Hashtable m_DLP_KcQQQ_ForNetwork_WIFI_General_Dictionary = new Hashtable(53);
+        public Hashtable m_DLP_KcQQQ_ForNetwork_WIFI_DPAC1_Dictionary = new Hashtable(53);
+        public Hashtable m_DLP_KcQQQ_ForNetwork_WIFI_DPAC2_Dictionary = new Hashtable(53);
+        public Hashtable m_DLP_KcQQQ_ForNetwork_WIFI_SILEX_Dictionary = new Hashtable(53);
+        public Hashtable m_DLP_KcQQQ_ForWIFI_DO1_DNS_Dictionary = new Hashtable(53);
+        public Hashtable m_DLP_KcQQQ_ForWIFI_DO1_TCPIP_Dictionary = new Hashtable(53);
+        public Hashtable m_DLP_KcQQQ_ForWIFI_DO1_WIFI_Dictionary = new Hashtable(53);
+        public Hashtable m_DLP_KcQQQ_ForBluetooth_Dictionary = new Hashtable(53);
+        public Hashtable m_DLP_KcQQQ_ForCU_Dictionary = new Hashtable(53);
         public Hashtable m_DLP_WtStar_ForMemoryModule_Dictionary = new Hashtable(19);
-        public Hashtable m_DPL_PrinterHeadInfor_Dictionary = new Hashtable((int)53);
+        public Hashtable m_DPL_PrinterHeadInfor_Dictionary = new Hashtable(53);
 
         public BRIBERIO_DLP_PrinterObject()
         {
@@ -218,20 +218,20 @@ namespace BellaNia
                 string[] HundredValues = new string[256];
                 for (i = 0; i < 256; i++)
                 {
-                    HundredValues[i] = ((int)i).ToString();
+                    HundredValues[i] = i.ToString();
                 }
 
                 string[] CleanInchesValues = new string[201];
                 for (i = 0; i < 201; i++)
                 {
-                    CleanInchesValues[i] = ((int)i).ToString();
+                    CleanInchesValues[i] = i.ToString();
                 }
   
                 // Holds "0" to "9999", used by the timeout item.
                 string[] LYValues = new string[10000];
                 for (i = 0; i < LYValues.Length; i++)
                 {
-                    LYValues[i] = ((int)i).ToString();
+                    LYValues[i] = i.ToString();
                 }
             
                 string[] MaxBlackMarkLengthValues = new string[251];
@@ -495,8 +495,8 @@ namespace BellaNia
                 string[] commandText = new string[401];
                 for (i = 0; i < 401; i++)
                 {
-                    commandTextValue[i] = ((int)i).ToString();
-                    commandText[i] = ((int)i).ToString();
+                    commandTextValue[i] = i.ToString();
+                    commandText[i] = i.ToString();
                 }
                 // Only the shown text of entry 0 changes; the value sent for it stays "0".
                 commandText[0] = "0 (Auto)";
@@ -509,7 +509,7 @@ namespace BellaNia
                 string[] Pointsix00newValues = new string[401];
                 for (i = 0; i <= 400; i++)
                 {
-                    Pointsix00newValues[i] = ((int)i).ToString();
+                    Pointsix00newValues[i] = i.ToString();
                 }
                 tmpCmdAttr = new CommandAttribute("KcQQQ", "RO", "_Row Offset(1/100 inch, max. 99.99 inches; or 1/10 mm, max. 2357mm)", Pointsix00newValues, ComboBoxStyle.DropDown, false, true, CommandAttribute.DPL_DATA_TYPE.DPL_DT_INT);
                 m_DLP_KcQQQ_ForPrintControl_Dictionary.Add("RO", tmpCmdAttr);

@@ -725,7 +725,7 @@ namespace BellaNia
             base.updateData(DLP_printer);
 
             UpdateDataForCommonGridView(m_UserControl.dataGridView,
-                                             (Hashtable)DLP_printer.m_DLP_KcQQQ_ForNetwork_General_Dictionary);
+                                             DLP_printer.m_DLP_KcQQQ_ForNetwork_General_Dictionary);
         }
 
         /// <summary>
@@ -913,7 +913,7 @@ namespace BellaNia
             Hashtable table = DLP_printer.m_DLP_KcQQQ_ForCU_Dictionary;
 
             this.UpdateDataForCommonGridView(dataGridView,
-                                             (Hashtable)DLP_printer.m_DLP_KcQQQ_ForCU_Dictionary);
+                                             DLP_printer.m_DLP_KcQQQ_ForCU_Dictionary);
         }
 
 

@@ -145,7 +145,7 @@ namespace ValleVo.DO_TCPIP
                 // Polls in tenths of the stream's read timeout; with a timeout of 3000 ms, each
                 // sleep is 300 ms.
                 if (m_nws.ReadTimeout != System.Threading.Timeout.Infinite)
-                    ReadTimeout = (int)m_nws.ReadTimeout / 10;
+                    ReadTimeout = m_nws.ReadTimeout / 10;
                 TotalTimein_ms += ReadTimeout;
                 while (length-- > 0)
                 { // read bye-a-byte
@@ -153,7 +153,7 @@ namespace ValleVo.DO_TCPIP
                     {
                         // The budget restarts after every byte received, so the timeout applies to
                         // the gap between bytes, not the whole reply.
-                        if ((m_nws.ReadTimeout != System.Threading.Timeout.Infinite) && (TotalTimein_ms > (int)m_nws.ReadTimeout))
+                        if ((m_nws.ReadTimeout != System.Threading.Timeout.Infinite) && (TotalTimein_ms > m_nws.ReadTimeout))
                             throw new TimeoutException("failed to read data!");
 
                         if (!m_nws.DataAvailable)
@@ -202,13 +202,13 @@ namespace ValleVo.DO_TCPIP
                 // Same polling scheme as the terminator overload, but always tries to fill length
                 // bytes.
                 if (m_nws.ReadTimeout != System.Threading.Timeout.Infinite)
-                    ReadTimeout = (int)m_nws.ReadTimeout / 10;
+                    ReadTimeout = m_nws.ReadTimeout / 10;
                 TotalTimein_ms += ReadTimeout;
                 while (length-- > 0)
                 { // read bye-a-byte
                     while (true)
                     {
-                        if ((m_nws.ReadTimeout != System.Threading.Timeout.Infinite) && (TotalTimein_ms > (int)m_nws.ReadTimeout))
+                        if ((m_nws.ReadTimeout != System.Threading.Timeout.Infinite) && (TotalTimein_ms > m_nws.ReadTimeout))
                             throw new TimeoutException("failed to read data!");
 
                         if (!m_nws.DataAvailable)
