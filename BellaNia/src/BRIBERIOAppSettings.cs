@@ -219,11 +219,11 @@ namespace BellaNia
             catch (FileNotFoundException)
             {
             }
-            catch (InvalidOperationException ex3)
+            catch (InvalidOperationException ex)
             {
                 // Malformed XML or a wrong root element arrives here. The copy is skipped, so no
                 // field is changed.
-                string msg = ex3.Message;
+                string msg = ex.Message;
                 MessageBox.Show(msg, "LoadAppSettings");
             }
             finally

@@ -39,8 +39,7 @@ namespace BellaNia
             // Maps the type name to its command value by the shared index in ImageTypeStrs and
             // ImageTypeValues. The match is exact and ordinal, and the first match wins. If
             // nothing matches, ImageTypeValue stays null.
-            int num = DO_DLP_CommandTypes.ImageTypeStrs.Length;
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < DO_DLP_CommandTypes.ImageTypeStrs.Length; i++)
             {
                 if (DO_DLP_CommandTypes.ImageTypeStrs[i].CompareTo(this.ImageTypeStr) == 0)
                 {

@@ -68,23 +68,23 @@ namespace BellaNia {
         private void PopulateDataFromActiveWirelessInterface(BRIBERIO_DLP_PrinterObject DLP_printer) {
             // A null type becomes "N/A", which matches none of the known types, so it falls to the
             // not-available branch instead of throwing in CompareTo.
-            string s = DLP_printer.GetLegacyDesktopPrinterWIFIType();
-            if (s == null)
-                s = "N/A";
+            string wifiType = DLP_printer.GetLegacyDesktopPrinterWIFIType();
+            if (wifiType == null)
+                wifiType = "N/A";
             // Entries 1 to 3 of WIFITypeForLegacyDesktopStrs each select their own adapter
             // dictionary; entry 0 and any other value take the else branch.
-            if (s.CompareTo(DO_DLP_CommandTypes.WIFITypeForLegacyDesktopStrs[1]) == 0) {
-                m_UserControl.OptionSettingsGroupBox.Text = "Wireless Adapter Interface: " + s;
+            if (wifiType.CompareTo(DO_DLP_CommandTypes.WIFITypeForLegacyDesktopStrs[1]) == 0) {
+                m_UserControl.OptionSettingsGroupBox.Text = "Wireless Adapter Interface: " + wifiType;
                 PopulateDataForCommonGridView(m_UserControl.OptionsSettingsUserControl.dataGridView,
                     DLP_printer.m_DLP_KcQQQ_ForNetwork_WIFI_DPAC1_Dictionary, true, true);
             }
-            else if (s.CompareTo(DO_DLP_CommandTypes.WIFITypeForLegacyDesktopStrs[2]) == 0) {
-                m_UserControl.OptionSettingsGroupBox.Text = "Wireless Adapter Interface: " + s;
+            else if (wifiType.CompareTo(DO_DLP_CommandTypes.WIFITypeForLegacyDesktopStrs[2]) == 0) {
+                m_UserControl.OptionSettingsGroupBox.Text = "Wireless Adapter Interface: " + wifiType;
                 PopulateDataForCommonGridView(m_UserControl.OptionsSettingsUserControl.dataGridView,
                     DLP_printer.m_DLP_KcQQQ_ForNetwork_WIFI_SILEX_Dictionary, true, true);
             }
-            else if (s.CompareTo(DO_DLP_CommandTypes.WIFITypeForLegacyDesktopStrs[3]) == 0) {
-                m_UserControl.OptionSettingsGroupBox.Text = "Wireless Adapter Interface: " + s;
+            else if (wifiType.CompareTo(DO_DLP_CommandTypes.WIFITypeForLegacyDesktopStrs[3]) == 0) {
+                m_UserControl.OptionSettingsGroupBox.Text = "Wireless Adapter Interface: " + wifiType;
                 PopulateDataForCommonGridView(m_UserControl.OptionsSettingsUserControl.dataGridView,
                     DLP_printer.m_DLP_KcQQQ_ForNetwork_WIFI_DPAC2_Dictionary, true, true);
             }
@@ -109,18 +109,18 @@ namespace BellaNia {
         /// change together when an adapter type is added.
         /// </summary>
         private void UpdateDataFromActiveWirelessInterface(BRIBERIO_DLP_PrinterObject DLP_printer) {
-            string s = DLP_printer.GetLegacyDesktopPrinterWIFIType();
-            if (s == null)
-                s = "N/A";
-            if (s.CompareTo(DO_DLP_CommandTypes.WIFITypeForLegacyDesktopStrs[1]) == 0) {
+            string wifiType = DLP_printer.GetLegacyDesktopPrinterWIFIType();
+            if (wifiType == null)
+                wifiType = "N/A";
+            if (wifiType.CompareTo(DO_DLP_CommandTypes.WIFITypeForLegacyDesktopStrs[1]) == 0) {
                 UpdateDataForCommonGridView(m_UserControl.OptionsSettingsUserControl.dataGridView,
                     DLP_printer.m_DLP_KcQQQ_ForNetwork_WIFI_DPAC1_Dictionary);
             }
-            else if (s.CompareTo(DO_DLP_CommandTypes.WIFITypeForLegacyDesktopStrs[2]) == 0) {
+            else if (wifiType.CompareTo(DO_DLP_CommandTypes.WIFITypeForLegacyDesktopStrs[2]) == 0) {
                 UpdateDataForCommonGridView(m_UserControl.OptionsSettingsUserControl.dataGridView,
                     DLP_printer.m_DLP_KcQQQ_ForNetwork_WIFI_SILEX_Dictionary);
             }
-            else if (s.CompareTo(DO_DLP_CommandTypes.WIFITypeForLegacyDesktopStrs[3]) == 0) {
+            else if (wifiType.CompareTo(DO_DLP_CommandTypes.WIFITypeForLegacyDesktopStrs[3]) == 0) {
                 UpdateDataForCommonGridView(m_UserControl.OptionsSettingsUserControl.dataGridView,
                     DLP_printer.m_DLP_KcQQQ_ForNetwork_WIFI_DPAC2_Dictionary);
             }

@@ -72,8 +72,7 @@ namespace BellaNia
         {
             base.BuildConfigurationCmd();
             DataGridView dataGridView = m_PrinterMediaLabelUserControl.dataGridView;
-            string str = BuildConfigurationCmdFrDataGridView(dataGridView);
-            return str;
+            return BuildConfigurationCmdFrDataGridView(dataGridView);
         }
     }
 }

@@ -69,8 +69,7 @@ namespace BellaNia
         {
             base.BuildConfigurationCmd();
             DataGridView dataGridView = m_UserControl.dataGridView;
-            string str = BuildConfigurationCmdFrDataGridView( dataGridView );
-            return str;
+            return BuildConfigurationCmdFrDataGridView( dataGridView );
         }
     }
 }

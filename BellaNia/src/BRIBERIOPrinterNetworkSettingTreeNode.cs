@@ -71,15 +71,15 @@ namespace BellaNia
         public override void populateData(BRIBERIO_DLP_PrinterObject DLP_printer)
         {
             base.populateData(DLP_printer);
-            DataGridView ds1 = m_UserControl.OptionsSettingsUserControl.dataGridView;
-            Hashtable h1 = DLP_printer.m_DLP_KcQQQ_ForWIFI_DO1_DNS_Dictionary;
+            DataGridView dnsGrid = m_UserControl.OptionsSettingsUserControl.dataGridView;
+            Hashtable dnsTable = DLP_printer.m_DLP_KcQQQ_ForWIFI_DO1_DNS_Dictionary;
             // Name-server rows come from the DNS table and fill the options grid, which is
             // separate from the TCP/IP grid below.
-            PopulateDataForCommonGridView(ds1, h1, true, false);
+            PopulateDataForCommonGridView(dnsGrid, dnsTable, true, false);
 
-            DataGridView ds2 = m_UserControl.GeneralSettingUserControl.dataGridView;
-            Hashtable h2 = DLP_printer.m_DLP_KcQQQ_ForWIFI_DO1_TCPIP_Dictionary;
-            PopulateDataForCommonGridView(ds2, h2, true, false);
+            DataGridView tcpipGrid = m_UserControl.GeneralSettingUserControl.dataGridView;
+            Hashtable tcpipTable = DLP_printer.m_DLP_KcQQQ_ForWIFI_DO1_TCPIP_Dictionary;
+            PopulateDataForCommonGridView(tcpipGrid, tcpipTable, true, false);
         }
 
         // \brief update data for this BRIBERIOGenericConfigurePrinterTreeNode
@@ -87,13 +87,13 @@ namespace BellaNia
         public override void updateData(BRIBERIO_DLP_PrinterObject DLP_printer)
         {
             base.updateData(DLP_printer);
-            DataGridView ds1 = m_UserControl.OptionsSettingsUserControl.dataGridView;
-            Hashtable h1 = DLP_printer.m_DLP_KcQQQ_ForWIFI_DO1_DNS_Dictionary;
-            UpdateDataForCommonGridView(ds1, h1);
+            DataGridView dnsGrid = m_UserControl.OptionsSettingsUserControl.dataGridView;
+            Hashtable dnsTable = DLP_printer.m_DLP_KcQQQ_ForWIFI_DO1_DNS_Dictionary;
+            UpdateDataForCommonGridView(dnsGrid, dnsTable);
 
-            DataGridView ds2 = m_UserControl.GeneralSettingUserControl.dataGridView;
-            Hashtable h2 = DLP_printer.m_DLP_KcQQQ_ForWIFI_DO1_TCPIP_Dictionary;
-            UpdateDataForCommonGridView(ds2, h2);
+            DataGridView tcpipGrid = m_UserControl.GeneralSettingUserControl.dataGridView;
+            Hashtable tcpipTable = DLP_printer.m_DLP_KcQQQ_ForWIFI_DO1_TCPIP_Dictionary;
+            UpdateDataForCommonGridView(tcpipGrid, tcpipTable);
         }
 
         #region Building commands related functions

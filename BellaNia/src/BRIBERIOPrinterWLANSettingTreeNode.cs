@@ -456,9 +456,9 @@ namespace BellaNia
                 }
             }
 
-            catch (DO_StatusException ex1)
+            catch (DO_StatusException ex)
             {
-                strMsg = ex1.StatusStr;
+                strMsg = ex.StatusStr;
                 e.Cancel = true;
                 bw.ReportProgress(Progress, new BRIBERIOUserState(BRIBERIO.MainForm.FormatSendingErrorStatusMsg(strMsg)));
             }

@@ -49,15 +49,13 @@ namespace ValleVo
 			bool Found = false;
 			string ModelStr = "";
 			string [] sarr, pars;
-			string parStr;
 			string [] modelStrArr = {"None", "MF2", "LP3", "MF4", "OC2", "OC3", "OC4", 
                 "4\" PrintPad"};
 
 			sarr = QueryRespStr.Split (';');
-			foreach (string str in sarr)
+			foreach (string field in sarr)
 			{
-				parStr = (string) str;
-			    pars = parStr.Split(':');
+			    pars = field.Split(':');
 				switch (pars[0])
 				{
 					case "T":
@@ -195,11 +193,11 @@ namespace ValleVo
             modelStrDict.Add("VER: I", "I Class");
             modelStrDict.Add("VER: M", "M Class");
 
-            foreach (string str in modelStrArr)
+            foreach (string versionPrefix in modelStrArr)
 			{
-                if (QueryRespStr.Contains(str))
+                if (QueryRespStr.Contains(versionPrefix))
                 {
-                    ModelStr = modelStrDict[str];
+                    ModelStr = modelStrDict[versionPrefix];
                     break;
                 }
 			}

@@ -80,8 +80,7 @@ namespace ValleVo
         public string GetDateTimeStampString(DateTime dt)
         {
             // The output follows the current culture's long date and time formats.
-            string str = dt.ToLongDateString() + " : " + dt.ToLongTimeString();
-            return str;
+            return dt.ToLongDateString() + " : " + dt.ToLongTimeString();
         }
     }
 }

@@ -80,12 +80,12 @@ namespace ValleVo.DO_TCPIP
              m_SendTimeout = 500;
         }
 
-        public DO_TCPIPContext(DO_TCPIPContext obj)
+        public DO_TCPIPContext(DO_TCPIPContext other)
         {
-             m_TCPIPPortNumber = obj.m_TCPIPPortNumber;
-             m_IPAddressStr = obj.m_IPAddressStr;
-             m_ReceiveTimeout = obj.m_ReceiveTimeout;
-             m_SendTimeout = obj.m_SendTimeout;
+             m_TCPIPPortNumber = other.m_TCPIPPortNumber;
+             m_IPAddressStr = other.m_IPAddressStr;
+             m_ReceiveTimeout = other.m_ReceiveTimeout;
+             m_SendTimeout = other.m_SendTimeout;
         }
         #endregion
 
