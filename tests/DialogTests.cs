@@ -50,6 +50,36 @@ namespace BellaNia.Tests
         }
 
         [Fact]
+        public void RS232DialogKeepsANumberThePortCannotTakeAndHandsOnTheOneItCan()
+        {
+            using (var main = new BRIBERIO(null, null))
+            {
+                var refused = new List<string>();
+                Jobs.WhileModal(() => Jobs.Menu(main, "rS232ToolStripMenuItem").PerformClick(), form =>
+                {
+                    if (!(form is ValleVo.DO_RS232.DO_RS232ConfigForm))
+                        return;
+                    var errors = (ErrorProvider)Field(form, "DORS232ConfigErrorProvider");
+                    ComboBox readBuffer = Jobs.Find<ComboBox>(form, "ReadBufferCB");
+                    ComboBox readTimeout = Jobs.Find<ComboBox>(form, "ReadTimeoutCB");
+                    // Typed values, with the focus left where it is, as Enter accepts the dialog.
+                    foreach (var typed in new[] { Tuple.Create(readBuffer, "99999999999"), Tuple.Create(readBuffer, "0"), Tuple.Create(readTimeout, "abc") })
+                    {
+                        typed.Item1.Text = typed.Item2;
+                        Jobs.Find<Button>(form, "OKButton").PerformClick();
+                        if (form.Visible && errors.GetError(typed.Item1).Length > 0)
+                            refused.Add(typed.Item2);
+                        typed.Item1.Text = typed.Item1 == readBuffer ? "8192" : "1500";
+                    }
+                    Jobs.Find<Button>(form, "OKButton").PerformClick();
+                });
+
+                Assert.Equal(new[] { "99999999999", "0", "abc" }, refused);
+                Assert.Equal(new[] { 8192, 1500 }, new[] { main.BRIBERIOSerialPort.ReadBufferSize, main.BRIBERIOSerialPort.ReadTimeout });
+            }
+        }
+
+        [Fact]
         public void SaveSettingsToFlashLeavesTheNamedCopyOnThePrinterAsFactoryDefault()
         {
             using (var printer = new StandInPrinter())

@@ -355,10 +355,10 @@ namespace ValleVo.DO_RS232
         /// <param name="e">The e<see cref="EventArgs"/>.</param>
         private void OKButton_Click(object sender, EventArgs e)
         {
-            // On failure DialogResult is reset to None, so the form stays open with the error
-            // icons shown.
+            // Validates the boxes inside the panels too. On failure DialogResult is reset to None,
+            // so the form stays open with the error icons shown.
             if (
-              !this.ValidateChildren(ValidationConstraints.ImmediateChildren)
+              !this.ValidateChildren()
             )
             {
                 DialogResult = DialogResult.None;
@@ -413,7 +413,7 @@ namespace ValleVo.DO_RS232
             DOSerialPort.ReadTimeout =
               Convert.ToInt32(this.ReadTimeoutCB.Text);
             // The free-text boxes are parsed with Convert.ToInt32. Their Validating handlers refuse
-            // empty and non-numeric text; beyond the Int32 range it throws OverflowException.
+            // empty and non-numeric text, numbers beyond the Int32 range and a buffer size of 0.
             DOSerialPort.ReadBufferSize =
               Convert.ToInt32(this.ReadBufferCB.Text);
             DOSerialPort.WriteTimeout =
@@ -440,7 +440,8 @@ namespace ValleVo.DO_RS232
 
             if (control.Text.Length == 0
                   || ValleVo.DO_Utility.DO_String.IsNumeric(control.Text)
-                  == false)
+                  == false
+                  || !Int32.TryParse(control.Text, out _))
             {
                 ErrMsg = "Numeric Only";
                 // Cancel blocks the focus change, given the AutoValidate mode set in the
@@ -489,6 +490,12 @@ namespace ValleVo.DO_RS232
         )
         {
             this.ValidatingNumericCB(sender as ComboBox, e);
+            // The port refuses a buffer size of 0.
+            if (!e.Cancel && Convert.ToInt32((sender as ComboBox).Text) == 0)
+            {
+                DORS232ConfigErrorProvider.SetError(sender as ComboBox, "Greater than 0 only");
+                e.Cancel = true;
+            }
         }
 
         /// <summary>
