@@ -49,6 +49,20 @@ namespace BellaNia.Tests
         }
 
         [Fact]
+        public void FontListUpdateSkipsAModuleLineOfFewerThanThreeFields()
+        {
+            using (var main = new BRIBERIO(null, null))
+            {
+                // Lines ending in CR LF with a blank one between leave a bare "\n" line in the module.
+                main.g_DLP_PrinterObject.ParseMemoryModule("MODULE: D\r\n\r\nS50Mono, 300, S\r\nAVAILABLE BYTES: 1000\r\n");
+                TreeNode node = Select(main, BRIBERIO.BRIBERIO_TREEVIEW_FONTS_NAME);
+                ((BRIBERIOGenericConfigurePrinterTreeNode)node).updateData(main.g_DLP_PrinterObject);
+                var pane = (BRIBERIOFontImageUserControl)node.GetType().GetField("m_UserControl").GetValue(node);
+                Assert.Equal("S50Mono", ((BRIBERIOFileAttribute)pane.FileOnPrinterDataGridView.Rows.Cast<DataGridViewRow>().Single().Tag).FileName);
+            }
+        }
+
+        [Fact]
         public void ImageIsSentListedAndDeleted()
         {
             string file = Path.Combine(Dir, "LOGO1_image_test_Bottom_WithTopMargin.LBL");

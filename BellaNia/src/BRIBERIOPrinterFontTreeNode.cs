@@ -183,8 +183,8 @@ namespace BellaNia
         }
 
         /// <summary>
-        /// Unlike populateData, this does not clear the new-file grid and does not check for three
-        /// fields, so a short line throws.
+        /// Unlike populateData, this does not clear the new-file grid. Lines of fewer than three
+        /// fields are skipped as there.
         /// </summary>
         public override void updateData(BRIBERIO_DLP_PrinterObject DLP_printer)
         {
@@ -210,6 +210,10 @@ namespace BellaNia
                         if (scol.Length > 0)
                         {
                             coldata = scol.Split(new Char[] { ',' });
+                            if (coldata.Count() < 3)
+                            {
+                                continue;
+                            }
                             BRIBERIOFileAttribute BRIBERIOFileAttri = new BRIBERIOFileAttribute(DLPAttr.Name, coldata[0].Trim(), coldata[1].Trim(), coldata[2].Trim());
 
                             if (BRIBERIOFileAttri.FileType == "S" || BRIBERIOFileAttri.FileType == "F")
