@@ -40,8 +40,8 @@ namespace BellaNia
                 e.RowIndex != -1)
             {
                 // Each grid row carries its CommandAttribute in Tag; this handler toggles the flag
-                // on every checkbox click rather than reading the cell, so the two stay in step
-                // only if each click is handled once.
+                // on every checkbox click rather than reading the cell. It also handles the second
+                // click of a double-click, which toggles the cell again, so the two stay in step.
                 CommandAttribute cmd = dgView.Rows[e.RowIndex].Tag as CommandAttribute;
                 cmd.Binclude = !cmd.Binclude;
             }

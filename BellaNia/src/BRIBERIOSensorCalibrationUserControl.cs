@@ -32,8 +32,9 @@ namespace BellaNia
         }
 
         /// <summary>
-        /// A click on any checkbox column of a data row flips the row's Binclude flag. Header
-        /// clicks arrive with RowIndex -1 and are ignored.
+        /// A click on any checkbox column of a data row flips the row's Binclude flag, the second
+        /// click of a double-click too, as it flips the cell again. Header clicks arrive with
+        /// RowIndex -1 and are ignored.
         /// </summary>
         private void dataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
