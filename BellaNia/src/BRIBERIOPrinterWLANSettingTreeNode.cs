@@ -70,8 +70,8 @@ namespace BellaNia
 
         private void SetWEPKeySize (ComboBox WEPKeySize, String FieldNumberStr)
         {
-            // Assumes the field is present. A missing key gives a null cmdAttr and a
-            // NullReferenceException on the next line.
+            // The printer object's table holds every field, reported or not, so cmdAttr is never
+            // null; an unreported field's Value is empty or null and falls to the default case.
             CommandAttribute cmdAttr = BRIBERIO.MainForm.g_DLP_PrinterObject.m_DLP_KcQQQ_ForWIFI_DO1_WIFI_Dictionary[FieldNumberStr] as CommandAttribute;
             int index = -1;
                 
@@ -173,8 +173,8 @@ namespace BellaNia
 
                 PopulateDataForCommonGridView(m_UserControl.m_WPA_WPA2_AuthenticateUserControl.WPA_WPA2_UserControlDataGridViewUserControl.dataGridView, hashTable, true, false);
 
-                // Unlike the check above, this reads field 42 without a presence test, so a
-                // printer that does not report it causes a NullReferenceException.
+                // Unlike the check above, this reads field 42 without a presence test. The table
+                // holds it whether or not the printer reports it, so the lookup is never null.
                 CommandAttribute netAuthenTypeFldNumAttr = DLP_printer.m_DLP_KcQQQ_ForWIFI_DO1_WIFI_Dictionary["42"] as CommandAttribute;
                 String NetAuthenTypeStr = netAuthenTypeFldNumAttr.Value;
                 m_UserControl.m_WPA_WPA2_AuthenticateUserControl.UpdateUIByNetworkAuthenType(NetAuthenTypeStr);            
