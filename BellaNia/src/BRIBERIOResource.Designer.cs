@@ -1434,7 +1434,7 @@ namespace BellaNia {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to failed.
+        ///   Looks up a localized string similar to done.
         /// </summary>
         internal static string BRIBERIO_FONT_SEND_DATA_DONE {
             get {
